@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
 
 /// <summary>
 /// Draws a full-screen texture whose alpha follows tempo: fadeIn raises it as 2*tempo, fadeOut

@@ -1,6 +1,6 @@
 using UnityEngine;
 [System.Serializable]
-public class InterfaceScript : MonoBehaviour {
+public partial class InterfaceScript : MonoBehaviour {
 
 	public bool testando;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Turret ship that spins until it sees an enemy, fires pooled normal shots every 0.5 s and a

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Same behaviour as Nave11IA but with a 1 s normal shot interval and a 9 s special cooldown.

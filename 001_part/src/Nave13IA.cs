@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Simplest variant: no pool and no special shot. It spawns a new shot every 5 s while an enemy is

@@ -18,5 +18,8 @@ public class IniciarAds : MonoBehaviour {
 	// Update is called once per frame
 	void Update()
 	{
+		// The level asks for the ad with 1 and pays its reward once it reads 2.
+		if (PlayerPrefs.GetInt("MostrarAd") == 1 && Advertisement.IsReady())
+			Advertisement.Show(new ShowOptions { resultCallback = resultado => { if (resultado == ShowResult.Finished) PlayerPrefs.SetInt("MostrarAd", 2); } });
 	}
 }
