@@ -28,6 +28,13 @@ public static partial class Cena
 	}
 
 	/// <summary>"CameraPrincipal", tagged "MainCamera", with a Camera, an AudioSource and Fades.</summary>
+	/// <summary>Friend and foe shots share tags: each side's shots pass through its own side.</summary>
+	public static void Camadas()
+	{
+		Physics2D.IgnoreLayerCollision(CamadaTiros, CamadaNaves);
+		Physics2D.IgnoreLayerCollision(CamadaTirosInimigos, CamadaInimigos);
+	}
+
 	public static GameObject CameraPrincipal()
 	{
 		GameObject g = Objeto("CameraPrincipal", "MainCamera");
@@ -65,4 +72,85 @@ public static partial class Cena
 	}
 
 	public static bool Desenhou(string texto) => Motor.Desenhos.Any(d => d.texto == texto);
+
+	/// <summary>Layers as the project's settings hold them: shots on 2 ("Ignore Raycast", unseen by rays).</summary>
+	public const int CamadaTiros = 2, CamadaNaves = 8, CamadaInimigos = 9, CamadaTirosInimigos = 10;
+
+	/// <summary>A blank asset (a prefab with no behaviour), e.g. an effect or a bar.</summary>
+	public static GameObject Prefab(string nome, string tag = "Untagged") => Motor.Prefab(Objeto(nome, tag));
+
+	/// <summary>A circle collider on the object (its body).</summary>
+	public static GameObject Corpo(GameObject g, float raio = 0.3f)
+	{
+		g.AddComponent<CircleCollider2D>().radius = raio;
+		return g;
+	}
+
+	/// <summary>A shot prefab: its script, a small body, its tag, on a shot layer, with its hit effect.</summary>
+	public static GameObject Tiro<T>(string tag, int camada = CamadaTiros, string nome = null) where T : MonoBehaviour
+	{
+		GameObject g = Corpo(Objeto(nome ?? typeof(T).Name, tag), 0.05f);
+		g.layer = camada;
+		T s = Script<T>(g);
+		Efeitos(s);
+		g.SetActive(false);
+		return Motor.Prefab(g);
+	}
+
+	static readonly string[] efeitos = { "part", "part2", "ouro", "explosao", "dano", "confusoObjBase", "impedidoObjBase", "barraVidaObj", "barraObj" };
+
+	/// <summary>Fills the script's null effect fields (and any named) with blank prefabs named after them.</summary>
+	public static T Efeitos<T>(T s, params string[] outros) where T : MonoBehaviour
+	{
+		foreach (string nome in efeitos.Concat(outros))
+		{
+			FieldInfo f = s.GetType().GetField(nome);
+			if (f != null && f.FieldType == typeof(GameObject) && f.GetValue(s) == null) f.SetValue(s, Prefab(nome));
+		}
+		return s;
+	}
+
+	/// <summary>A ship or enemy as its prefab holds it: tagged body, barrel child "canoObj" 0.4 in front,
+	/// HP with the bar, an inactive barrier child, pooled shots, bars and effects.</summary>
+	public static T Combatente<T>(string tag, float x, float y, GameObject tiro = null, int tiros = 5, int camada = -1) where T : MonoBehaviour
+	{
+		GameObject g = Corpo(Objeto(typeof(T).Name, tag, x, y));
+		g.layer = camada >= 0 ? camada : tag == "Aeronave" ? CamadaNaves : CamadaInimigos;
+		g.AddComponent<HP>();
+		GameObject cano = Objeto("canoObj", "Untagged", x + 0.4f, y);
+		cano.transform.SetParent(g.transform);
+		T s = Script<T>(g);
+		void Campo(string nome, object valor) { FieldInfo f = typeof(T).GetField(nome); if (f != null && f.GetValue(s) == null) f.SetValue(s, valor); }
+		Campo("canoObj", cano);
+		Campo("cano", cano.transform);
+		Campo("vidaScript", g.GetComponent<HP>());
+		Campo("tiro", tiro);
+		Campo("listaTiros", new GameObject[tiros]);
+		if (typeof(T).GetField("barreira")?.FieldType == typeof(GameObject))
+		{
+			GameObject barreira = Objeto("barreira", "Untagged", x, y);
+			barreira.transform.SetParent(g.transform);
+			barreira.SetActive(false);
+			Campo("barreira", barreira);
+		}
+		return Efeitos(s);
+	}
+
+	/// <summary>The planet ("Planeta", Planeta1) with its body and explosion.</summary>
+	public static Planeta1 Planeta(float x = 0, float y = 0, float raio = 1f)
+	{
+		GameObject g = Corpo(Objeto("Planeta", "Planeta", x, y), raio);
+		return Efeitos(g.AddComponent<Planeta1>());
+	}
+
+	/// <summary>"CameraPrincipal" with the in-level InterfaceScript (what enemies pay into) and its TouchScript.</summary>
+	public static InterfaceScript Interface()
+	{
+		GameObject camera = CameraPrincipal();
+		InterfaceScript i = Script<InterfaceScript>(camera);
+		i.testando = true;
+		i.touchScript = Script<TouchScript>(camera);
+		i.touchScript.interfaceScript = i;
+		return i;
+	}
 }
