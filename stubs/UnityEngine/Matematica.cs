@@ -38,7 +38,6 @@ namespace UnityEngine
 		public static Vector3 forward => new Vector3(0, 0, 1);
 		public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
 		public Vector3 normalized { get { float m = magnitude; return m > 1e-9f ? this / m : zero; } }
-		public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
 		public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
@@ -124,11 +123,6 @@ namespace UnityEngine
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public Color(float r, float g, float b) : this(r, g, b, 1) { }
 		public static Color white => new Color(1, 1, 1, 1);
-		public static Color black => new Color(0, 0, 0, 1);
-		public static Color red => new Color(1, 0, 0, 1);
-		public static Color green => new Color(0, 1, 0, 1);
-		public static Color blue => new Color(0, 0, 1, 1);
-		public static Color clear => new Color(0, 0, 0, 0);
 		public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
 	}
 
@@ -146,14 +140,6 @@ namespace UnityEngine
 		public override string ToString() => $"(x:{x:F2}, y:{y:F2}, width:{width:F2}, height:{height:F2})";
 	}
 
-	public static class Mathf
-	{
-		public static float Abs(float f) => Math.Abs(f);
-		public static float Min(float a, float b) => Math.Min(a, b);
-		public static float Max(float a, float b) => Math.Max(a, b);
-		public static float Clamp(float v, float min, float max) => Math.Max(min, Math.Min(max, v));
-	}
-
 	public static class Random
 	{
 		static System.Random gerador = new System.Random(1);
@@ -162,6 +148,5 @@ namespace UnityEngine
 		public static int Range(int min, int max) => max <= min ? min : gerador.Next(min, max);
 		/// <summary>Upper bound included.</summary>
 		public static float Range(float min, float max) => min + (float)gerador.NextDouble() * (max - min);
-		public static float value => (float)gerador.NextDouble();
 	}
 }
