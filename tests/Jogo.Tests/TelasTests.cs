@@ -1,0 +1,147 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class TelasTests
+{
+	static int Plays(MonoBehaviour s) => s.GetComponent<AudioSource>().tocadas;
+
+	// Title screen (TelaTitulo)
+
+	[Fact]
+	public void TitlePlayAsksForTheWorldMapOnceTheFadeIsOver()
+	{
+		TelaTitulo titulo = Cena.TelaCena<TelaTitulo>("Tela Titulo");
+		Motor.Quadro();
+		Cena.TelaClicarEm("botaoPlay");
+		Assert.True(titulo.fades.fadeIn);
+		Assert.Equal(1, Plays(titulo));
+		Motor.Rodar(0.4f);
+		Assert.Equal("Tela Titulo", Application.loadedLevelName);
+		Motor.Rodar(0.2f);
+		Assert.Equal("Mundo 1", Motor.FaseCarregada);
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
+	public void TitleConquistasOnlyStoresSixteenWhileCreditosLoadsTheCredits()
+	{
+		TelaTitulo titulo = Cena.TelaCena<TelaTitulo>("Tela Titulo");
+		Motor.Quadro();
+		Cena.TelaClicarEm("botaoConq");
+		Motor.Rodar(1);
+		Assert.Equal(16, PlayerPrefs.GetInt("Conquistas"));
+		Assert.False(titulo.fades.fadeIn);
+		Assert.Equal("Tela Titulo", Motor.FaseCarregada);
+		Cena.TelaClicarEm("botaoCred");
+		Motor.Rodar(0.6f);
+		Assert.Equal("Creditos", Motor.FaseCarregada);
+		Assert.Equal(2, Plays(titulo));
+	}
+
+	[Fact]
+	public void TitleEscapeQuitsAfterTheFade()
+	{
+		TelaTitulo titulo = Cena.TelaCena<TelaTitulo>("Tela Titulo");
+		Motor.Quadro();
+		Motor.Tecla(KeyCode.Escape);
+		Motor.Quadro();
+		Assert.True(titulo.fades.fadeIn);
+		Assert.False(Motor.Saiu);
+		Motor.Rodar(0.6f);
+		Assert.True(Motor.Saiu);
+		Assert.Empty(Motor.Erros);
+	}
+
+	// Credits (Creditos)
+
+	[Fact]
+	public void CreditsVoltarOrEscapeAsksForTheTitle()
+	{
+		Creditos creditos = Cena.TelaCena<Creditos>("Creditos");
+		Motor.Quadro();
+		Assert.True(Cena.Desenhou("Criado e desenvolvido por:"));
+		Cena.TelaClicarEm("Voltar");
+		Assert.True(creditos.fades.fadeIn);
+		Motor.Rodar(0.6f);
+		Assert.Equal("Tela Titulo", Motor.FaseCarregada);
+
+		Cena.TelaCena<Creditos>("Creditos");
+		Motor.Quadro();
+		Motor.Tecla(KeyCode.Escape);
+		Motor.Rodar(0.6f);
+		Assert.Equal("Tela Titulo", Motor.FaseCarregada);
+		Assert.Empty(Motor.Erros);
+	}
+
+	// World map (FasesMundo1)
+
+	[Fact]
+	public void WorldMapOpensCellOneAndKeepsLockedCellsShut()
+	{
+		FasesMundo1 mapa = Cena.TelaCena<FasesMundo1>("Mundo 1");
+		Motor.Quadro();
+		Assert.Equal(24, Motor.Desenhos.Count(d => d.texto == "FaseBloq"));
+		Cena.TelaClicarEm("FaseBloq");
+		Motor.Rodar(1);
+		Assert.Equal("Mundo 1", Motor.FaseCarregada);
+		Assert.Equal(0, Plays(mapa));
+		Cena.TelaClicarEm("Fase1");
+		Assert.True(mapa.fades.fadeIn);
+		Motor.Rodar(0.6f);
+		Assert.Equal("Fase 1", Motor.FaseCarregada);
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
+	public void EveryCellOpensOnThePreviousCompletionKeyAndAsksForItsLevel()
+	{
+		for (int n = 2; n <= 25; n++)
+		{
+			Cena.TelaCena<FasesMundo1>("Mundo 1");
+			PlayerPrefs.SetString("Fase" + (n - 1) + "Comp", "Completa");
+			Motor.Quadro();
+			Assert.Equal(23, Motor.Desenhos.Count(d => d.texto == "FaseBloq"));
+			Cena.TelaClicarEm("Fase" + n);
+			Motor.Rodar(0.6f);
+			Assert.Equal("Fase " + n, Motor.FaseCarregada);
+		}
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
+	public void WorldMapDrawsEachSavedRatingOverItsCellAndLeavesUnknownOnesAsSet()
+	{
+		Cena.TelaCena<FasesMundo1>("Mundo 1");
+		string[] notas = { "Baixa", "Media", "Alta", "alta" };
+		for (int n = 1; n <= notas.Length; n++)
+		{
+			PlayerPrefs.SetString("Fase" + n + "Comp", "Completa");
+			PlayerPrefs.SetString("PontuacaoFase" + n, notas[n - 1]);
+		}
+		Motor.Quadro();
+		string SobreACelula(int n) => Motor.Desenhos[Motor.Desenhos.FindIndex(d => d.texto == "Fase" + n) + 1].texto;
+		Assert.Equal(new[] { "pontuacaoBaixa", "pontuacaoMedia", "pontuacaoAlta", "pontFase4", "pontFase5" },
+			Enumerable.Range(1, 5).Select(SobreACelula));
+	}
+
+	[Fact]
+	public void WorldMapShowsOneTipAndGoesBackOnVoltarOrEscape()
+	{
+		FasesMundo1 mapa = Cena.TelaCena<FasesMundo1>("Mundo 1");
+		Motor.Quadro();
+		Assert.InRange(mapa.numeroRandomico, 1, 10);
+		Assert.Equal(new[] { "Dica:", "Voltar" }, Motor.Desenhos.Where(d => d.tipo == "rotulo").Select(d => d.texto).Where(t => t.Length < 7));
+		Assert.Equal(3, Motor.Desenhos.Count(d => d.tipo == "rotulo"));
+		Cena.TelaClicarEm("Voltar");
+		Motor.Rodar(0.6f);
+		Assert.Equal("Tela Titulo", Motor.FaseCarregada);
+
+		Cena.TelaCena<FasesMundo1>("Mundo 1");
+		Motor.Quadro();
+		Motor.Tecla(KeyCode.Escape);
+		Motor.Rodar(0.6f);
+		Assert.Equal("Tela Titulo", Motor.FaseCarregada);
+		Assert.Empty(Motor.Erros);
+	}
+}
