@@ -31,7 +31,7 @@ public static partial class Cena
 	}
 
 	/// <summary>Level 1's script on the camera, as the level holds it (the player's values, the planet,
-	/// the wave-1 enemy prefab); the player then presses "Iniciar!" on the strategy screen, so its clock runs.</summary>
+	/// the wave-1 enemy prefab; a Tutorial2 on the camera points to it); the player then presses "Iniciar!" on the strategy screen, so its clock runs.</summary>
 	public static Fase1 TelaFase1(InterfaceScript tela)
 	{
 		tela.valoresJogador = tela.gameObject.AddComponent<ValoresJogador>();
@@ -40,6 +40,8 @@ public static partial class Cena
 		fase.fades = tela.GetComponent<Fades>();
 		fase.planeta1Script = Planeta(0, -4);
 		fase.inimigo1 = Prefab("inimigo1", "Inimigo");
+		Tutorial2 tutorial = tela.GetComponent<Tutorial2>();
+		if (tutorial != null) tutorial.fase1Script = fase;
 		Motor.Quadro();
 		Clicar("Iniciar!");
 		return fase;

@@ -144,4 +144,87 @@ public class TelasTests
 		Assert.Equal("Tela Titulo", Motor.FaseCarregada);
 		Assert.Empty(Motor.Erros);
 	}
+
+	// Tutorials (Tutorial1, Tutorial2, Tutorial3)
+
+	/// <summary>Pages through a paused tutorial on its button; the last click saves the key and resumes.</summary>
+	static void Paginas(MonoBehaviour tutorial, string chave, int paginas)
+	{
+		Assert.Equal(0, Time.timeScale);
+		int tocadas = Plays(tutorial);
+		for (int p = 1; p < paginas; p++)
+		{
+			Assert.True(Cena.Desenhou("img" + p));
+			Cena.TelaClicarEm("proximaFase");
+			Motor.Quadro();
+			Assert.Equal(0, Time.timeScale);
+		}
+		Assert.True(Cena.Desenhou("img" + paginas));
+		Assert.False(Cena.Desenhou("proximaFase"));
+		Cena.TelaClicarEm("sairDaFase");
+		Assert.Equal("Completo", PlayerPrefs.GetString(chave));
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(tocadas + paginas, Plays(tutorial));
+		Motor.Rodar(2);
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(Cena.Desenhou("img1") || Cena.Desenhou("img" + paginas));
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
+	public void Tutorial1PausesOneSecondInAndShowsItsThreePages()
+	{
+		Tutorial1 tutorial = Cena.TelaCena<Tutorial1>("Fase 1");
+		Motor.Rodar(0.9f);
+		Assert.Equal(1, Time.timeScale);
+		Motor.Rodar(0.2f);
+		Paginas(tutorial, "Tuto1", 3);
+	}
+
+	[Fact]
+	public void Tutorial2CountsItsSecondFromTheLevelsStartThenShowsItsTwoPages()
+	{
+		Tutorial2 tutorial = Cena.TelaCena<Tutorial2>("Fase 1");
+		Fase1 fase = Cena.TelaFase1(tutorial.interfaceScript);
+		for (int i = 0; i < 400 && !fase.comecou; i++) Motor.Quadro();
+		Assert.True(fase.comecou);
+		Motor.Rodar(0.9f);
+		Assert.Equal(1, Time.timeScale);
+		Motor.Rodar(0.2f);
+		Paginas(tutorial, "Tuto2", 2);
+	}
+
+	[Fact]
+	public void Tutorial3PausesOneSecondInAndShowsItsTwoPages()
+	{
+		Tutorial3 tutorial = Cena.TelaCena<Tutorial3>("Fase 2");
+		Motor.Rodar(0.9f);
+		Assert.Equal(1, Time.timeScale);
+		Motor.Rodar(0.2f);
+		Paginas(tutorial, "Tuto3", 2);
+	}
+
+	[Fact]
+	public void TutorialEscapeOnlyFinishesOnTheLastPageAndASavedKeyKeepsItAway()
+	{
+		Tutorial1 tutorial = Cena.TelaCena<Tutorial1>("Fase 1");
+		Motor.Rodar(1.1f);
+		Motor.Tecla(KeyCode.Escape);
+		Motor.Rodar(0.1f);
+		Assert.Equal(1, tutorial.msgs);
+		Assert.Equal(0, Time.timeScale);
+		Cena.TelaClicarEm("proximaFase");
+		Motor.Quadro();
+		Cena.TelaClicarEm("proximaFase");
+		Motor.Tecla(KeyCode.Escape);
+		Motor.Quadro();
+		Assert.True(PlayerPrefs.HasKey("Tuto1"));
+		Assert.Equal(1, Time.timeScale);
+
+		Cena.TelaCena<Tutorial3>("Fase 2");
+		PlayerPrefs.SetString("Tuto3", "Completo");
+		Motor.Rodar(3);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Empty(Motor.Desenhos);
+	}
 }
