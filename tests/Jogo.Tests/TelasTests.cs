@@ -227,4 +227,53 @@ public class TelasTests
 		Assert.Equal(1, Time.timeScale);
 		Assert.Empty(Motor.Desenhos);
 	}
+
+	// Small effects (MovimentoFundo, Galáxia, ParticulaDelete, BuracoNegro)
+
+	[Fact]
+	public void BackgroundDriftsRightForTenSecondsThenSwaysBackAndForth()
+	{
+		Cena.Nova("Mundo 1");
+		Transform fundo = Cena.Objeto("Fundo").AddComponent<MovimentoFundo>().transform;
+		Motor.Rodar(10);
+		float ida = fundo.position.x;
+		Assert.InRange(ida, 0.9f, 1f);
+		Motor.Rodar(10);
+		Assert.InRange(fundo.position.x, 0.1f, 0.2f);
+		Motor.Rodar(10);
+		Assert.InRange(fundo.position.x, ida - 0.05f, ida + 0.05f);
+		Assert.Equal(0, fundo.position.y);
+	}
+
+	[Fact]
+	public void GalaxySpinsParticleHidesAfterItsSecondsAndBlackHoleStrikesOnceAfterTwo()
+	{
+		Cena.Nova("Fase 20");
+		Galáxia galaxia = Cena.Objeto("Galaxia").AddComponent<Galáxia>();
+		galaxia.velocidade = 30;
+		ParticulaDelete particula = Cena.Objeto("Explosao").AddComponent<ParticulaDelete>();
+		particula.segundos = 1.5f;
+		BuracoNegro buraco = Cena.Objeto("BuracoNegro", "Untagged", 2, 1).AddComponent<BuracoNegro>();
+		buraco.transform.Rotate(0, 0, 45);
+		buraco.dano = Cena.Prefab("dano", "Dano");
+
+		Motor.Rodar(1.4f);
+		Assert.True(particula.gameObject.activeSelf);
+		Motor.Rodar(0.5f);
+		Assert.False(particula.gameObject.activeSelf);
+		Assert.Empty(GameObject.FindGameObjectsWithTag("Dano"));
+		Motor.Rodar(0.2f);
+		GameObject dano = Assert.Single(GameObject.FindGameObjectsWithTag("Dano"));
+		Assert.Equal(new Vector3(2, 1, 0), dano.transform.position);
+		Assert.Equal(45, dano.transform.eulerAngles.z, 3);
+		Assert.Equal(2.1f * 30, galaxia.transform.eulerAngles.z, 1);
+
+		particula.gameObject.SetActive(true);
+		Motor.Rodar(1.4f);
+		Assert.True(particula.gameObject.activeSelf);
+		Motor.Rodar(0.2f);
+		Assert.False(particula.gameObject.activeSelf);
+		Assert.Single(GameObject.FindGameObjectsWithTag("Dano"));
+		Assert.Empty(Motor.Erros);
+	}
 }
