@@ -198,9 +198,7 @@ public partial class InterfaceScript : MonoBehaviour {
 					botaoPID3 = 0;
 					bloquearInterface = true;
 				}
-				// Unlike the first two, this button passes the botaoPID3 == 0 test inside the
-				// block, so a tap on an already selected power 3 still plays the sound.
-				if(GUI.Button(new Rect(Screen.width/7/3*7+Screen.width/1.9f, Screen.height-Screen.height/6, Screen.width/10, Screen.height/14), "", estiloUI) && botao3OK == true && Time.timeScale == 1){
+				if(GUI.Button(new Rect(Screen.width/7/3*7+Screen.width/1.9f, Screen.height-Screen.height/6, Screen.width/10, Screen.height/14), "", estiloUI) && botao3OK == true && Time.timeScale == 1 && botaoPID3 == 0){
 					som.Play();
 					if(botaoPID3 == 0){
 						botaoP3 = botaoP3On;
