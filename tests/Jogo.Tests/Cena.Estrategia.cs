@@ -31,6 +31,17 @@ public static partial class Cena
 		return i;
 	}
 
+	/// <summary>The in-level bar shown (as Fase1 does once the level has begun), slot 1 holding ship 1 at 20 coins, as the strategy screen leaves it.</summary>
+	public static InterfaceScript EstrategiaEmJogo()
+	{
+		InterfaceScript i = Estrategia(false);
+		i.touchScript.prefab1 = i.infoObjetos.prefabNave1;
+		i.preco1 = 20;
+		i.interfaceBasica = true;
+		Motor.Quadro();
+		return i;
+	}
+
 	/// <summary>Clicks the centre of the last frame's texture of that name (the art drawn over an
 	/// unlabelled button), then runs a frame.</summary>
 	public static void EstrategiaClicar(string textura, int qual = 0)
