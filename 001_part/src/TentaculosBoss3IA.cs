@@ -11,9 +11,9 @@ public class TentaculosBoss3IA : MonoBehaviour {
 	public float delayExec;
 
 	void Start () {
-		// The tentacle starts with 500 health and is deactivated instead of destroyed when health
-		// runs out.
-		vida = 500;
+		// The tentacle starts with 100 health, the full life Boss03IA revives it with, and is
+		// deactivated instead of destroyed when health runs out.
+		vida = 100;
 	}
 	
 	void Update () {

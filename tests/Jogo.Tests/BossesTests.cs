@@ -54,4 +54,101 @@ public class BossesTests
 		Assert.Equal(1, Cena.BossContar("Boss01IA.part(Clone)"));
 		Assert.Empty(Motor.Erros);
 	}
+
+	[Fact]
+	public void Boss02sOrbsFireAtThePlanetAndShipsAndItSplitsInTwoMini1ThatSplitInTwoMini2()
+	{
+		Cena.Nova();
+		Cena.Camadas();
+		Planeta1 planeta = Cena.Planeta();
+		Boss02Mini2IA mini2 = Cena.BossCorpo<Boss02Mini2IA>(planeta.gameObject, 0.3f);
+		Motor.Prefab(mini2.gameObject);
+		Boss02Mini1IA mini1 = Cena.BossCorpo<Boss02Mini1IA>(planeta.gameObject, 0.5f);
+		mini1.filho = mini2.gameObject;
+		Motor.Prefab(mini1.gameObject);
+		Boss02IA corpo = Cena.BossCorpo<Boss02IA>(planeta.gameObject);
+		corpo.filho = mini1.gameObject;
+		GameObject tiro = TiroInimigo("Tiro4", "bala"), pesado = TiroInimigo("Tiro8", "pesado");
+		pesado.SetActive(true);
+		foreach (float dy in new[] { 0.7f, -0.7f }) Cena.BossParte<OrbeBoss02IA>(corpo, 0.7f, dy, tiro, pesado);
+		Boss02IA boss = Cena.BossNaCena(corpo, 3.3f, 270);
+		GameObject orbe = GameObject.Find("OrbeBoss02IA");
+		Motor.Quadro();
+
+		// Turned 270° as level 10 spawns it, it closes in along its local x to 3 from the planet; its orbs fire
+		// at the planet, and at a ship once one comes (a ship in the scene stops their fire at the planet).
+		Assert.True(Ate(() => planeta.vida < 100, 2) < 2);
+		Ate(() => false, 3.5f);
+		Assert.Equal(3, boss.transform.position.y, 0.01f);
+		Nave01IA nave = Cena.Combatente<Nave01IA>("Aeronave", 4, 3, Cena.Tiro<Tiro01>("Tiro1"));
+		nave.transform.Rotate(0, 0, 180);
+		Assert.True(Ate(() => nave == null, 6) < 6);
+
+		int antes = boss.vida;
+		Cena.BossAtingir(boss.transform.position, Cena.BossDanos);
+		Assert.Equal(antes - 65, boss.vida);
+		GameObject barra = boss.barraVida;
+		Cena.BossAtingir(boss.transform.position, Enumerable.Repeat("TiroElite1", antes / 100 + 1).ToArray());
+		Assert.True(boss == null && barra == null && orbe == null);
+		Assert.Equal(1, Cena.BossContar("Boss02IA.part(Clone)"));
+		// Each split stage splits in two (Mini1, 250), then two again (Mini2, 125), which splits no more.
+		foreach (var (nome, vida, golpes) in new[] { ("Boss02Mini1IA(Clone)", 250, 3), ("Boss02Mini2IA(Clone)", 125, 2) })
+		{
+			Motor.Quadro();
+			GameObject[] partes = GameObject.FindGameObjectsWithTag("Boss");
+			Assert.Equal(new[] { nome, nome }.Concat(vida == 250 ? new string[0] : new[] { nome, nome }), partes.Select(p => p.name));
+			foreach (GameObject p in partes)
+			{
+				Assert.Equal(vida, p.GetComponent<Boss02Mini1IA>()?.vida ?? p.GetComponent<Boss02Mini2IA>().vida);
+				Cena.BossAtingir(p.transform.position, Enumerable.Repeat("TiroElite1", golpes).ToArray());
+			}
+		}
+		Assert.Empty(GameObject.FindGameObjectsWithTag("Boss"));
+		Assert.Equal(4, Cena.BossContar("Boss02Mini2IA.part(Clone)"));
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
+	public void Boss03IsHurtOnlyWhileItsThreeTentaclesAreDownAndTheyComeBackWithFullLifeAndSpawnMinions()
+	{
+		Cena.Nova();
+		Planeta1 planeta = Cena.Planeta();
+		Boss03IA corpo = Cena.BossCorpo<Boss03IA>(planeta.gameObject, 0.8f);
+		TentaculosBoss3IA[] t = new[] { -1.3f, 0, 1.3f }.Select(x => Cena.BossParte<TentaculosBoss3IA>(corpo, x, x == 0 ? -1.3f : -0.4f, raio: 0.3f)).ToArray();
+		(corpo.tentac1, corpo.tentac2, corpo.tentac3) = (t[0].gameObject, t[1].gameObject, t[2].gameObject);
+		(corpo.tentac1Script, corpo.tentac2Script, corpo.tentac3Script) = (t[0], t[1], t[2]);
+		Boss03IA boss = Cena.BossNaCena(corpo, 3.3f);
+		GameObject barra = null;
+		t = new[] { boss.tentac1Script, boss.tentac2Script, boss.tentac3Script };
+		const string minion = "TentaculosBoss3IA.filho(Clone)";
+
+		// Each live tentacle spawns a minion a second; the body shrugs off every hit while any is up.
+		Motor.Rodar(1.02f);
+		Assert.Equal(3, Cena.BossContar(minion));
+		Cena.BossAtingir(boss.transform.position, Cena.BossDanos);
+		Assert.Equal((500, "Untagged"), (boss.vida, boss.tag));
+
+		// A tentacle's full life is 100 (what it comes back with): one TiroElite1 downs it. Downed, the three
+		// spawn nothing, the body is exposed ("Boss") and takes the hits; 10 s later they are back, full.
+		foreach (TentaculosBoss3IA tentaculo in t) Cena.BossAtingir(tentaculo.transform.position, "TiroElite1");
+		Motor.Quadro();
+		Assert.True(t.All(x => !x.gameObject.activeSelf), "tentacles down");
+		int minions = Cena.BossContar(minion);
+		Cena.BossAtingir(boss.transform.position, Cena.BossDanos);
+		Assert.Equal((500 - 65, "Boss"), (boss.vida, boss.tag));
+		Assert.Equal(435 / 500f, boss.barra.transform.localScale.x, 0.001f);
+		Assert.InRange(Ate(() => t.All(x => x.gameObject.activeSelf), 11), 9.8f, 10);
+		Assert.Equal((minions, 3), (Cena.BossContar(minion), t.Count(x => x.vida == 100)));
+		Motor.Quadro();
+		Assert.Equal(("Untagged", 3), (boss.tag, Cena.BossContar("TentaculosBoss3IA.part(Clone)")));
+		Assert.Equal(3, boss.transform.position.y, 0.01f);
+
+		foreach (TentaculosBoss3IA tentaculo in t) Cena.BossAtingir(tentaculo.transform.position, "TiroElite1");
+		Motor.Quadro();
+		barra = boss.barraVida;
+		Cena.BossAtingir(boss.transform.position, Enumerable.Repeat("TiroElite1", 5).ToArray());
+		Assert.True(boss == null && barra == null && t.All(x => x == null));
+		Assert.Equal(1, Cena.BossContar("Boss03IA.part(Clone)"));
+		Assert.Empty(Motor.Erros);
+	}
 }
