@@ -54,8 +54,7 @@ public class Boss04IAEixo : MonoBehaviour {
 			if (ativo == true) {
 
 				if (alvoPlaneta == true) {
-					// Within 5 units of the planet, with the ray on it, Atirar is called. Atirar
-					// itself fires only when alvoPlaneta is false.
+					// Within 5 units of the planet, with the ray on it, Atirar is called.
 					if (distPlaneta <= 5) {
 						if (hit.collider != null) {
 							if (hit.collider.gameObject.tag == "Planeta")
@@ -77,7 +76,6 @@ public class Boss04IAEixo : MonoBehaviour {
 	}
 
 	public virtual void Atirar (){
-		if(alvoPlaneta == false)
 		if (delayEspecial >= variavel) {
 				//confere se podsição para atirar
 				if (transform.eulerAngles.z <= 315) { 

@@ -151,4 +151,38 @@ public class BossesTests
 		Assert.Equal(1, Cena.BossContar("Boss03IA.part(Clone)"));
 		Assert.Empty(Motor.Erros);
 	}
+
+	[Fact]
+	public void Boss04sHeadsRoamAndFireItsAxisFiresItsSpecialShotAtThePlanetAndItsDeathTakesTheHeads()
+	{
+		Cena.Nova();
+		Cena.Camadas();
+		Planeta1 planeta = Cena.Planeta();
+		Boss04IA corpo = Cena.BossCorpo<Boss04IA>(planeta.gameObject);
+		corpo.cabecaObj = Cena.BossAvulso<Boss04IACabeca>(TiroInimigo("Tiro4", "bala")).gameObject;
+		Cena.BossParte<Boss04IAEixo>(corpo, 0, -0.3f, especial: TiroInimigo("Tiro8", "especial"));
+		Boss04IA boss = Cena.BossNaCena(corpo);
+		GameObject eixo = GameObject.Find("Boss04IAEixo");
+		Motor.Quadro();
+		GameObject[] cabecas = { boss.cabeca1, boss.cabeca2 };
+		Assert.Equal(new[] { 2f, -2f }, cabecas.Select(c => c.transform.position.x));
+
+		// Like every sibling turret, the axis fires at the planet it sees: its special shot, after 10 to 19 s.
+		GameObject especial = eixo.GetComponent<Boss04IAEixo>().tiro;
+		Assert.InRange(Ate(() => especial.activeSelf, 20), 10, 19.5f);
+		Assert.True(Ate(() => planeta.vida == 100 - 5, 1) < 1);
+		// The heads roam to 2 from the planet and fire at it from there.
+		Assert.True(Ate(() => cabecas.Any(c => c.GetComponent<Boss04IACabeca>().listaTiros.Any(t => t.activeSelf)), 15) < 15);
+		Assert.All(cabecas, c => Assert.InRange(c.transform.position.magnitude, 1.9f, 2.1f));
+		Assert.Equal(5, boss.transform.position.y, 0.01f);
+
+		Cena.BossAtingir(boss.transform.position, Cena.BossDanos);
+		Assert.Equal(1500 - 63, boss.vida);
+		Assert.Equal(1437 / 1500f, boss.barra.transform.localScale.x, 0.001f);
+		GameObject barra = boss.barraVida;
+		Cena.BossAtingir(boss.transform.position, Enumerable.Repeat("TiroElite1", 15).ToArray());
+		Assert.True(boss == null && barra == null && eixo == null && cabecas.All(c => c == null));
+		Assert.Equal((1, 2), (Cena.BossContar("Boss04IA.part(Clone)"), Cena.BossContar("Boss04IA.miniPart(Clone)")));
+		Assert.Empty(Motor.Erros);
+	}
 }
