@@ -118,8 +118,7 @@ public class Boss05IA : MonoBehaviour {
 		if (coll.gameObject.tag == "Tiro1" ) {vida -= 1; if(!carregando && !carregado) energia += 1;}
 		if (coll.gameObject.tag == "Tiro2" ) {vida -= 1; if(!carregando && !carregado) energia +=1;}
 		if (coll.gameObject.tag == "Tiro4" ) {vida -= 2;  if(!carregando && !carregado) energia +=2;}
-		// Unlike the other shots, Tiro7 adds energy even while charging or charged.
-		if (coll.gameObject.tag == "Tiro7" ) {vida -= 3; energia += 3;}
+		if (coll.gameObject.tag == "Tiro7" ) {vida -= 3; if(!carregando && !carregado) energia += 3;}
 		if (coll.gameObject.tag == "Tiro9" ) {vida -= 5; if(!carregando && !carregado) energia +=5;}
 		if (coll.gameObject.tag == "TiroEmArea" ) {vida -= 3; if(!carregando && !carregado) energia += 3;}
 		if (coll.gameObject.tag == "DanoExplosaoNave10" ) vida -= 50;

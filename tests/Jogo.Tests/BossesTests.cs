@@ -185,4 +185,48 @@ public class BossesTests
 		Assert.Equal((1, 2), (Cena.BossContar("Boss04IA.part(Clone)"), Cena.BossContar("Boss04IA.miniPart(Clone)")));
 		Assert.Empty(Motor.Erros);
 	}
+
+	[Fact]
+	public void Boss05sHitsFillItsEnergyAndAtFiftyItChargesThenStrikesTheTargetItsAxisFound()
+	{
+		Cena.Nova();
+		Cena.Camadas();
+		Planeta1 planeta = Cena.Planeta();
+		Boss05IA corpo = Cena.BossCorpo<Boss05IA>(planeta.gameObject);
+		corpo.eixoScript = Cena.BossParte<EixoBoss05>(corpo, 0, -0.3f, TiroInimigo("Tiro4", "bala"));
+		Boss05IA boss = Cena.BossNaCena(corpo);
+		EixoBoss05 eixo = boss.eixoScript;
+		Assert.NotSame(corpo.eixoScript, eixo);
+		Motor.Quadro();
+
+		// It closes in to 5 from the planet while its axis finds the planet and fires at it.
+		Assert.True(Ate(() => planeta.vida < 100, 3.5f) < 3.5f);
+		Ate(() => false, 2);
+		Assert.Equal((5f, planeta.gameObject), ((float)System.Math.Round(boss.transform.position.y, 2), eixo.alvo));
+
+		// Every energy tag once gives 15 (with 65 damage); at 50 it charges, and energy starts again at 0.
+		for (int i = 1; i <= 3; i++)
+		{
+			Cena.BossAtingir(boss.transform.position, Cena.BossDanos);
+			Assert.Equal((1000 - 65 * i, 15f * i), (boss.vida, boss.energia));
+		}
+		Assert.Equal(0.9f, boss.barra2.transform.localScale.x, 0.001f);
+		Assert.Equal(0.805f, boss.barra.transform.localScale.x, 0.001f);
+		Cena.BossAtingir(boss.transform.position, "Tiro9");
+		Assert.Equal((true, 0f), (boss.carregando, boss.energia));
+		// While charging and charged, no hit fills its energy, Tiro7 included.
+		Cena.BossAtingir(boss.transform.position, "Tiro7", "Tiro9", "Tiro1");
+		Assert.Equal((1000 - 195 - 5 - 9, 0f, 1), (boss.vida, boss.energia, Cena.BossContar("Boss05IA.carregar(Clone)")));
+		// A second after the charge it strikes where its axis aims: the planet.
+		Assert.InRange(Ate(() => Cena.BossContar("Boss05IA.poder(Clone)") == 1, 2), 0.9f, 1.1f);
+		Assert.Equal(planeta.transform.position, GameObject.Find("Boss05IA.poderDano(Clone)").transform.position);
+		Cena.BossAtingir(boss.transform.position, "Tiro7");
+		Assert.Equal((true, 0f), (boss.carregado, boss.energia));
+
+		GameObject[] barras = { boss.barraVida, boss.barraEnerg };
+		Cena.BossAtingir(boss.transform.position, Enumerable.Repeat("TiroElite1", 8).ToArray());
+		Assert.True(boss == null && eixo == null && barras.All(b => b == null));
+		Assert.Equal(1, Cena.BossContar("Boss05IA.part(Clone)"));
+		Assert.Empty(Motor.Erros);
+	}
 }
