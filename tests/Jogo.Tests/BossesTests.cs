@@ -32,7 +32,8 @@ public class BossesTests
 		// regular fire, and the first drops its bomb between 10 and 11 s of its cycle.
 		Motor.Quadro();
 		float tiros = Ate(() => planeta.vida < 100, 8);
-		Assert.InRange(tiros, 1, 7.9f);
+		Assert.InRange(tiros, 1, 2.9f);
+		Assert.Equal(5.3f - 0.1f * tiros, boss.transform.position.y, 0.01f);
 		Assert.InRange(tiros + Ate(() => canhao.tiro2.activeSelf, 10), 9.9f, 11);
 		Assert.Equal(5, boss.transform.position.y, 0.01f);
 		Assert.Equal(boss.transform.position + new Vector3(-1, 1), boss.barraVida.transform.position);
