@@ -1,5 +1,5 @@
-// Drives levels 13 to 25 as a player would: "Iniciar!", each wave cleared half a second after it
-// comes, then the score box and its buttons.
+// Levels 13 to 25 played through as a player would: "Iniciar!", each wave cleared, the score box and
+// its buttons (the scenes come from Cena.Fase in Cena.Fases.cs).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,33 +8,11 @@ using Xunit;
 
 public static partial class Cena
 {
-	/// <summary>PROVISIONAL: level n's scene (camera with its scripts, planet(s), shield(s), tagged enemy prefabs).</summary>
-	public static MonoBehaviour F2Montar(int n)
-	{
-		InterfaceScript i = Interface();
-		GameObject cam = i.gameObject;
-		i.infoObjetos = Script<InfoObjetos>(cam);
-		i.valoresJogador = Script<ValoresJogador>(cam);
-		cam.AddComponent<IniciarAds>();
-		Type tipo = typeof(Fase1).Assembly.GetType("Fase" + n);
-		var fase = (MonoBehaviour)typeof(Cena).GetMethod("Script").MakeGenericMethod(tipo).Invoke(null, new object[] { cam });
-		void Campo(string nome, object valor) => tipo.GetField(nome)?.SetValue(fase, valor);
-		Campo("interfaceScript", i);
-		Campo("valoresJogador", i.valoresJogador);
-		Campo("fades", cam.GetComponent<Fades>());
-		bool dois = tipo.GetField("planeta2Script") != null;
-		Campo("planeta1Script", Planeta(dois ? -2 : 0, 0));
-		if (dois) Campo("planeta2Script", Planeta(2, 0));
-		GameObject protecao(float x) { GameObject g = Corpo(Objeto("Protecao", "Protecao", x, 0), 1.3f); return Efeitos(g.AddComponent<Protecao>()).gameObject; }
-		Campo("protecaoScript", protecao(0).GetComponent<Protecao>());
-		if (dois) { Campo("protecao1Script", protecao(-2).GetComponent<Protecao>()); Campo("protecao2Script", protecao(2).GetComponent<Protecao>()); }
-		foreach (string p in new[] { "inimigo1", "inimigo2", "inimigo3", "boss" }) Campo(p, Prefab(p, "Inimigo"));
-		return fase;
-	}
-
-	/// <summary>Plays the level from "Iniciar!" to its score box, clearing each wave half a second after it comes: checks the intro, that wave 1 comes as play starts,
-	/// each later wave and the win 3 s after the field is clear, and the score 3 s after the win. Returns the waves
-	/// seen: "a2b1" = two inimigo1 and one inimigo2 (c = inimigo3, B = boss), waves apart by spaces.</summary>
+	/// <summary>Plays a level built by Cena.Fase from "Iniciar!" to its score box, clearing each wave half a second
+	/// after it comes (ajuste runs right after "Iniciar!"). Checks the intro messages, that wave 1 comes as play
+	/// starts (9 s), that each later wave and the win come 3 s after the field is clear, and the score box 3 s
+	/// after the win. Returns the waves seen: "a2b1" = two inimigo1 and one inimigo2 (c = inimigo3, B = boss),
+	/// waves apart by spaces.</summary>
 	public static string F2Vencer(MonoBehaviour fase, Action<dynamic> ajuste = null)
 	{
 		Motor.Quadro();
@@ -68,35 +46,27 @@ public static partial class Cena
 		return string.Join(" ", levas);
 	}
 
-	/// <summary>Clicks the score box's button under the texture named and runs until a level is asked for.</summary>
-	public static string F2Botao(string textura)
-	{
-		Desenho d = Motor.Desenhos.LastOrDefault(x => x.tipo == "textura" && x.texto == textura);
-		Assert.True(d != null, "no " + textura);
-		Motor.Clicar(d.rect.center.x, d.rect.center.y);
-		for (int i = 0; i < 60 && Motor.FaseCarregada == null; i++) Motor.Quadro();
-		return Motor.FaseCarregada;
-	}
-
 	/// <summary>Level n won three times on one save. The first run (changed by ajuste) scores pontos, rated nota,
 	/// and leaves by "next level": +3 crew points and "FaseNComp". The second scores 4000, beating it ("Alta"),
 	/// and replays (+1). The third (ajuste again) keeps the best and quits to "Mundo 1" (+1).</summary>
 	public static void F2Fase(int n, string levas, Action<dynamic> ajuste, int pontos, string nota)
 	{
-		Nova("Fase " + n);
+		var saidas = new[] { n < 25 ? ("proximaFase", "Fase " + (n + 1)) : ("jogarNovamente", "Fase 25"), ("jogarNovamente", "Fase " + n), ("sairDaFase", "Mundo 1") };
+		string save = null;
 		for (int vez = 1; vez <= 3; vez++)
 		{
-			Motor.Reiniciar(); // the same save file, read back from disk
-			MonoBehaviour fase = F2Montar(n);
+			MonoBehaviour fase = Fase(n);
+			if (vez == 1) save = Motor.ArquivoPrefs; else Motor.ArquivoPrefs = save; // one save, read back from disk
 			Assert.Equal(levas, F2Vencer(fase, vez == 2 ? null : ajuste));
 			Assert.True(Desenhou("Pontuacao: " + (vez == 2 ? 4000 : pontos)));
 			Assert.Equal(vez == 1 ? pontos : 4000, PlayerPrefs.GetInt("PontosFase" + n));
 			Assert.Equal(vez == 1 ? nota : "Alta", PlayerPrefs.GetString("PontuacaoFase" + n));
-			Assert.Equal(vez == 1 ? "Recompensa: +3 TP" : "Recompensa: +1 TP", Motor.Desenhos.Last(d => d.texto.StartsWith("Recompensa")).texto);
-			string proxima = n == 25 ? null : "Fase " + (n + 1);
-			if (n == 25) Assert.False(Desenhou("proximaFase"));
-			string pedida = F2Botao(vez == 1 && n < 25 ? "proximaFase" : vez < 3 ? "jogarNovamente" : "sairDaFase");
-			Assert.Equal(vez == 1 && n < 25 ? proxima : vez < 3 ? "Fase " + n : "Mundo 1", pedida);
+			Assert.True(Desenhou(vez == 1 ? "Recompensa: +3 TP" : "Recompensa: +1 TP"));
+			Assert.Equal(n < 25, Desenhou("proximaFase"));
+			var (botao, destino) = saidas[vez - 1];
+			FaseClicarImagem(botao);
+			Assert.True(FaseAte(() => fase == null, 1), "the level was not left");
+			Assert.Equal(destino, Motor.FaseCarregada);
 			Assert.Equal(vez + 2, PlayerPrefs.GetInt("Tripu"));
 			Assert.Equal("Completa", PlayerPrefs.GetString("Fase" + n + "Comp"));
 		}

@@ -36,8 +36,7 @@ public class Fases2Tests
 	{
 		foreach (string nome in new[] { proibido, permitido })
 		{
-			Cena.Nova("Fase " + n);
-			Cena.F2Vencer(Cena.F2Montar(n), _ => UnityEngine.Object.Instantiate(Cena.Prefab(nome, tag)));
+			Cena.F2Vencer(Cena.Fase(n), _ => UnityEngine.Object.Instantiate(Cena.Prefab(nome, tag)));
 			Assert.Equal(nome == permitido ? "Liberada" : "", PlayerPrefs.GetString("Conquista" + numero));
 			Assert.Equal(nome == permitido ? numero : 0, PlayerPrefs.GetInt("Conquistas"));
 		}
