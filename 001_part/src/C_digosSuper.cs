@@ -751,9 +751,8 @@ public class CuraInimigo15 : MonoBehaviour {
 	public virtual void Update () {
 	Tempo();
 	// It moves only on frames where the accumulator reaches 0.01, and each step uses just that
-	// frame's deltaTime. The counter grows at 0.2 per second, so at 60 fps it steps every third
-	// frame, 7 × 0.0167 ≈ 0.117 units, which is about 2.3 units per second instead of 7.
-	delayExec += 0.2f * Time.deltaTime;
+	// frame's deltaTime.
+	delayExec += 1 * Time.deltaTime;
 	if(delayExec >= 0.01f){
 	transform.Translate(7 * Time.deltaTime, 0,0);
 	delayExec = 0;

@@ -129,9 +129,10 @@ public class Inimigo09IAMini : MonoBehaviour
                         else
                         {
                             // Touching the planet spawns the hit effect and damage object, then
-                            // removes the enemy. Its health bar is not destroyed on this path.
+                            // removes the enemy with its health bar.
                             if (hit.collider != null && hit.collider.gameObject.tag == "Planeta")
                             {
+                                Destroy(barraVida);
                                 Instantiate(part, transform.position, Quaternion.identity);
                                 Instantiate(dano, transform.position, Quaternion.identity);
                                 Destroy(this.gameObject);

@@ -128,9 +128,9 @@ public class Inimigo14IA : MonoBehaviour {
     // metodo de criacao de tiros
     public void Atirar()
     {
-        // Fires at most every 0.5 s with no silence check here, using the slot found on the
+        // Fires at most every 0.5 s and never while silenced, using the slot found on the
         // previous call.
-        if (delay >= 0.5f)
+        if (delay >= 0.5f && silenciado == false)
         {
             if (ultimoInativo != null)
             {
@@ -252,7 +252,7 @@ public class Inimigo14IA : MonoBehaviour {
         if (coll.gameObject.tag == "TiroElite1") vida -= 100;
 
         // verifica se ha cura no som
-        if (coll.gameObject.tag == "CuraInimigo15") if (vida + 30 > 35) vida = 35; 
+        if (coll.gameObject.tag == "CuraInimigo15") if (vida + 30 > 25) vida = 25; 
                                                    else vida += 30; 
 
         // se faz dano no tiro dos inimigos 10 e 11
@@ -391,7 +391,7 @@ public class Inimigo14IA : MonoBehaviour {
     public void BarraDeVida()
     {
         // vidaMax is captured from the first call, so bar scale is relative to the starting 25;
-        // healing to 35 gives 1.4.
+        // healing caps there, so it never passes 1.
         if (vidaMax == 0)
             vidaMax = vida;
 

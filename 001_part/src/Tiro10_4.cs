@@ -10,7 +10,7 @@ public class Tiro10_4 : UnityEngine.MonoBehaviour
     public UnityEngine.GameObject part;
 
     /// <summary>
-    /// quantidade is never reset here, so on a reused object it keeps counting across activations.
+    /// quantidade is zeroed when the field expires, so each activation counts afresh.
     /// </summary>
     public int quantidade;
 
@@ -31,6 +31,7 @@ public class Tiro10_4 : UnityEngine.MonoBehaviour
         if (vida >= 1) //tempou vida
         {
             vida = 0;
+            quantidade = 0;
             gameObject.SetActive(false);
         }
     }

@@ -30,7 +30,7 @@ public class Tiro11 : UnityEngine.MonoBehaviour
             {
 
                 // The collider is turned off once the sweep ends so the fading beam no longer
-                // hits; it is not re-enabled here.
+                // hits; the reset below turns it back on.
                 if (colisor.enabled == true)
                 {
                     colisor.enabled = false;
@@ -47,9 +47,10 @@ public class Tiro11 : UnityEngine.MonoBehaviour
             }
             else
             {
-                // Alpha is reset to 1 before deactivation so the next activation is visible; the
-                // rotation is not reset.
+                // Alpha is reset to 1 and the collider re-enabled before deactivation so the next
+                // activation is visible and hits; the rotation is not reset.
                 tempo = 0;
+                colisor.enabled = true;
                 var tempColor = 1;
 
                 var tempF = feixeSprite.color;

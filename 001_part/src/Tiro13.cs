@@ -32,7 +32,7 @@ public class Tiro13 : UnityEngine.MonoBehaviour
         delay += 1 * UnityEngine.Time.deltaTime;
 
         // Hits reset vida too, so every way of ending a flight leaves the lifetime ready for
-        // reuse, except the planet branch.
+        // reuse.
         if (vida >= 2.5f) //tempou vida
         {
             vida = 0;
@@ -58,11 +58,10 @@ public class Tiro13 : UnityEngine.MonoBehaviour
         {
             UnityEngine.Object.Instantiate(part, transform.position, transform.rotation);
         }
-        // This branch deactivates without resetting vida, so a shot reused after a planet hit
-        // keeps its old elapsed lifetime and expires sooner.
         if (coll.gameObject.tag == "Planeta" && delay >= 0.02f)
         {
             UnityEngine.Object.Instantiate(part, transform.position, transform.rotation);
+            vida = 0;
             gameObject.SetActive(false);
         }
         if (coll.gameObject.tag == "Boss" && delay >= 0.02f)
