@@ -86,6 +86,55 @@ public class InimigosTests
 		Assert.Empty(Motor.Erros);
 	}
 
+	/// <summary>An enemy that locked on the planet on waking, once it knows a ship, turns from the planet
+	/// until it finds the ship (Inimigo01, which knows no ship, would stay on the planet).</summary>
+	[Theory]
+	[InlineData(typeof(Inimigo02IA))]
+	[InlineData(typeof(Inimigo04IA))]
+	[InlineData(typeof(Inimigo05IA))]
+	[InlineData(typeof(Inimigo08IA))]
+	[InlineData(typeof(Inimigo08IAMini))]
+	public void AKnownShipComesBeforeThePlanetInView(Type tipo)
+	{
+		Cena.Nova();
+		Cena.Interface();
+		Planeta1 planeta = Cena.Planeta(2.5f, 0, 0.8f);
+		Nave01IA nave = Cena.Lote1Nave(-0.5f, 1.5f);
+		MonoBehaviour ini = Inimigo(tipo, 0, 0);
+		Motor.Quadro();
+		Assert.Same(planeta.gameObject, Campo(ini, "alvo"));
+		Ate(() => Campo(ini, "alvo") as GameObject == nave.gameObject, 4);
+		Ate(() => nave.vida < 5, 1.5f);
+		Assert.Equal(100, planeta.vida);
+		Assert.Empty(Motor.Erros);
+	}
+
+	/// <summary>A black hole shrinks these away in a second, with their bar and no reward.</summary>
+	[Theory]
+	[InlineData(typeof(Inimigo07IA))]
+	[InlineData(typeof(Inimigo07IAMini))]
+	[InlineData(typeof(Inimigo08IA))]
+	[InlineData(typeof(Inimigo08IAMini))]
+	public void ABlackHoleShrinksItAwayWithItsBarAndNoReward(Type tipo)
+	{
+		Cena.Nova();
+		InterfaceScript tela = Cena.Interface();
+		MonoBehaviour ini = tipo == typeof(Inimigo07IAMini)
+			? UnityEngine.Object.Instantiate(Cena.Lote1Mini7(), Vector3.zero, Quaternion.identity).GetComponent<Inimigo07IAMini>()
+			: Inimigo(tipo, 0, 0);
+		Motor.Quadro();
+		int dinheiro = tela.dinheiroAtual;
+		GameObject barra = (GameObject)Campo(ini is Inimigo07IAMini m ? m.protecaoScript : ini, "barraVida");
+		Cena.Lote1Golpe(ini, "BuracoNegro");
+		Motor.Rodar(0.5f);
+		Assert.InRange(ini.transform.localScale.x, 0.3f, 0.6f);
+		Motor.Rodar(0.6f);
+		Assert.True(ini == null && barra == null);
+		Assert.Equal(dinheiro, tela.dinheiroAtual);
+		Assert.Equal(0, Cena.Lote1Quantos("ouro(Clone)"));
+		Assert.Empty(Motor.Erros);
+	}
+
 	/// <summary>With nothing in sight every enemy wakes at 2 s; at 0 life each drops its gold (the
 	/// 08 child none), is destroyed with its bar and pays its coins.</summary>
 	[Theory]
@@ -143,6 +192,7 @@ public class InimigosTests
 
 	[Theory]
 	[InlineData(typeof(Inimigo03IA), 1f)]
+	[InlineData(typeof(Inimigo06IA), 1.5f)]
 	[InlineData(typeof(Inimigo07IA), 1.5f)]
 	public void KamikazeDivesIntoThePlanetLeavingItsDamageWithoutPaying(Type tipo, float alcance)
 	{
