@@ -9,6 +9,9 @@ public class InimigosTests
 	static MonoBehaviour Inimigo(Type t, float x, float y, GameObject tiro = null, GameObject tiro2 = null, GameObject filho = null) =>
 		(MonoBehaviour)typeof(Cena).GetMethod(nameof(Cena.Lote1Inimigo)).MakeGenericMethod(t).Invoke(null, new object[] { x, y, tiro, 5, tiro2, filho });
 
+	static GameObject TiroDe(Type t, string tag) =>
+		(GameObject)typeof(Cena).GetMethod(nameof(Cena.Tiro)).MakeGenericMethod(t).Invoke(null, new object[] { tag, Cena.CamadaTiros, null });
+
 	static object Campo(object s, string nome) => s.GetType().GetField(nome).GetValue(s);
 
 	static void Ate(Func<bool> feito, float segundos)
@@ -25,7 +28,9 @@ public class InimigosTests
 		Cena.Nova();
 		InterfaceScript tela = Cena.Interface();
 		Nave01IA nave = Cena.Lote1Nave(0, 1.5f);
-		Inimigo01IA ini = Cena.Lote1Inimigo<Inimigo01IA>(0, 0);
+		GameObject tiro = Cena.Tiro<Tiro01>("Tiro1");
+		tiro.GetComponent<Tiro01>().part.name = "faisca";
+		Inimigo01IA ini = Cena.Lote1Inimigo<Inimigo01IA>(0, 0, tiro);
 		Motor.Quadro();
 		Assert.False(ini.ativo);
 		Ate(() => ini.ativo, 1);
@@ -41,6 +46,7 @@ public class InimigosTests
 		Assert.True(ini == null && barra == null);
 		Assert.Equal(dinheiro + 10, tela.dinheiroAtual);
 		Assert.Equal(1, Cena.Lote1Quantos("ouro(Clone)"));
+		Assert.Equal(1, Cena.Lote1Quantos("part(Clone)"));
 		Assert.Empty(Motor.Erros);
 	}
 
@@ -219,14 +225,14 @@ public class InimigosTests
 	/// <summary>04 and 05 open with their special shot, fire their regular ones only while the
 	/// special timer is past 0.5 s and under 6.5 s, and fire the special again at 7 s.</summary>
 	[Theory]
-	[InlineData(typeof(Inimigo04IA), 1)]
-	[InlineData(typeof(Inimigo05IA), 2)]
-	public void SpecialShotOpensThenRegularShotsFillItsWindowTillTheNextAtSevenSeconds(Type tipo, int porRajada)
+	[InlineData(typeof(Inimigo04IA), 1, typeof(TiroEmArea2))]
+	[InlineData(typeof(Inimigo05IA), 2, typeof(TiroEmArea3))]
+	public void SpecialShotOpensThenRegularShotsFillItsWindowTillTheNextAtSevenSeconds(Type tipo, int porRajada, Type tiroEspecial)
 	{
 		Cena.Nova();
 		Cena.Interface();
 		Cena.Lote1Nave(3, 0, 0.6f);
-		MonoBehaviour ini = Inimigo(tipo, 0, 0);
+		MonoBehaviour ini = Inimigo(tipo, 0, 0, tiro2: TiroDe(tiroEspecial, "TiroEmArea"));
 		Motor.Quadro();
 		GameObject[] lista = (GameObject[])Campo(ini, "listaTiros");
 		GameObject especial = (GameObject)Campo(ini, "tiro2");
@@ -249,6 +255,7 @@ public class InimigosTests
 		Assert.Equal(porRajada, rajadas.Max(r => r.Item2));
 		Assert.InRange(rajadas[0].Item1 - t0, 0.5f, 0.6f);
 		Assert.DoesNotContain(rajadas, r => r.Item1 > t0 + 6.5f && r.Item1 < t0 + 7.5f);
+		Assert.Equal(2, Cena.Lote1Quantos("dano(Clone)"));
 		Assert.Empty(Motor.Erros);
 	}
 
@@ -421,7 +428,7 @@ public class InimigosTests
 	public void ShotFliesAtItsSpeedStopsOrPassesOnItsTagsAndIsReusedWithAFullLifetime(Type tipo, float velocidade, float duracao, string para, string passa, bool poupaMini, bool area)
 	{
 		Cena.Nova();
-		GameObject prefab = (GameObject)typeof(Cena).GetMethod(nameof(Cena.Tiro)).MakeGenericMethod(tipo).Invoke(null, new object[] { "TiroX", Cena.CamadaTiros, null });
+		GameObject prefab = TiroDe(tipo, "TiroX");
 		void Alvo(string tag, float y, string nome = "alvo") { if (tag != null) Cena.Corpo(Cena.Objeto(nome, tag, 0, y), 0.2f); }
 		Alvo(para ?? passa, 0);
 		if (poupaMini) Alvo("Inimigo", 1, "Inimigo7Mini(Clone)");
