@@ -378,7 +378,7 @@ public class InimigosTests
 		tiro.SetActive(true);
 		Motor.Rodar(0.3f);
 		Assert.True(tiro.activeSelf && tiro.transform.position.x < -0.5f);
-		Assert.True(Mathf.Abs(tiro.transform.eulerAngles.z - 180) < 1);
+		Assert.True(System.Math.Abs(tiro.transform.eulerAngles.z - 180) < 1);
 		Assert.Equal(5, mini.protecaoScript.vida);
 
 		GameObject barra = mini.protecaoScript.barraVida;
