@@ -34,7 +34,7 @@ public class InimigosTests
 		Motor.Quadro();
 		Assert.False(ini.ativo);
 		Ate(() => ini.ativo, 1);
-		Assert.True(Mathf.Abs(ini.transform.eulerAngles.z - 90) < 20);
+		Assert.True(System.Math.Abs(ini.transform.eulerAngles.z - 90) < 20);
 		Ate(() => nave.vida < 5, 1);
 		Assert.Same(nave.gameObject, ini.alvo);
 
