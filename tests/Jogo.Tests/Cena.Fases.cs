@@ -127,4 +127,9 @@ public static partial class Cena
 		for (float t = 0; t < maximo && !condicao(); t += 1 / 30f) Motor.Quadro();
 		return condicao();
 	}
+
+	/// <summary>Runs frames until the level's scene is unloaded (a level was loaded) and returns the level
+	/// asked for, or null if none was within the seconds.</summary>
+	public static string FaseSaida(float maximo = 2) =>
+		FaseAte(() => GameObject.Find("CameraPrincipal") == null, maximo) ? Motor.FaseCarregada : null;
 }
