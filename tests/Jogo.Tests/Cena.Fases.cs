@@ -132,4 +132,12 @@ public static partial class Cena
 	/// asked for, or null if none was within the seconds.</summary>
 	public static string FaseSaida(float maximo = 2) =>
 		FaseAte(() => GameObject.Find("CameraPrincipal") == null, maximo) ? Motor.FaseCarregada : null;
+
+	/// <summary>From a begun level: clears every wave until the win, then runs until the score box shows.</summary>
+	public static void FaseVencer(MonoBehaviour fase)
+	{
+		FaseLevas(fase);
+		Assert.True(FaseAte(() => FaseCampo<bool>(fase, "mostrarPontos"), 4), "no score box after the win");
+		Motor.Quadro();
+	}
 }

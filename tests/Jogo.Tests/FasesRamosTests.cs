@@ -1,0 +1,154 @@
+// Issue 7's branches, each run across the 25 levels (every level holds its own copy of the rules).
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class FasesRamosTests
+{
+	static readonly int[] Todas = Enumerable.Range(1, 25).ToArray();
+
+	static MonoBehaviour Comecar(int n)
+	{
+		MonoBehaviour fase = Cena.Fase(n);
+		Cena.FaseIniciar(fase);
+		Motor.Quadro();
+		return fase;
+	}
+
+	[Fact]
+	public void DefeatShowsTheMessageThenTheBoxWhoseButtonsRetryOrQuitAndPayNothing()
+	{
+		foreach (int n in Todas)
+			foreach (var (botao, pedida) in new[] { ("jogarNovamente", "Fase " + n), ("sairDaFase", "Mundo 1") })
+			{
+				MonoBehaviour fase = Comecar(n);
+				Cena.FaseCampo<Planeta1>(fase, "planeta1Script").vida = 0;
+				Assert.False(Cena.FaseAte(() => Cena.Desenhou("msg6"), 2.9f), "Fase " + n);
+				Assert.True(Cena.FaseAte(() => Cena.Desenhou("msg6"), 0.2f), "Fase " + n);
+				Assert.False(Cena.FaseAte(() => Cena.Desenhou("Voce perdeu!"), 2.9f), "Fase " + n);
+				Assert.True(Cena.FaseAte(() => Cena.Desenhou("Voce perdeu!"), 0.3f), "Fase " + n);
+				Cena.FaseClicarImagem(botao);
+				Assert.Equal(pedida, Cena.FaseSaida());
+				Assert.Equal(0, PlayerPrefs.GetInt("Tripu"));
+				Assert.False(PlayerPrefs.HasKey("Fase" + n + "Comp"), "Fase " + n);
+			}
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
+	public void ASecondClearPaysOneCrewPointThroughEveryExit()
+	{
+		foreach (int n in Todas)
+			foreach (var (botao, pedida) in new[] { ("sairDaFase", "Mundo 1"), ("jogarNovamente", "Fase " + n), ("proximaFase", "Fase " + (n + 1)) })
+			{
+				if (n == 25 && botao == "proximaFase") continue;
+				MonoBehaviour fase = Comecar(n);
+				PlayerPrefs.SetString("Fase" + n + "Comp", "Completa");
+				PlayerPrefs.SetInt("Tripu", 5);
+				Cena.FaseVencer(fase);
+				Assert.True(Cena.Desenhou("Recompensa: +1 TP"), "Fase " + n);
+				Cena.FaseClicarImagem(botao);
+				Assert.Equal(pedida, Cena.FaseSaida());
+				Assert.True(6 == PlayerPrefs.GetInt("Tripu"), $"Fase {n} {botao}: Tripu {PlayerPrefs.GetInt("Tripu")}");
+			}
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
+	public void AScoreBelowTheRecordKeepsItAndItsRatingAHigherOneReplacesBoth()
+	{
+		foreach (int n in Todas)
+			foreach (var (antes, rotulo, depois, rotuloDepois) in new[] { (5000, "Alta", 5000, "Alta"), (1500, "Baixa", 4000, "Alta") })
+			{
+				MonoBehaviour fase = Comecar(n);
+				PlayerPrefs.SetInt("PontosFase" + n, antes);
+				PlayerPrefs.SetString("PontuacaoFase" + n, rotulo);
+				Cena.FaseVencer(fase);
+				Assert.Equal(4000, Cena.FaseCampo<int>(fase, "pontuacao"));
+				Assert.True(depois == PlayerPrefs.GetInt("PontosFase" + n) && rotuloDepois == PlayerPrefs.GetString("PontuacaoFase" + n),
+					$"Fase {n}: {PlayerPrefs.GetInt("PontosFase" + n)} {PlayerPrefs.GetString("PontuacaoFase" + n)}");
+			}
+	}
+
+	[Fact]
+	public void PauseStopsEveryLevelTimerAndContinueResumesThem()
+	{
+		foreach (int n in Todas)
+		{
+			MonoBehaviour fase = Comecar(n);
+			Cena.FaseClicarImagem("mostrarMenu");
+			Motor.Quadro();
+			Cena.FaseClicarImagem("botaoPause");
+			Assert.True(Time.timeScale == 0, "Fase " + n);
+			foreach (GameObject g in GameObject.FindGameObjectsWithTag("Inimigo")) Object.Destroy(g);
+			float tempo = Cena.FaseCampo<float>(fase, "tempo");
+			Motor.Rodar(5);
+			Assert.True(GameObject.FindWithTag("Inimigo") == null, "Fase " + n);
+			Assert.Equal(tempo, Cena.FaseCampo<float>(fase, "tempo"));
+			Cena.FaseClicarImagem("proximaFase");
+			Motor.Quadro();
+			Assert.Equal(1, Time.timeScale);
+			Assert.True(Cena.FaseAte(() => GameObject.FindWithTag("Inimigo") != null, 3.2f), "Fase " + n);
+		}
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
+	public void WithFewCoinsAndNoShipForTwoSecondsTheAdOfferPausesTheLevel()
+	{
+		foreach (int n in Todas)
+		{
+			MonoBehaviour fase = Comecar(n);
+			Cena.FaseCampo<InterfaceScript>(fase, "interfaceScript").dinheiroAtual = 30;
+			Assert.True(Cena.FaseAte(() => Time.timeScale == 0, 3), "Fase " + n);
+			Assert.True(Cena.FaseCampo<bool>(fase, "mensagemAnuncio"), "Fase " + n);
+			float tempo = Cena.FaseCampo<float>(fase, "tempo");
+			Motor.Rodar(1);
+			Assert.Equal(tempo, Cena.FaseCampo<float>(fase, "tempo"));
+			Assert.Contains(Motor.Desenhos, d => d.texto.StartsWith("Voce nao tem mais tropas!"));
+		}
+		Assert.Empty(Motor.Erros);
+	}
+
+	/// <summary>Wins level N after the given ships (plain "Aeronave" prefabs, or the prefab given) have been on the field.</summary>
+	static void VencerCom(int n, params System.Func<GameObject>[] naves)
+	{
+		MonoBehaviour fase = Comecar(n);
+		GameObject[] emCena = naves.Select(f => f()).Select(p => Object.Instantiate(p, new Vector3(0, -2, 0), Quaternion.identity)).ToArray();
+		Motor.Rodar(0.2f);
+		foreach (GameObject g in emCena) Object.Destroy(g);
+		Cena.FaseVencer(fase);
+	}
+
+	static GameObject Nave(string nome) => Cena.Prefab(nome, "Aeronave");
+
+	[Fact]
+	public void Fase1AchievementNeedsAtMostFourNave1CountedByNave01IAAndNoOtherShip()
+	{
+		GameObject Nave1() { Cena.Camadas(); var s = Cena.Combatente<Nave01IA>("Aeronave", 0, -2, Cena.Tiro<Tiro01>("Tiro1")); s.name = "Nave1"; return Motor.Prefab(s.gameObject); }
+		VencerCom(1, Enumerable.Repeat<System.Func<GameObject>>(Nave1, 4).ToArray());
+		Assert.Equal("Liberada", PlayerPrefs.GetString("Conquista01"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Conquistas"));
+		Assert.Empty(Motor.Erros);
+
+		VencerCom(1, Enumerable.Repeat<System.Func<GameObject>>(Nave1, 5).ToArray());
+		Assert.False(PlayerPrefs.HasKey("Conquista01"), "five Nave1");
+
+		VencerCom(1, Nave1, () => Nave("Nave2"));
+		Assert.False(PlayerPrefs.HasKey("Conquista01"), "another ship");
+	}
+
+	[Theory]
+	[InlineData(2, "Nave10", "Conquista02", 2)]
+	[InlineData(3, "Nave4", "Conquista03", 3)]
+	[InlineData(4, null, "Conquista04", 4)] // the planet whole at the win
+	[InlineData(5, "Nave5", "Conquista05", 5)]
+	[InlineData(9, "Nave1", "Conquista11", 11)] // no Nave7
+	[InlineData(12, "Nave1", "Conquista12", 12)] // no Nave12
+	public void WinningByTheLevelsRuleSavesItsAchievement(int n, string nave, string chave, int conquistas)
+	{
+		VencerCom(n, nave == null ? new System.Func<GameObject>[0] : new System.Func<GameObject>[] { () => Nave(nave) });
+		Assert.Equal("Liberada", PlayerPrefs.GetString(chave));
+		Assert.Equal(conquistas, PlayerPrefs.GetInt("Conquistas"));
+	}
+}
