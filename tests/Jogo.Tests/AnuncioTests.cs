@@ -48,7 +48,7 @@ public class AnuncioTests
 		{
 			MonoBehaviour fase = Cena.Fase(n);
 			Cena.FaseIniciar(fase);
-			Planeta1 planeta = Cena.FaseCampo<Planeta1>(fase, "planeta1Script");
+			Planeta1 planeta = Cena.FaseCampo<Planeta1>(fase, Cena.FasesDoisPlanetas.Contains(n) ? "planeta2Script" : "planeta1Script");
 			planeta.vida = 50;
 			Assert.True(Cena.FaseAte(() => Time.timeScale == 0, 1), "Fase " + n);
 			Motor.Quadro();

@@ -81,10 +81,12 @@ public class FasesRamosTests
 			Cena.FaseClicarImagem("botaoPause");
 			Assert.True(Time.timeScale == 0, "Fase " + n);
 			foreach (GameObject g in GameObject.FindGameObjectsWithTag("Inimigo")) Object.Destroy(g);
-			float tempo = Cena.FaseCampo<float>(fase, "tempo");
+			Motor.Rodar(0.1f);
+			string Relogios() => string.Join(" ", fase.GetType().GetFields().Where(f => f.FieldType == typeof(float) && f.Name.StartsWith("tempo")).Select(f => f.Name + "=" + f.GetValue(fase)));
+			string antes = Relogios();
 			Motor.Rodar(5);
 			Assert.True(GameObject.FindWithTag("Inimigo") == null, "Fase " + n);
-			Assert.Equal(tempo, Cena.FaseCampo<float>(fase, "tempo"));
+			Assert.Equal(antes, Relogios());
 			Cena.FaseClicarImagem("proximaFase");
 			Motor.Quadro();
 			Assert.Equal(1, Time.timeScale);

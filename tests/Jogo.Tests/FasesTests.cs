@@ -27,25 +27,26 @@ public class FasesTests
 		// life and coins as the player ends with them, read 3 s later for the score
 		Planeta1 planeta = Cena.FaseCampo<Planeta1>(fase, "planeta1Script");
 		Protecao protecao = Cena.FaseCampo<Protecao>(fase, "protecaoScript");
-		planeta.vida = 90; protecao.vida = 70; tela.dinheiroAtual = 55;
+		// each level ends with one of three outcomes, one per rating
+		var (vida, escudo, moedas, nota) = new[] { (100, 100, 180, "Alta"), (90, 70, 55, "Media"), (60, 20, 50, "Baixa") }[n % 3];
+		planeta.vida = vida; protecao.vida = escudo; tela.dinheiroAtual = moedas;
+		int pontos = 10 * (vida + escudo + moedas);
 		Assert.False(Cena.FaseAte(() => Cena.FaseCampo<bool>(fase, "mostrarPontos"), 2.9f));
 		Assert.True(Cena.FaseAte(() => Cena.FaseCampo<bool>(fase, "mostrarPontos"), 0.2f));
 		if (conferir)
 		{
-			Assert.Equal(10 * (90 + 70 + 55), Cena.FaseCampo<int>(fase, "pontuacao"));
-			Assert.Equal(2150, PlayerPrefs.GetInt("PontosFase" + n));
-			Assert.Equal("Media", PlayerPrefs.GetString("PontuacaoFase" + n));
-			Assert.True(Cena.Desenhou("Pontuacao: 2150") && Cena.Desenhou("Recompensa: +3 TP"));
+			Assert.Equal(pontos, Cena.FaseCampo<int>(fase, "pontuacao"));
+			Assert.Equal(pontos, PlayerPrefs.GetInt("PontosFase" + n));
+			Assert.Equal(nota, PlayerPrefs.GetString("PontuacaoFase" + n));
+			Assert.True(Cena.Desenhou("Pontuacao: " + pontos) && Cena.Desenhou("Recompensa: +3 TP"));
+			Assert.True(Cena.Desenhou("pontuacao" + nota));
 		}
 		Motor.Quadro();
 		Cena.FaseClicarImagem(botao);
 		string pedida = Cena.FaseSaida();
-		if (conferir)
-		{
-			Assert.Equal(3, PlayerPrefs.GetInt("Tripu"));
-			Assert.True(PlayerPrefs.HasKey("Fase" + n + "Comp"));
-			Assert.Empty(Motor.Erros);
-		}
+		Assert.Equal(3, PlayerPrefs.GetInt("Tripu"));
+		Assert.True(PlayerPrefs.HasKey("Fase" + n + "Comp"));
+		Assert.Empty(Motor.Erros);
 		return pedida;
 	}
 
