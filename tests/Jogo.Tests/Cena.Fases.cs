@@ -140,4 +140,19 @@ public static partial class Cena
 		Assert.True(FaseAte(() => FaseCampo<bool>(fase, "mostrarPontos"), 4), "no score box after the win");
 		Motor.Quadro();
 	}
+
+	/// <summary>Like FaseIniciar, but returns the intro's message images ("msg1" ...) in the order first drawn.</summary>
+	public static string FaseIntro(MonoBehaviour fase, float maximo = 60)
+	{
+		Motor.Quadro();
+		Clicar("Iniciar!");
+		var vistas = new List<string>();
+		for (float t = 0; !FaseCampo<bool>(fase, "comecou") && t < maximo; t += 1 / 30f)
+		{
+			Motor.Quadro();
+			vistas.AddRange(Motor.Desenhos.Where(d => d.tipo == "textura" && d.texto.StartsWith("msg") && !vistas.Contains(d.texto)).Select(d => d.texto));
+		}
+		Assert.True(FaseCampo<bool>(fase, "comecou"), "the level did not begin within " + maximo + " s");
+		return string.Join(" ", vistas);
+	}
 }

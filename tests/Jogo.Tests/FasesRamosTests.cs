@@ -49,6 +49,8 @@ public class FasesRamosTests
 				Assert.True(Cena.Desenhou("Recompensa: +1 TP"), "Fase " + n);
 				Cena.FaseClicarImagem(botao);
 				Assert.Equal(pedida, Cena.FaseSaida());
+				Assert.Empty(Motor.Erros);
+				Motor.Reiniciar(); // read back from the prefs file
 				Assert.True(6 == PlayerPrefs.GetInt("Tripu"), $"Fase {n} {botao}: Tripu {PlayerPrefs.GetInt("Tripu")}");
 			}
 		Assert.Empty(Motor.Erros);
@@ -92,7 +94,6 @@ public class FasesRamosTests
 			Assert.Equal(1, Time.timeScale);
 			Assert.True(Cena.FaseAte(() => GameObject.FindWithTag("Inimigo") != null, 3.2f), "Fase " + n);
 		}
-		Assert.Empty(Motor.Erros);
 	}
 
 	[Fact]

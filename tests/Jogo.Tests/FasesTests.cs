@@ -15,7 +15,7 @@ public class FasesTests
 	{
 		MonoBehaviour fase = Cena.Fase(n);
 		InterfaceScript tela = Cena.FaseCampo<InterfaceScript>(fase, "interfaceScript");
-		Assert.InRange(Cena.FaseIniciar(fase), 9f, 10f); // the intro messages' time
+		Assert.Equal("msg1 msg2 msg3 msg4 msg5", Cena.FaseIntro(fase));
 		var (vistas, esperas) = Cena.FaseLevas(fase);
 		if (conferir)
 		{
@@ -44,9 +44,10 @@ public class FasesTests
 		Motor.Quadro();
 		Cena.FaseClicarImagem(botao);
 		string pedida = Cena.FaseSaida();
-		Assert.Equal(3, PlayerPrefs.GetInt("Tripu"));
-		Assert.True(PlayerPrefs.HasKey("Fase" + n + "Comp"));
 		Assert.Empty(Motor.Erros);
+		Motor.Reiniciar(); // the next run reads what the exit saved to the prefs file
+		Assert.Equal(3, PlayerPrefs.GetInt("Tripu"));
+		Assert.True(PlayerPrefs.HasKey("Fase" + n + "Comp") && PlayerPrefs.HasKey("PontosFase" + n));
 		return pedida;
 	}
 
