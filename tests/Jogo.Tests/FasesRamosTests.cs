@@ -53,23 +53,40 @@ public class FasesRamosTests
 				Motor.Reiniciar(); // read back from the prefs file
 				Assert.True(6 == PlayerPrefs.GetInt("Tripu"), $"Fase {n} {botao}: Tripu {PlayerPrefs.GetInt("Tripu")}");
 			}
-		Assert.Empty(Motor.Erros);
+	}
+
+	/// <summary>Wins with every planet at <paramref name="vida"/>, every shield at <paramref name="escudo"/> and
+	/// the coins given (10 x (life + shield + coins) in one- and two-planet levels alike) and returns the score.</summary>
+	static int Pontuar(MonoBehaviour fase, int vida, int escudo, int moedas)
+	{
+		Cena.FaseLevas(fase);
+		foreach (var f in fase.GetType().GetFields())
+		{
+			if (f.GetValue(fase) is Planeta1 p) p.vida = vida;
+			if (f.GetValue(fase) is Protecao e) e.vida = escudo;
+		}
+		Cena.FaseCampo<InterfaceScript>(fase, "interfaceScript").dinheiroAtual = moedas;
+		Assert.True(Cena.FaseAte(() => Cena.FaseCampo<bool>(fase, "mostrarPontos"), 4));
+		return Cena.FaseCampo<int>(fase, "pontuacao");
 	}
 
 	[Fact]
 	public void AScoreBelowTheRecordKeepsItAndItsRatingAHigherOneReplacesBoth()
 	{
 		foreach (int n in Todas)
-			foreach (var (antes, rotulo, depois, rotuloDepois) in new[] { (5000, "Alta", 5000, "Alta"), (1500, "Baixa", 4000, "Alta") })
+			foreach (var (antes, rotulo, vida, escudo, moedas, depois, rotuloDepois) in new[] {
+				(5000, "Alta", 100, 100, 200, 5000, "Alta"), (5000, "Alta", 100, 0, 115, 5000, "Alta"), (5000, "Alta", 60, 0, 70, 5000, "Alta"),
+				(1500, "Baixa", 100, 100, 200, 4000, "Alta"), (1000, "Baixa", 100, 0, 115, 2150, "Media") })
 			{
 				MonoBehaviour fase = Comecar(n);
 				PlayerPrefs.SetInt("PontosFase" + n, antes);
 				PlayerPrefs.SetString("PontuacaoFase" + n, rotulo);
-				Cena.FaseVencer(fase);
-				Assert.Equal(4000, Cena.FaseCampo<int>(fase, "pontuacao"));
+				int pontos = Pontuar(fase, vida, escudo, moedas);
+				Assert.True(10 * (vida + escudo + moedas) == pontos, $"Fase {n}: score {pontos}");
 				Assert.True(depois == PlayerPrefs.GetInt("PontosFase" + n) && rotuloDepois == PlayerPrefs.GetString("PontuacaoFase" + n),
-					$"Fase {n}: {PlayerPrefs.GetInt("PontosFase" + n)} {PlayerPrefs.GetString("PontuacaoFase" + n)}");
+					$"Fase {n} scoring {pontos}: {PlayerPrefs.GetInt("PontosFase" + n)} {PlayerPrefs.GetString("PontuacaoFase" + n)}");
 			}
+		Assert.Empty(Motor.Erros);
 	}
 
 	[Fact]
