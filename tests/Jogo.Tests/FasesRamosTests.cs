@@ -16,13 +16,13 @@ public class FasesRamosTests
 	}
 
 	[Fact]
-	public void DefeatShowsTheMessageThenTheBoxWhoseButtonsRetryOrQuitAndPayNothing()
+	public void DefeatByAnyPlanetShowsTheMessageThenTheBoxWhoseButtonsRetryOrQuitAndPayNothing()
 	{
 		foreach (int n in Todas)
 			foreach (var (botao, pedida) in new[] { ("jogarNovamente", "Fase " + n), ("sairDaFase", "Mundo 1") })
 			{
 				MonoBehaviour fase = Comecar(n);
-				Cena.FaseCampo<Planeta1>(fase, "planeta1Script").vida = 0;
+				Cena.FaseCampo<Planeta1>(fase, Cena.FasesDoisPlanetas.Contains(n) ? "planeta2Script" : "planeta1Script").vida = 0;
 				Assert.False(Cena.FaseAte(() => Cena.Desenhou("msg6"), 2.9f), "Fase " + n);
 				Assert.True(Cena.FaseAte(() => Cena.Desenhou("msg6"), 0.2f), "Fase " + n);
 				Assert.False(Cena.FaseAte(() => Cena.Desenhou("Voce perdeu!"), 2.9f), "Fase " + n);
