@@ -127,4 +127,32 @@ public static partial class Cena
 		for (float t = 0; t < maximo && !condicao(); t += 1 / 30f) Motor.Quadro();
 		return condicao();
 	}
+
+	/// <summary>Runs frames until the level's scene is unloaded (a level was loaded) and returns the level
+	/// asked for, or null if none was within the seconds.</summary>
+	public static string FaseSaida(float maximo = 2) =>
+		FaseAte(() => GameObject.Find("CameraPrincipal") == null, maximo) ? Motor.FaseCarregada : null;
+
+	/// <summary>From a begun level: clears every wave until the win, then runs until the score box shows.</summary>
+	public static void FaseVencer(MonoBehaviour fase)
+	{
+		FaseLevas(fase);
+		Assert.True(FaseAte(() => FaseCampo<bool>(fase, "mostrarPontos"), 4), "no score box after the win");
+		Motor.Quadro();
+	}
+
+	/// <summary>Like FaseIniciar, but returns the intro's message images ("msg1" ...) in the order first drawn.</summary>
+	public static string FaseIntro(MonoBehaviour fase, float maximo = 60)
+	{
+		Motor.Quadro();
+		Clicar("Iniciar!");
+		var vistas = new List<string>();
+		for (float t = 0; !FaseCampo<bool>(fase, "comecou") && t < maximo; t += 1 / 30f)
+		{
+			Motor.Quadro();
+			vistas.AddRange(Motor.Desenhos.Where(d => d.tipo == "textura" && d.texto.StartsWith("msg") && !vistas.Contains(d.texto)).Select(d => d.texto));
+		}
+		Assert.True(FaseCampo<bool>(fase, "comecou"), "the level did not begin within " + maximo + " s");
+		return string.Join(" ", vistas);
+	}
 }
