@@ -191,9 +191,11 @@ public class Nave10IA : MonoBehaviour
         if (coll.gameObject.tag == "TiroEmArea2")
             vida -= 5;
 
-        // Unlike the other two ships, this one takes no DanoExplosaoNave10 damage.
         if (coll.gameObject.tag == "DanoExplosaoInimigo")
             vida -= 20;
+
+        if (coll.gameObject.tag == "DanoExplosaoNave10")
+            vida -= 50;
 
         if (coll.gameObject.tag == "TiroElite2")
             barreira.SetActive(true);

@@ -1,0 +1,77 @@
+// Builders for the player ships (Nave01IA .. Nave14IA), their targets and shots, as their prefabs hold them.
+using System.Reflection;
+using UnityEngine;
+
+public static partial class Cena
+{
+	/// <summary>A player ship as its prefab holds it ("Aeronave", friend layer, HP and bar, barrels, pooled
+	/// shots, effects, a hidden silence marker), turned by <paramref name="angulo"/>. Extra barrels (Nave02, Nave14) sit 0.15 apart;
+	/// Nave08's barrier carries Barreira2; the special shot of Nave11/12 is a Tiro02.</summary>
+	public static T Nave<T>(float x, float y, float angulo = 0, GameObject tiro = null, int tiros = 5) where T : MonoBehaviour
+	{
+		T s = Combatente<T>("Aeronave", x, y, tiro ?? NavesTiro(), tiros);
+		void Cano(string obj, string transf, float dy)
+		{
+			FieldInfo f = typeof(T).GetField(obj);
+			if (f == null) return;
+			GameObject c = Objeto(obj, "Untagged", x + 0.4f, y + dy);
+			c.transform.SetParent(s.transform);
+			f.SetValue(s, c);
+			typeof(T).GetField(transf).SetValue(s, c.transform);
+		}
+		Cano("cano1Obj", "cano1", 0.15f);
+		Cano("canoCObj", "canoCentro", 0);
+		if (typeof(T) == typeof(Nave14IA)) { Cano("cano2Obj", "cano2", 0); Cano("cano3Obj", "cano3", -0.15f); }
+		else Cano("cano2Obj", "cano2", -0.15f);
+		if (s is Nave08IA n8)
+		{
+			GameObject b = Corpo(n8.barreira, 0.8f);
+			b.tag = "Barreira2";
+			b.layer = CamadaNaves;
+			n8.barreiraScript = NavesBarreira<Barreira2>(b);
+		}
+		if (typeof(T).GetField("tiro2Obj") is FieldInfo t2) t2.SetValue(s, NavesTiro("Tiro2", "TiroEspecial"));
+		s.transform.Rotate(0, 0, angulo);
+		Efeitos(s, "destrocos", "partPreTiro");
+		(typeof(T).GetField("impedidoObjBase")?.GetValue(s) as GameObject)?.SetActive(false); // the silence marker waits hidden
+		return s;
+	}
+
+	/// <summary>A player shot prefab (Tiro01) whose impact effect is tagged <paramref name="impacto"/>, so hits can be counted.</summary>
+	public static GameObject NavesTiro(string tag = "Tiro1", string impacto = "Impacto")
+	{
+		GameObject t = Tiro<Tiro01>(tag);
+		t.GetComponent<Tiro01>().part.tag = impacto;
+		return t;
+	}
+
+	/// <summary>An enemy where no enemy script is needed: a tagged body on the foe layer.</summary>
+	public static GameObject NavesAlvo(float x, float y, float raio = 0.6f, string tag = "Inimigo")
+	{
+		GameObject g = Corpo(Objeto(tag, tag, x, y), raio);
+		g.layer = CamadaInimigos;
+		return g;
+	}
+
+	/// <summary>A tagged body placed over <paramref name="alvo"/>: the next frame reports it as a hit.</summary>
+	public static GameObject NavesGolpe(string tag, Component alvo, string nome = null)
+	{
+		GameObject g = Corpo(Objeto(nome ?? tag, tag, alvo.transform.position.x, alvo.transform.position.y), 0.05f);
+		g.layer = CamadaTirosInimigos;
+		return g;
+	}
+
+	/// <summary>A barrier script with its sprite on the object.</summary>
+	public static T NavesBarreira<T>(GameObject g) where T : MonoBehaviour
+	{
+		SpriteRenderer r = g.AddComponent<SpriteRenderer>();
+		bool ativo = g.activeSelf;
+		g.SetActive(false);
+		T s = Script<T>(g);
+		typeof(T).GetField("render").SetValue(s, r);
+		g.SetActive(ativo);
+		return s;
+	}
+
+	public static int NavesContar(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
+}
