@@ -30,6 +30,7 @@ public static partial class Cena
 			b.layer = CamadaNaves;
 			n8.barreiraScript = NavesBarreira<Barreira2>(b);
 		}
+		if (s is Nave10IA n10) n10.canoObj.transform.position = new Vector3(x + 0.1f, y); // its barrel at its nose: it still sees a target 0.5 away
 		if (typeof(T).GetField("tiro2Obj") is FieldInfo t2) t2.SetValue(s, NavesTiro("Tiro2", "TiroEspecial"));
 		s.transform.Rotate(0, 0, angulo);
 		Efeitos(s, "destrocos", "partPreTiro");
@@ -54,9 +55,9 @@ public static partial class Cena
 	}
 
 	/// <summary>A tagged body placed over <paramref name="alvo"/>: the next frame reports it as a hit.</summary>
-	public static GameObject NavesGolpe(string tag, Component alvo, string nome = null)
+	public static GameObject NavesGolpe(string tag, Component alvo, string nome = null, float dy = 0)
 	{
-		GameObject g = Corpo(Objeto(nome ?? tag, tag, alvo.transform.position.x, alvo.transform.position.y), 0.05f);
+		GameObject g = Corpo(Objeto(nome ?? tag, tag, alvo.transform.position.x, alvo.transform.position.y + dy), 0.05f);
 		g.layer = CamadaTirosInimigos;
 		return g;
 	}

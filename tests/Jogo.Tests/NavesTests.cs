@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -52,6 +54,138 @@ public class NavesTests
 		Assert.InRange(sozinha.transform.localScale.x, 0.4f, 0.6f);
 		Motor.Rodar(0.6f);
 		Assert.True(sozinha == null);
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
+	public void Nave01FliesFiresEveryFifthOfASecondCountsItselfInFase1AndSelfDestructsAfter5s()
+	{
+		Nova("Fase 1");
+		InterfaceScript tela = Cena.Interface();
+		Fase1 fase = Cena.Script<Fase1>(tela.gameObject);
+		fase.interfaceScript = tela;
+		tela.valoresJogador = Cena.Script<ValoresJogador>(tela.gameObject);
+		Cena.NavesAlvo(6, 0);
+		Nave01IA nave = Cena.Nave<Nave01IA>(0, 0, Giro);
+		Motor.Quadro();
+		Assert.Equal(1, fase.contagemNave1);
+		Motor.Rodar(2);
+		Assert.InRange(nave.transform.position.x, 1.9f, 2.2f);
+		Assert.InRange(Cena.NavesContar("Impacto"), 8, 9);
+		Motor.Rodar(2.9f);
+		Assert.False(nave == null);
+		Motor.Rodar(0.2f);
+		Assert.True(nave == null);
+		Assert.NotNull(GameObject.Find("part2(Clone)"));
+		Assert.Empty(Motor.Erros);
+	}
+
+	static float[] Alturas(string impacto) =>
+		GameObject.FindGameObjectsWithTag(impacto).Select(g => (float)Math.Round(g.transform.position.y, 2)).Distinct().OrderBy(y => y).ToArray();
+
+	[Fact]
+	public void Nave02FiresAPairFromItsTwoBarrels()
+	{
+		Nova();
+		Cena.NavesAlvo(4, 0);
+		Nave02IA nave = Cena.Nave<Nave02IA>(0, 0, Giro);
+		Motor.Rodar(1);
+		Assert.Equal(0, Cena.NavesContar("Impacto") % 2);
+		Assert.Equal(new[] { -0.15f, 0.15f }, Alturas("Impacto"));
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
+	public void Naves03To07StayPutAndFireAtTheirOwnRates()
+	{
+		Nova();
+		var naves = new MonoBehaviour[] {
+			Cena.Nave<Nave03IA>(0, 0, Giro, Cena.NavesTiro(impacto: "N3")), Cena.Nave<Nave05IA>(0, 3, Giro, Cena.NavesTiro(impacto: "N5")),
+			Cena.Nave<Nave06IA>(0, 6, Giro, Cena.NavesTiro(impacto: "N6")), Cena.Nave<Nave07IA>(0, 9, Giro, Cena.NavesTiro(impacto: "N7")) };
+		foreach (MonoBehaviour n in naves) Cena.NavesAlvo(3, n.transform.position.y);
+		Motor.Rodar(6.5f);
+		Assert.All(naves, n => Assert.Equal(0, n.transform.position.x));
+		Assert.Equal(new[] { 6, 31, 6, 2 }, new[] { "N3", "N5", "N6", "N7" }.Select(Cena.NavesContar));
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
+	public void Nave04RaisesItsBarrierWhileItSeesAnEnemyAndLowersItWhenTheTargetIsGone()
+	{
+		Nova();
+		GameObject inimigo = Cena.NavesAlvo(3, 0);
+		Nave04IA nave = Cena.Nave<Nave04IA>(0, 0, Giro);
+		Assert.False(nave.barreira.activeSelf);
+		Motor.Rodar(0.5f);
+		Assert.True(nave.barreira.activeSelf);
+		UnityEngine.Object.Destroy(inimigo);
+		Motor.Rodar(0.9f);
+		Assert.True(nave.barreira.activeSelf);
+		Motor.Rodar(0.2f);
+		Assert.False(nave.barreira.activeSelf);
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
+	public void Nave08RaisesItsReflectingBarrierUntilThatBarrierIsDestroyed()
+	{
+		Nova();
+		Cena.NavesAlvo(3, 0);
+		Nave08IA nave = Cena.Nave<Nave08IA>(0, 0, Giro);
+		Motor.Rodar(0.5f);
+		Assert.True(nave.barreira.activeSelf);
+		for (int i = 0; i < 5; i++) Cena.NavesGolpe("DanoExplosaoInimigo", nave, dy: 0.6f);
+		Motor.Rodar(0.5f);
+		Assert.True(nave.barreiraScript.destruida);
+		Assert.False(nave.barreira.activeSelf);
+		Assert.Equal(50, nave.vida);
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
+	public void Nave09FiresANewShotEvery3sAndNave13SummonsItsNave10Every5s()
+	{
+		Nova();
+		GameObject tiro = Cena.NavesTiro();
+		tiro.SetActive(true);
+		GameObject nave10 = Motor.Prefab(Cena.Nave<Nave10IA>(0, 0).gameObject);
+		Cena.NavesAlvo(3, 0);
+		Cena.NavesAlvo(9, 5);
+		Cena.Nave<Nave09IA>(0, 0, Giro, tiro);
+		Cena.Nave<Nave13IA>(0, 5, Giro, nave10);
+		Motor.Rodar(2.9f);
+		Assert.Equal(0, Cena.NavesContar("Impacto"));
+		Motor.Rodar(0.5f);
+		Assert.Equal(1, Cena.NavesContar("Impacto"));
+		Motor.Rodar(1.5f);
+		Assert.Null(GameObject.Find("Nave10IA(Clone)"));
+		Motor.Rodar(0.2f);
+		Assert.NotNull(GameObject.Find("Nave10IA(Clone)"));
+		Motor.Rodar(1.2f);
+		Assert.Equal(2, Cena.NavesContar("Impacto"));
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
+	public void Nave10FliesAtItsTargetAndExplodesWithin05UnitsOrDiesAfter10s()
+	{
+		Nova();
+		GameObject inimigo = Cena.NavesAlvo(3, 0, 0.3f);
+		Nave10IA nave = Cena.Nave<Nave10IA>(0, 0, Giro);
+		nave.destrocos.tag = "Destroco";
+		for (int i = 0; i < 120 && nave != null; i++) Motor.Quadro();
+		Assert.True(nave == null);
+		Assert.NotNull(GameObject.Find("explosao(Clone)"));
+		Assert.InRange(Vector3.Distance(GameObject.Find("dano(Clone)").transform.position, inimigo.transform.position), 0.3f, 0.5f);
+		Assert.Equal(8, Cena.NavesContar("Destroco"));
+
+		UnityEngine.Object.Destroy(inimigo);
+		nave = Cena.Nave<Nave10IA>(0, 0);
+		Motor.Rodar(9.9f);
+		Assert.False(nave == null);
+		Motor.Rodar(0.2f);
+		Assert.True(nave == null);
+		Assert.NotNull(GameObject.Find("part2(Clone)"));
 		Assert.Empty(Motor.Erros);
 	}
 }
