@@ -9,7 +9,7 @@ namespace UnityEngine
 	public class Collider2D : Behaviour
 	{
 		internal static long contador;
-		internal long id = ++contador;
+		internal readonly long id = ++contador;
 
 		internal Vector2 Centro => transform.position;
 		internal Vector2 EixoX { get { Vector3 r = transform.right; return new Vector2(r.x, r.y).normalized; } }
