@@ -188,4 +188,47 @@ public class NavesTests
 		Assert.NotNull(GameObject.Find("part2(Clone)"));
 		Assert.Empty(Motor.Erros);
 	}
+
+	[Fact]
+	public void Naves11And12AddAChargedSpecialShotEvery19sAnd9s()
+	{
+		Nova();
+		Nave11IA n11 = Cena.Nave<Nave11IA>(0, 0, Giro, Cena.NavesTiro(impacto: "N11"));
+		Nave12IA n12 = Cena.Nave<Nave12IA>(0, 3, Giro, Cena.NavesTiro(impacto: "N12"));
+		n11.tiro2Obj.GetComponent<Tiro01>().part.tag = "E11";
+		n12.tiro2Obj.GetComponent<Tiro01>().part.tag = "E12";
+		Cena.NavesAlvo(3, 0);
+		Cena.NavesAlvo(3, 3);
+		Motor.Rodar(9.3f);
+		Assert.Equal((18, 9), (Cena.NavesContar("N11"), Cena.NavesContar("N12")));
+		Assert.True(n12.preparando && !n11.preparando);
+		Assert.NotNull(GameObject.Find("partPreTiro(Clone)"));
+		Motor.Rodar(1); // normal fire pauses while charging
+		Assert.Equal((0, 9), (Cena.NavesContar("E12"), Cena.NavesContar("N12")));
+		Motor.Rodar(0.8f);
+		Assert.Equal((0, 1), (Cena.NavesContar("E11"), Cena.NavesContar("E12")));
+		Motor.Rodar(10);
+		Assert.Equal((1, 1), (Cena.NavesContar("E11"), Cena.NavesContar("E12")));
+		Motor.Rodar(2);
+		Assert.Equal(2, Cena.NavesContar("E12"));
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
+	public void Nave14FiresSingleShotsThenAThreeBarrelBurstOnItsSixteenSecondCycle()
+	{
+		Nova();
+		Cena.NavesAlvo(3, 0);
+		Cena.Nave<Nave14IA>(0, 0, Giro, tiros: 12);
+		Motor.Rodar(9.4f);
+		Assert.Equal(new[] { 0f }, Alturas("Impacto"));
+		int simples = Cena.NavesContar("Impacto");
+		Assert.InRange(simples, 16, 18);
+		Motor.Rodar(0.6f);
+		Assert.Equal(simples, Cena.NavesContar("Impacto"));
+		Motor.Rodar(4.8f);
+		Assert.Equal(new[] { -0.15f, 0, 0.15f }, Alturas("Impacto"));
+		Assert.InRange(Cena.NavesContar("Impacto") - simples, 60, 75);
+		Assert.Empty(Motor.Erros);
+	}
 }
