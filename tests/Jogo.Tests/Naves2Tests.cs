@@ -97,4 +97,102 @@ public class Naves2Tests
 		Assert.Equal(100, temporaria.vida);
 		Assert.Empty(Motor.Erros);
 	}
+
+	[Fact]
+	public void EveryShipLosesFiftyToANave10Explosion()
+	{
+		Cena.Nova();
+		Cena.Camadas();
+		var construir = new Func<float, MonoBehaviour>[] {
+			x => Cena.Nave<Nave01IA>(x, 0), x => Cena.Nave<Nave02IA>(x, 0), x => Cena.Nave<Nave03IA>(x, 0), x => Cena.Nave<Nave04IA>(x, 0),
+			x => Cena.Nave<Nave05IA>(x, 0), x => Cena.Nave<Nave06IA>(x, 0), x => Cena.Nave<Nave07IA>(x, 0), x => Cena.Nave<Nave08IA>(x, 0),
+			x => Cena.Nave<Nave09IA>(x, 0), x => Cena.Nave<Nave10IA>(x, 0), x => Cena.Nave<Nave11IA>(x, 0), x => Cena.Nave<Nave12IA>(x, 0),
+			x => Cena.Nave<Nave13IA>(x, 0), x => Cena.Nave<Nave14IA>(x, 0) };
+		MonoBehaviour[] naves = new MonoBehaviour[construir.Length];
+		for (int i = 0; i < naves.Length; i++) Cena.NavesGolpe("DanoExplosaoNave10", naves[i] = construir[i](3 * i));
+		Motor.Quadro();
+		int[] inicio = { 5, 10, 50, 50, 50, 50, 50, 50, 50, 50, 100, 100, 100, 100 };
+		for (int i = 0; i < naves.Length; i++)
+			Assert.True(inicio[i] - 50 == (int)naves[i].GetType().GetField("vida").GetValue(naves[i]), naves[i].GetType().Name);
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
+	public void ARaisedBarrierStopsPlainShotsAndSilenceButNotNamedAreaOrExplosionHits()
+	{
+		Cena.Nova();
+		Nave03IA nave = Cena.Nave<Nave03IA>(0, 0);
+		Nave04IA escudeira = Cena.Nave<Nave04IA>(5, 0);
+		Cena.NavesGolpe("TiroElite2", nave);
+		Motor.Quadro();
+		escudeira.barreira.SetActive(true);
+		Assert.True(nave.barreira.activeSelf);
+		foreach (string tag in new[] { "Tiro1", "Tiro3", "Tiro8", "TiroEmArea", "DanoExplosaoInimigo" })
+		{
+			Cena.NavesGolpe(tag, nave);
+			Cena.NavesGolpe(tag, escudeira);
+		}
+		Cena.NavesGolpe("Tiro10", nave, "Tiro12(Clone)");
+		Motor.Quadro();
+		Assert.Equal((50 - 3 - 20 - 3, false), (nave.vida, nave.silenciado));
+		Assert.Equal(50 - 1 - 5 - 3 - 20, escudeira.vida);
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
+	public void ASilencedShipStillSpendsItsChargedSpecialShot()
+	{
+		Cena.Nova();
+		Cena.Camadas();
+		Cena.NavesAlvo(3, 0);
+		Nave12IA nave = Cena.Nave<Nave12IA>(0, 0, -500 / 30f);
+		nave.tiro2Obj.GetComponent<Tiro01>().part.tag = "Especial";
+		Motor.Rodar(9.3f);
+		Assert.True(nave.preparando);
+		Cena.NavesGolpe("Tiro3", nave);
+		Motor.Rodar(1.6f);
+		Assert.False(nave.preparando || nave.preparada);
+		Assert.Equal(0, Cena.NavesContar("Especial"));
+		Assert.False(nave.tiro2.activeSelf);
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
+	public void EachShotStopsOnlyOnItsOwnTagsAndOnlySparksOnTheOthers()
+	{
+		Cena.Nova();
+		var caminho = new[] {
+			(Cena.Tiro<Tiro01>("Tiro1"), new[] { ("Inimigo7Mini(Clone)", "Inimigo"), ("b", "BarreiraInimiga2"), ("c", "Barreira"), ("d", "BarreiraInimiga") }),
+			(Cena.Tiro<Tiro02>("Tiro2"), new[] { ("a", "Barreira2"), ("b", "BarreiraInimiga2"), ("c", "BarreiraInimiga"), ("d", "Barreira") }) };
+		var tiros = new GameObject[2];
+		for (int linha = 0; linha < 2; linha++)
+		{
+			var (prefab, corpos) = caminho[linha];
+			for (int i = 0; i < corpos.Length; i++) Cena.Corpo(Cena.Objeto(corpos[i].Item1, corpos[i].Item2, i + 1, 3 * linha), 0.2f);
+			tiros[linha] = Disparar(Faiscas(prefab), 0, 3 * linha, 0);
+		}
+		Motor.Rodar(1);
+		Assert.All(tiros, t => Assert.False(t.activeSelf));
+		Assert.All(tiros, t => Assert.InRange(t.transform.position.x, 3.5f, 4.25f));
+		Assert.Equal(2 + 3, Cena.NavesContar("Faisca"));
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
+	public void ReflectingBarrierTurnsSilenceShotsBackHarmlesslyAndLetsTiro12ThroughAndPlanetSkipsTiro11()
+	{
+		Cena.Nova();
+		Barreira2 espelho = Barreira<Barreira2>(2);
+		Planeta1 planeta = Cena.Planeta(8, 0);
+		Motor.Quadro();
+		GameObject silencio = Disparar(Cena.Tiro<Tiro01>("Tiro3"), 0, 0, 0);
+		GameObject tiro12 = Disparar(Cena.Tiro<Tiro01>("Tiro10", nome: "Tiro12"), 0, 0.3f, 0);
+		foreach (var (nome, tag) in new[] { ("Tiro11", "DanoExplosaoInimigo"), ("x", "Tiro3"), ("y", "TiroEmArea2") })
+			Cena.NavesGolpe(tag, planeta, nome);
+		Motor.Rodar(0.5f);
+		Assert.Equal(100 - 3, espelho.vida);
+		Assert.True(silencio.transform.position.x < 1 && tiro12.transform.position.x > 3);
+		Assert.Equal(100, planeta.vida);
+		Assert.Empty(Motor.Erros);
+	}
 }
