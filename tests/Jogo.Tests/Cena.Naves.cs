@@ -6,7 +6,7 @@ public static partial class Cena
 {
 	/// <summary>A player ship as its prefab holds it ("Aeronave", friend layer, HP and bar, barrels, pooled
 	/// shots, effects, a hidden silence marker), turned by <paramref name="angulo"/>. Extra barrels (Nave02, Nave14) sit 0.15 apart;
-	/// Nave08's barrier carries Barreira2; the special shot of Nave11/12 is a Tiro02.</summary>
+	/// Nave08's barrier carries Barreira2; Nave11/12's special shot is a Tiro01 tagged "Tiro2".</summary>
 	public static T Nave<T>(float x, float y, float angulo = 0, GameObject tiro = null, int tiros = 5) where T : MonoBehaviour
 	{
 		T s = Combatente<T>("Aeronave", x, y, tiro ?? NavesTiro(), tiros);

@@ -35,6 +35,7 @@ public class NavesTests
 		foreach (string tag in new[] { "Tiro1", "Tiro4", "Tiro8", "TiroEmArea" }) Cena.NavesGolpe(tag, nave);
 		Motor.Quadro();
 		Assert.Equal(50 - 1 - 2 - 5 - 3, nave.vida);
+		Assert.Equal(39 / 50f, nave.barra.transform.localScale.x, 3);
 		Cena.NavesGolpe("DanoExplosaoInimigo", nave);
 		Cena.NavesGolpe("DanoExplosaoInimigo", nave);
 		Motor.Quadro();
