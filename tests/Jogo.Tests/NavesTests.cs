@@ -177,7 +177,7 @@ public class NavesTests
 		for (int i = 0; i < 120 && nave != null; i++) Motor.Quadro();
 		Assert.True(nave == null);
 		Assert.NotNull(GameObject.Find("explosao(Clone)"));
-		Assert.InRange(Vector3.Distance(GameObject.Find("dano(Clone)").transform.position, inimigo.transform.position), 0.3f, 0.5f);
+		Assert.InRange(Vector2.Distance(GameObject.Find("dano(Clone)").transform.position, inimigo.transform.position), 0.3f, 0.5f);
 		Assert.Equal(8, Cena.NavesContar("Destroco"));
 
 		UnityEngine.Object.Destroy(inimigo);
