@@ -16,7 +16,7 @@ public class AnuncioTests
 		Cena.FaseIniciar(fase);
 		InterfaceScript tela = Cena.FaseCampo<InterfaceScript>(fase, "interfaceScript");
 		tela.dinheiroAtual = moedas;
-		Assert.True(Cena.FaseAte(() => Time.timeScale == 0, 3), "Fase " + n);
+		Assert.True(Cena.Ate(() => Time.timeScale == 0, 3), "Fase " + n);
 		Motor.Quadro();
 		return (fase, tela);
 	}
@@ -29,9 +29,9 @@ public class AnuncioTests
 			var (fase, tela) = Oferta(n, 30);
 			string texto = Motor.Desenhos.Single(d => d.texto.StartsWith("Voce nao tem mais tropas!")).texto;
 			int prometidas = int.Parse(Regex.Match(texto, @"conseguir (\d+) moedas").Groups[1].Value);
-			Cena.FaseClicarImagem("proximaFase");
+			Cena.Clicar("proximaFase");
 			Assert.Equal(1, Time.timeScale);
-			Assert.True(Cena.FaseAte(() => tela.dinheiroAtual != 30, 0.2f), "Fase " + n);
+			Assert.True(Cena.Ate(() => tela.dinheiroAtual != 30, 0.2f), "Fase " + n);
 			Assert.True(30 + prometidas == tela.dinheiroAtual, $"Fase {n}: {tela.dinheiroAtual} after promising {prometidas}");
 			Assert.Equal(0, PlayerPrefs.GetInt("MostrarAd"));
 			tela.dinheiroAtual = 30;
@@ -50,11 +50,11 @@ public class AnuncioTests
 			Cena.FaseIniciar(fase);
 			Planeta1 planeta = Cena.FaseCampo<Planeta1>(fase, Cena.FasesDoisPlanetas.Contains(n) ? "planeta2Script" : "planeta1Script");
 			planeta.vida = 50;
-			Assert.True(Cena.FaseAte(() => Time.timeScale == 0, 1), "Fase " + n);
+			Assert.True(Cena.Ate(() => Time.timeScale == 0, 1), "Fase " + n);
 			Motor.Quadro();
 			Assert.True(Motor.Desenhos.Any(d => d.texto.StartsWith("Ha um planeta morrendo!")), "Fase " + n);
-			Cena.FaseClicarImagem("proximaFase");
-			Assert.True(Cena.FaseAte(() => planeta.vida == 100, 0.2f), "Fase " + n);
+			Cena.Clicar("proximaFase");
+			Assert.True(Cena.Ate(() => planeta.vida == 100, 0.2f), "Fase " + n);
 			Assert.Equal(0, PlayerPrefs.GetInt("MostrarAd"));
 		}
 		Assert.Empty(Motor.Erros);
@@ -66,7 +66,7 @@ public class AnuncioTests
 		foreach (int n in Todas)
 		{
 			var (fase, tela) = Oferta(n, 30);
-			Cena.FaseClicarImagem("sairDaFase");
+			Cena.Clicar("sairDaFase");
 			Assert.Equal(1, Time.timeScale);
 			Motor.Rodar(5);
 			Assert.True(tela.dinheiroAtual == 30 && Time.timeScale == 1 && !Cena.FaseCampo<bool>(fase, "mensagemAnuncio"), "Fase " + n);

@@ -48,11 +48,11 @@ public class BossesTests
 		{
 			Cena.BossAtingir(boss.transform.position, "TiroElite1", "TiroElite1");
 			Assert.True(canhoes[i] == null && (i == 2 || canhoes[i + 1] != null), "cannon " + (i + 1));
-			Assert.Equal(i + 1, Cena.BossContar("Boss01IA.miniPart(Clone)"));
+			Assert.Equal(i + 1, Cena.Nomeados("Boss01IA.miniPart(Clone)").Length);
 		}
 		Cena.BossAtingir(boss.transform.position, "TiroElite1");
 		Assert.True(boss == null && barra == null && ultimo == null);
-		Assert.Equal(1, Cena.BossContar("Boss01IA.part(Clone)"));
+		Assert.Equal(1, Cena.Nomeados("Boss01IA.part(Clone)").Length);
 		Assert.Empty(Motor.Erros);
 	}
 
@@ -91,7 +91,7 @@ public class BossesTests
 		GameObject barra = boss.barraVida;
 		Cena.BossAtingir(boss.transform.position, Enumerable.Repeat("TiroElite1", antes / 100 + 1).ToArray());
 		Assert.True(boss == null && barra == null && orbe == null);
-		Assert.Equal(1, Cena.BossContar("Boss02IA.part(Clone)"));
+		Assert.Equal(1, Cena.Nomeados("Boss02IA.part(Clone)").Length);
 		// Each split stage splits in two (Mini1, 250), then two again (Mini2, 125), which splits no more.
 		foreach (var (nome, vida, golpes) in new[] { ("Boss02Mini1IA(Clone)", 250, 3), ("Boss02Mini2IA(Clone)", 125, 2) })
 		{
@@ -105,7 +105,7 @@ public class BossesTests
 			}
 		}
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Boss"));
-		Assert.Equal(4, Cena.BossContar("Boss02Mini2IA.part(Clone)"));
+		Assert.Equal(4, Cena.Nomeados("Boss02Mini2IA.part(Clone)").Length);
 		Assert.Empty(Motor.Erros);
 	}
 
@@ -125,7 +125,7 @@ public class BossesTests
 
 		// Each live tentacle spawns a minion a second; the body shrugs off every hit while any is up.
 		Motor.Rodar(1.02f);
-		Assert.Equal(3, Cena.BossContar(minion));
+		Assert.Equal(3, Cena.Nomeados(minion).Length);
 		Cena.BossAtingir(boss.transform.position, Cena.BossDanos);
 		Assert.Equal((500, "Untagged"), (boss.vida, boss.tag));
 
@@ -134,14 +134,14 @@ public class BossesTests
 		foreach (TentaculosBoss3IA tentaculo in t) Cena.BossAtingir(tentaculo.transform.position, "TiroElite1");
 		Motor.Quadro();
 		Assert.True(t.All(x => !x.gameObject.activeSelf), "tentacles down");
-		int minions = Cena.BossContar(minion);
+		int minions = Cena.Nomeados(minion).Length;
 		Cena.BossAtingir(boss.transform.position, Cena.BossDanos);
 		Assert.Equal((500 - 65, "Boss"), (boss.vida, boss.tag));
 		Assert.Equal(435 / 500f, boss.barra.transform.localScale.x, 0.001f);
 		Assert.InRange(Ate(() => t.All(x => x.gameObject.activeSelf), 11), 9.8f, 10);
-		Assert.Equal((minions, 3), (Cena.BossContar(minion), t.Count(x => x.vida == 100)));
+		Assert.Equal((minions, 3), (Cena.Nomeados(minion).Length, t.Count(x => x.vida == 100)));
 		Motor.Quadro();
-		Assert.Equal(("Untagged", 3), (boss.tag, Cena.BossContar("TentaculosBoss3IA.part(Clone)")));
+		Assert.Equal(("Untagged", 3), (boss.tag, Cena.Nomeados("TentaculosBoss3IA.part(Clone)").Length));
 		Assert.Equal(3, boss.transform.position.y, 0.01f);
 
 		foreach (TentaculosBoss3IA tentaculo in t) Cena.BossAtingir(tentaculo.transform.position, "TiroElite1");
@@ -149,7 +149,7 @@ public class BossesTests
 		barra = boss.barraVida;
 		Cena.BossAtingir(boss.transform.position, Enumerable.Repeat("TiroElite1", 5).ToArray());
 		Assert.True(boss == null && barra == null && t.All(x => x == null));
-		Assert.Equal(1, Cena.BossContar("Boss03IA.part(Clone)"));
+		Assert.Equal(1, Cena.Nomeados("Boss03IA.part(Clone)").Length);
 		Assert.Empty(Motor.Erros);
 	}
 
@@ -183,7 +183,7 @@ public class BossesTests
 		GameObject barra = boss.barraVida;
 		Cena.BossAtingir(boss.transform.position, Enumerable.Repeat("TiroElite1", 15).ToArray());
 		Assert.True(boss == null && barra == null && eixo == null && cabecas.All(c => c == null));
-		Assert.Equal((1, 2), (Cena.BossContar("Boss04IA.part(Clone)"), Cena.BossContar("Boss04IA.miniPart(Clone)")));
+		Assert.Equal((1, 2), (Cena.Nomeados("Boss04IA.part(Clone)").Length, Cena.Nomeados("Boss04IA.miniPart(Clone)").Length));
 		Assert.Empty(Motor.Erros);
 	}
 
@@ -217,9 +217,9 @@ public class BossesTests
 		Assert.Equal((true, 0f), (boss.carregando, boss.energia));
 		// While charging and charged, no hit fills its energy, Tiro7 included.
 		Cena.BossAtingir(boss.transform.position, "Tiro7", "Tiro9", "Tiro1");
-		Assert.Equal((1000 - 195 - 5 - 9, 0f, 1), (boss.vida, boss.energia, Cena.BossContar("Boss05IA.carregar(Clone)")));
+		Assert.Equal((1000 - 195 - 5 - 9, 0f, 1), (boss.vida, boss.energia, Cena.Nomeados("Boss05IA.carregar(Clone)").Length));
 		// A second after the charge it strikes where its axis aims: the planet.
-		Assert.InRange(Ate(() => Cena.BossContar("Boss05IA.poder(Clone)") == 1, 2), 0.9f, 1.1f);
+		Assert.InRange(Ate(() => Cena.Nomeados("Boss05IA.poder(Clone)").Length == 1, 2), 0.9f, 1.1f);
 		Assert.Equal(planeta.transform.position, GameObject.Find("Boss05IA.poderDano(Clone)").transform.position);
 		Cena.BossAtingir(boss.transform.position, "Tiro7");
 		Assert.Equal((true, 0f), (boss.carregado, boss.energia));
@@ -227,7 +227,7 @@ public class BossesTests
 		GameObject[] barras = { boss.barraVida, boss.barraEnerg };
 		Cena.BossAtingir(boss.transform.position, Enumerable.Repeat("TiroElite1", 8).ToArray());
 		Assert.True(boss == null && eixo == null && barras.All(b => b == null));
-		Assert.Equal(1, Cena.BossContar("Boss05IA.part(Clone)"));
+		Assert.Equal(1, Cena.Nomeados("Boss05IA.part(Clone)").Length);
 		Assert.Empty(Motor.Erros);
 	}
 }

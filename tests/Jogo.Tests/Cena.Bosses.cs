@@ -85,6 +85,4 @@ public static partial class Cena
 	/// <summary>Every damage tag once: the bosses' tables differ only in Tiro4 (2) and TiroElite1 (100).</summary>
 	public static readonly string[] BossDanos = { "Tiro1", "Tiro2", "Tiro4", "Tiro7", "Tiro9", "TiroEmArea", "DanoExplosaoNave10", "Tiro8", "Tiro10" };
 
-	/// <summary>Scene objects with that name (clones of a prefab are named after it + "(Clone)").</summary>
-	public static int BossContar(string nome, string tag = "Untagged") => GameObject.FindGameObjectsWithTag(tag).Count(g => g.name == nome);
 }

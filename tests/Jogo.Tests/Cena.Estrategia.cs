@@ -42,15 +42,6 @@ public static partial class Cena
 		return i;
 	}
 
-	/// <summary>Clicks the centre of the last frame's texture of that name (the art drawn over an
-	/// unlabelled button), then runs a frame.</summary>
-	public static void EstrategiaClicar(string textura, int qual = 0)
-	{
-		Desenho d = Motor.Desenhos.Where(x => x.tipo == "textura" && x.texto == textura).ElementAtOrDefault(qual);
-		Assert.True(d != null, $"no texture \"{textura}\" among: " + string.Join(" | ", Motor.Desenhos));
-		EstrategiaClicar(d);
-	}
-
 	/// <summary>The strategy screen's bottom row (slots 1-3, then powers 1-3 once "Fase2Comp" is saved), by slot number.</summary>
 	public static Desenho EstrategiaFileira(int n) =>
 		Motor.Desenhos.Where(d => d.tipo == "textura" && d.rect.y == Screen.height - Screen.height / 6).OrderBy(d => d.rect.x).ElementAt(n - 1);
@@ -59,18 +50,11 @@ public static partial class Cena
 	public static Desenho EstrategiaBarra(int n) =>
 		Motor.Desenhos.Where(d => d.tipo == "textura" && d.rect.y == Screen.height / 2 + Screen.height / 2.5f).OrderBy(d => d.rect.x).ElementAt(n - 1);
 
-	/// <summary>Clicks the centre of a drawn rect, then runs a frame.</summary>
-	public static void EstrategiaClicar(Desenho d)
-	{
-		Motor.Clicar(d.rect.center.x, d.rect.center.y);
-		Motor.Quadro();
-	}
-
 	/// <summary>On the strategy screen: opens a slot, picks a grid ship by its drawn texture, "Escolher".</summary>
 	public static void EstrategiaEscolher(int slot, string nave)
 	{
-		EstrategiaClicar(EstrategiaFileira(slot));
-		EstrategiaClicar(nave);
+		Clicar(EstrategiaFileira(slot));
+		Clicar(nave);
 		Clicar("Escolher");
 		Motor.Quadro();
 	}

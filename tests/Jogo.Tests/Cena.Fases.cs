@@ -111,33 +111,16 @@ public static partial class Cena
 		return (levas, esperas);
 	}
 
-	/// <summary>Clicks the invisible button under the centre of the last frame's texture of that name
-	/// (the levels draw an image and an empty-text button over it), then runs a frame.</summary>
-	public static void FaseClicarImagem(string textura, int qual = 0)
-	{
-		Desenho d = Motor.Desenhos.Where(x => x.tipo == "textura" && x.texto == textura).ElementAtOrDefault(qual);
-		Assert.True(d != null, $"no image \"{textura}\" among: " + string.Join(" | ", Motor.Desenhos));
-		Motor.Clicar(d.rect.center.x, d.rect.center.y);
-		Motor.Quadro();
-	}
-
-	/// <summary>Runs frames until the condition holds or the seconds pass; true if it held.</summary>
-	public static bool FaseAte(Func<bool> condicao, float maximo = 15)
-	{
-		for (float t = 0; t < maximo && !condicao(); t += 1 / 30f) Motor.Quadro();
-		return condicao();
-	}
-
 	/// <summary>Runs frames until the level's scene is unloaded (a level was loaded) and returns the level
 	/// asked for, or null if none was within the seconds.</summary>
 	public static string FaseSaida(float maximo = 2) =>
-		FaseAte(() => GameObject.Find("CameraPrincipal") == null, maximo) ? Motor.FaseCarregada : null;
+		Ate(() => GameObject.Find("CameraPrincipal") == null, maximo) ? Motor.FaseCarregada : null;
 
 	/// <summary>From a begun level: clears every wave until the win, then runs until the score box shows.</summary>
 	public static void FaseVencer(MonoBehaviour fase)
 	{
 		FaseLevas(fase);
-		Assert.True(FaseAte(() => FaseCampo<bool>(fase, "mostrarPontos"), 4), "no score box after the win");
+		Assert.True(Ate(() => FaseCampo<bool>(fase, "mostrarPontos"), 4), "no score box after the win");
 		Motor.Quadro();
 	}
 

@@ -64,8 +64,8 @@ public static partial class Cena
 			Assert.True(Desenhou(vez == 1 ? "Recompensa: +3 TP" : "Recompensa: +1 TP"));
 			Assert.Equal(n < 25, Desenhou("proximaFase"));
 			var (botao, destino) = saidas[vez - 1];
-			FaseClicarImagem(botao);
-			Assert.True(FaseAte(() => fase == null, 1), "the level was not left");
+			Clicar(botao);
+			Assert.True(Ate(() => fase == null, 1), "the level was not left");
 			Assert.Equal(destino, Motor.FaseCarregada);
 			Assert.Equal(vez + 2, PlayerPrefs.GetInt("Tripu"));
 			Assert.Equal("Completa", PlayerPrefs.GetString("Fase" + n + "Comp"));

@@ -75,10 +75,6 @@ public static partial class Cena
 		Motor.Quadro();
 	}
 
-	/// <summary>Active scene objects of that name (clones of effects and children).</summary>
-	public static int Lote1Quantos(string nome) =>
-		new[] { "Untagged", "Inimigo" }.Sum(t => GameObject.FindGameObjectsWithTag(t).Count(g => g.name == nome));
-
 	/// <summary>The pool's shots in flight.</summary>
 	public static int Lote1EmVoo(GameObject[] lista) => lista.Count(t => t.activeSelf);
 }

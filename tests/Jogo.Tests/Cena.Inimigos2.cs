@@ -39,21 +39,6 @@ public static partial class Cena
 		return g;
 	}
 
-	/// <summary>Active scene objects of that name and tag (e.g. "telep(Clone)").</summary>
-	public static GameObject[] Nomeados2(string nome, string tag = "Untagged") =>
-		GameObject.FindGameObjectsWithTag(tag).Where(g => g.name == nome).ToArray();
-
-	/// <summary>Runs frames until the condition holds (at most the given seconds); true if it did.</summary>
-	public static bool Ate2(Func<bool> condicao, float segundos)
-	{
-		for (int i = 0; i < segundos * 30; i++)
-		{
-			if (condicao()) return true;
-			Motor.Quadro();
-		}
-		return condicao();
-	}
-
 	/// <summary>Tiro11's beam: its sprite and a long box, on the enemy-shot layer, inactive.</summary>
 	public static Tiro11 Feixe2()
 	{

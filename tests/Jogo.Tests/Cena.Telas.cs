@@ -20,16 +20,6 @@ public static partial class Cena
 		return s;
 	}
 
-	/// <summary>Clicks the middle of the last frame's texture or label of that name (the screens lay an
-	/// empty button over their pictures and captions), then runs a frame.</summary>
-	public static void TelaClicarEm(string desenho)
-	{
-		Desenho d = Motor.Desenhos.FirstOrDefault(x => x.tipo != "botao" && x.texto == desenho);
-		Assert.True(d != null, $"nothing drawn as \"{desenho}\" among: " + string.Join(" | ", Motor.Desenhos));
-		Motor.Clicar(d.rect.center.x, d.rect.center.y);
-		Motor.Quadro();
-	}
-
 	/// <summary>Level 1's script on the camera, as the level holds it (the player's values, the planet,
 	/// the wave-1 enemy prefab; a Tutorial2 on the camera points to it); the player then presses "Iniciar!" on the strategy screen, so its clock runs.</summary>
 	public static Fase1 TelaFase1(InterfaceScript tela)

@@ -62,14 +62,32 @@ public static partial class Cena
 		return s;
 	}
 
-	/// <summary>Clicks the centre of the last frame's button whose text (or texture name) is given, then runs a frame.</summary>
+	/// <summary>Clicks the centre of the last frame's drawing (button, texture or label) with that text or
+	/// texture name, then runs a frame: the screens lay an empty-text button over their art.</summary>
 	public static void Clicar(string texto, int qual = 0)
 	{
-		Desenho d = Motor.Desenhos.Where(x => x.tipo == "botao" && x.texto == texto).ElementAtOrDefault(qual);
-		Assert.True(d != null, $"no button \"{texto}\" among: " + string.Join(" | ", Motor.Desenhos));
+		Desenho d = Motor.Desenhos.Where(x => x.texto == texto).ElementAtOrDefault(qual);
+		Assert.True(d != null, $"nothing drawn as \"{texto}\" among: " + string.Join(" | ", Motor.Desenhos));
+		Clicar(d);
+	}
+
+	/// <summary>Clicks the centre of a drawn rect, then runs a frame.</summary>
+	public static void Clicar(Desenho d)
+	{
 		Motor.Clicar(d.rect.center.x, d.rect.center.y);
 		Motor.Quadro();
 	}
+
+	/// <summary>Runs frames until the condition holds or the seconds pass; true if it held.</summary>
+	public static bool Ate(Func<bool> condicao, float segundos = 15)
+	{
+		for (float t = 0; t < segundos && !condicao(); t += 1 / 30f) Motor.Quadro();
+		return condicao();
+	}
+
+	/// <summary>Active scene objects of that name with one of the tags ("Untagged" when none is given).</summary>
+	public static GameObject[] Nomeados(string nome, params string[] tags) =>
+		(tags.Length == 0 ? new[] { "Untagged" } : tags).SelectMany(GameObject.FindGameObjectsWithTag).Where(g => g.name == nome).ToArray();
 
 	public static bool Desenhou(string texto) => Motor.Desenhos.Any(d => d.texto == texto);
 

@@ -29,9 +29,9 @@ public class EstrategiaTests
 		PlayerPrefs.SetInt("Tripu", 5);
 		InterfaceScript i = Cena.Estrategia();
 		Assert.Equal(5, i.valoresJogador.pontosTripulacao);
-		Cena.EstrategiaClicar(Cena.EstrategiaFileira(1));
+		Cena.Clicar(Cena.EstrategiaFileira(1));
 		Assert.True(Cena.Desenhou("botaoBloqueado"));
-		Cena.EstrategiaClicar("botaoNave6Bloq");
+		Cena.Clicar("botaoNave6Bloq");
 		Cena.Clicar("Desbloquear");
 		Motor.Quadro();
 		Assert.Equal(2, PlayerPrefs.GetInt("Tripu"));
@@ -54,7 +54,7 @@ public class EstrategiaTests
 		PlayerPrefs.SetInt("Tripu", 4);
 		InterfaceScript i = Cena.Estrategia();
 		Assert.Equal(3, i.touchScript.quantoPoder2);
-		Cena.EstrategiaClicar(Cena.EstrategiaFileira(5));
+		Cena.Clicar(Cena.EstrategiaFileira(5));
 		Cena.Clicar("Comprar");
 		Assert.Equal(1, PlayerPrefs.GetInt("Tripu"));
 		Assert.Equal(4, i.touchScript.quantoPoder2);
@@ -106,7 +106,7 @@ public class EstrategiaTests
 	{
 		Cena.Nova();
 		InterfaceScript i = Cena.EstrategiaEmJogo();
-		Cena.EstrategiaClicar(Cena.EstrategiaBarra(1));
+		Cena.Clicar(Cena.EstrategiaBarra(1));
 		Assert.Equal(1, i.botID1);
 		Cena.EstrategiaTocar(960, 540);
 		Assert.Equal(0, Clones("Nave1(Clone)"));
@@ -126,7 +126,7 @@ public class EstrategiaTests
 		Cena.Nova();
 		PlayerPrefs.SetString("Fase2Comp", "Completa");
 		InterfaceScript i = Cena.EstrategiaEmJogo();
-		Cena.EstrategiaClicar(Cena.EstrategiaBarra(6));
+		Cena.Clicar(Cena.EstrategiaBarra(6));
 		Cena.EstrategiaTocar(640, 360);
 		Cena.EstrategiaTocar(640, 360);
 		Assert.Equal(1, Clones("Poder3(Clone)", "Untagged"));
@@ -141,9 +141,9 @@ public class EstrategiaTests
 	{
 		Cena.Nova();
 		InterfaceScript i = Cena.EstrategiaEmJogo();
-		Cena.EstrategiaClicar(Cena.EstrategiaBarra(1));
+		Cena.Clicar(Cena.EstrategiaBarra(1));
 		Cena.EstrategiaTocar(960, 540);
-		Cena.EstrategiaClicar(Cena.EstrategiaBarra(1));
+		Cena.Clicar(Cena.EstrategiaBarra(1));
 		Assert.Equal(0, i.botID1);
 		Cena.EstrategiaTocar(960, 540);
 		Assert.False(i.bloquearInterface || i.touchScript.haObjeto || i.touchScript.tocouInterface);
@@ -159,8 +159,8 @@ public class EstrategiaTests
 		PlayerPrefs.SetString("Fase2Comp", "Completa");
 		InterfaceScript i = Cena.Estrategia();
 		Desenho poder3 = Cena.EstrategiaFileira(6);
-		Cena.EstrategiaClicar(poder3);
-		Cena.EstrategiaClicar(poder3);
+		Cena.Clicar(poder3);
+		Cena.Clicar(poder3);
 		Assert.Equal(1, i.som.tocadas);
 		Assert.Equal(1, i.botaoPID3);
 	}
@@ -171,13 +171,13 @@ public class EstrategiaTests
 		Cena.Nova("Fase 2");
 		PlayerPrefs.SetInt("Tripu", 4);
 		InterfaceScript i = Cena.Estrategia();
-		Cena.EstrategiaClicar(Cena.EstrategiaFileira(1));
-		Cena.EstrategiaClicar("botaoBloqueado");
+		Cena.Clicar(Cena.EstrategiaFileira(1));
+		Cena.Clicar("botaoBloqueado");
 		Assert.False(i.confirmarDesbloq);
 
 		PlayerPrefs.SetString("Fase10Comp", "Completa");
 		Motor.Quadro();
-		Cena.EstrategiaClicar("botaoNave10Bloq");
+		Cena.Clicar("botaoNave10Bloq");
 		Assert.True(Cena.Desenhou("Para desbloquear essa tropa, voce precisa de: 5 TPs."));
 		Assert.False(Cena.Desenhou("Desbloquear"));
 		Assert.False(i.infoObjetos.nave10liberada);
@@ -190,7 +190,7 @@ public class EstrategiaTests
 		PlayerPrefs.SetInt("Tripu", 2);
 		InterfaceScript i = Cena.EstrategiaEmJogo();
 		Assert.Equal("botaoP1Bloq", Cena.EstrategiaBarra(4).texto);
-		Cena.EstrategiaClicar(Cena.EstrategiaBarra(4));
+		Cena.Clicar(Cena.EstrategiaBarra(4));
 		Assert.Equal(0, i.botaoPID1);
 		i.interfaceBasica = false;
 		i.selecaoEstrategia = true;
@@ -199,7 +199,7 @@ public class EstrategiaTests
 
 		PlayerPrefs.SetString("Fase2Comp", "Completa");
 		Motor.Quadro();
-		Cena.EstrategiaClicar(Cena.EstrategiaFileira(4));
+		Cena.Clicar(Cena.EstrategiaFileira(4));
 		Assert.True(Cena.Desenhou("Explosao"));
 		Assert.False(Cena.Desenhou("Comprar"));
 	}
@@ -212,7 +212,7 @@ public class EstrategiaTests
 		GameObject elite = i.touchScript.prefab1 = i.infoObjetos.prefabNave10;
 		i.preco1 = 100;
 		i.dinheiroAtual = 50;
-		Cena.EstrategiaClicar(Cena.EstrategiaBarra(1));
+		Cena.Clicar(Cena.EstrategiaBarra(1));
 		Cena.EstrategiaTocar(960, 540);
 		Cena.EstrategiaTocar(960, 540);
 		Assert.True(Cena.Desenhou("Dinheiro insuficiente!"));
@@ -238,7 +238,7 @@ public class EstrategiaTests
 		PlayerPrefs.SetString("Fase2Comp", "Completa");
 		PlayerPrefs.SetInt("PowerUp1", 0);
 		InterfaceScript i = Cena.EstrategiaEmJogo();
-		Cena.EstrategiaClicar(Cena.EstrategiaBarra(4));
+		Cena.Clicar(Cena.EstrategiaBarra(4));
 		Cena.EstrategiaTocar(640, 360);
 		Cena.EstrategiaTocar(640, 360);
 		Assert.True(Cena.Desenhou("Voce nao tem mais este poder!"));

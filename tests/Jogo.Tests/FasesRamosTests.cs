@@ -23,11 +23,11 @@ public class FasesRamosTests
 			{
 				MonoBehaviour fase = Comecar(n);
 				Cena.FaseCampo<Planeta1>(fase, Cena.FasesDoisPlanetas.Contains(n) ? "planeta2Script" : "planeta1Script").vida = 0;
-				Assert.False(Cena.FaseAte(() => Cena.Desenhou("msg6"), 2.9f), "Fase " + n);
-				Assert.True(Cena.FaseAte(() => Cena.Desenhou("msg6"), 0.2f), "Fase " + n);
-				Assert.False(Cena.FaseAte(() => Cena.Desenhou("Voce perdeu!"), 2.9f), "Fase " + n);
-				Assert.True(Cena.FaseAte(() => Cena.Desenhou("Voce perdeu!"), 0.3f), "Fase " + n);
-				Cena.FaseClicarImagem(botao);
+				Assert.False(Cena.Ate(() => Cena.Desenhou("msg6"), 2.9f), "Fase " + n);
+				Assert.True(Cena.Ate(() => Cena.Desenhou("msg6"), 0.2f), "Fase " + n);
+				Assert.False(Cena.Ate(() => Cena.Desenhou("Voce perdeu!"), 2.9f), "Fase " + n);
+				Assert.True(Cena.Ate(() => Cena.Desenhou("Voce perdeu!"), 0.3f), "Fase " + n);
+				Cena.Clicar(botao);
 				Assert.Equal(pedida, Cena.FaseSaida());
 				Assert.Equal(0, PlayerPrefs.GetInt("Tripu"));
 				Assert.False(PlayerPrefs.HasKey("Fase" + n + "Comp"), "Fase " + n);
@@ -47,7 +47,7 @@ public class FasesRamosTests
 				PlayerPrefs.SetInt("Tripu", 5);
 				Cena.FaseVencer(fase);
 				Assert.True(Cena.Desenhou("Recompensa: +1 TP"), "Fase " + n);
-				Cena.FaseClicarImagem(botao);
+				Cena.Clicar(botao);
 				Assert.Equal(pedida, Cena.FaseSaida());
 				Assert.Empty(Motor.Erros);
 				Motor.Reiniciar(); // read back from the prefs file
@@ -66,7 +66,7 @@ public class FasesRamosTests
 			if (f.GetValue(fase) is Protecao e) e.vida = escudo;
 		}
 		Cena.FaseCampo<InterfaceScript>(fase, "interfaceScript").dinheiroAtual = moedas;
-		Assert.True(Cena.FaseAte(() => Cena.FaseCampo<bool>(fase, "mostrarPontos"), 4));
+		Assert.True(Cena.Ate(() => Cena.FaseCampo<bool>(fase, "mostrarPontos"), 4));
 		return Cena.FaseCampo<int>(fase, "pontuacao");
 	}
 
@@ -95,9 +95,9 @@ public class FasesRamosTests
 		foreach (int n in Todas)
 		{
 			MonoBehaviour fase = Comecar(n);
-			Cena.FaseClicarImagem("mostrarMenu");
+			Cena.Clicar("mostrarMenu");
 			Motor.Quadro();
-			Cena.FaseClicarImagem("botaoPause");
+			Cena.Clicar("botaoPause");
 			Assert.True(Time.timeScale == 0, "Fase " + n);
 			foreach (GameObject g in GameObject.FindGameObjectsWithTag("Inimigo")) Object.Destroy(g);
 			Motor.Rodar(0.1f);
@@ -106,10 +106,10 @@ public class FasesRamosTests
 			Motor.Rodar(5);
 			Assert.True(GameObject.FindWithTag("Inimigo") == null, "Fase " + n);
 			Assert.Equal(antes, Relogios());
-			Cena.FaseClicarImagem("proximaFase");
+			Cena.Clicar("proximaFase");
 			Motor.Quadro();
 			Assert.Equal(1, Time.timeScale);
-			Assert.True(Cena.FaseAte(() => GameObject.FindWithTag("Inimigo") != null, 3.2f), "Fase " + n);
+			Assert.True(Cena.Ate(() => GameObject.FindWithTag("Inimigo") != null, 3.2f), "Fase " + n);
 		}
 	}
 
@@ -120,7 +120,7 @@ public class FasesRamosTests
 		{
 			MonoBehaviour fase = Comecar(n);
 			Cena.FaseCampo<InterfaceScript>(fase, "interfaceScript").dinheiroAtual = 30;
-			Assert.True(Cena.FaseAte(() => Time.timeScale == 0, 3), "Fase " + n);
+			Assert.True(Cena.Ate(() => Time.timeScale == 0, 3), "Fase " + n);
 			Assert.True(Cena.FaseCampo<bool>(fase, "mensagemAnuncio"), "Fase " + n);
 			float tempo = Cena.FaseCampo<float>(fase, "tempo");
 			Motor.Rodar(1);

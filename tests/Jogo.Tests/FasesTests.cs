@@ -31,8 +31,8 @@ public class FasesTests
 		var (vida, escudo, moedas, nota) = new[] { (100, 100, 180, "Alta"), (90, 70, 55, "Media"), (60, 20, 50, "Baixa") }[n % 3];
 		planeta.vida = vida; protecao.vida = escudo; tela.dinheiroAtual = moedas;
 		int pontos = 10 * (vida + escudo + moedas);
-		Assert.False(Cena.FaseAte(() => Cena.FaseCampo<bool>(fase, "mostrarPontos"), 2.9f));
-		Assert.True(Cena.FaseAte(() => Cena.FaseCampo<bool>(fase, "mostrarPontos"), 0.2f));
+		Assert.False(Cena.Ate(() => Cena.FaseCampo<bool>(fase, "mostrarPontos"), 2.9f));
+		Assert.True(Cena.Ate(() => Cena.FaseCampo<bool>(fase, "mostrarPontos"), 0.2f));
 		if (conferir)
 		{
 			Assert.Equal(pontos, Cena.FaseCampo<int>(fase, "pontuacao"));
@@ -42,7 +42,7 @@ public class FasesTests
 			Assert.True(Cena.Desenhou("pontuacao" + nota));
 		}
 		Motor.Quadro();
-		Cena.FaseClicarImagem(botao);
+		Cena.Clicar(botao);
 		string pedida = Cena.FaseSaida();
 		Assert.Empty(Motor.Erros);
 		Motor.Reiniciar(); // the next run reads what the exit saved to the prefs file

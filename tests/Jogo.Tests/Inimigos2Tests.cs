@@ -36,14 +36,14 @@ public class Inimigos2Tests
 		MonoBehaviour inimigo = Inimigo09(mini, 0, 0);
 
 		Motor.Rodar(5.5f);
-		Assert.Single(Cena.Nomeados2("Inimigo9Barreira(Clone)", "BarreiraInimiga"));
-		GameObject buraco = Assert.Single(Cena.Nomeados2("BuracoNegro(Clone)", "BuracoNegro"));
+		Assert.Single(Cena.Nomeados("Inimigo9Barreira(Clone)", "BarreiraInimiga"));
+		GameObject buraco = Assert.Single(Cena.Nomeados("BuracoNegro(Clone)", "BuracoNegro"));
 		Assert.True(Perto(nave.transform.position, buraco.transform.position, 0.001f));
 		Assert.True(Vector2.Distance(inimigo.transform.position, nave.transform.position) <= 0.76f);
 
 		Motor.Rodar(5);
-		Assert.Equal(2, Cena.Nomeados2("Inimigo9Barreira(Clone)", "BarreiraInimiga").Length);
-		Assert.Single(Cena.Nomeados2("BuracoNegro(Clone)", "BuracoNegro"));
+		Assert.Equal(2, Cena.Nomeados("Inimigo9Barreira(Clone)", "BarreiraInimiga").Length);
+		Assert.Single(Cena.Nomeados("BuracoNegro(Clone)", "BuracoNegro"));
 		Assert.Empty(Motor.Erros);
 	}
 
@@ -58,9 +58,9 @@ public class Inimigos2Tests
 		GameObject barra = ((dynamic)inimigo).barraVida;
 		int dinheiro = tela.dinheiroAtual;
 
-		Assert.True(Cena.Ate2(() => inimigo == null, 10));
+		Assert.True(Cena.Ate(() => inimigo == null, 10));
 		Assert.True(barra == null);
-		Assert.Single(Cena.Nomeados2("dano(Clone)"));
+		Assert.Single(Cena.Nomeados("dano(Clone)"));
 		Assert.Equal(dinheiro, tela.dinheiroAtual);
 		Assert.Empty(Motor.Erros);
 	}
@@ -75,9 +75,9 @@ public class Inimigos2Tests
 		Inimigo10IA inimigo = Cena.Inimigo2<Inimigo10IA>("Inimigo10", 0, 0, Cena.Tiro<Tiro10_1>("Tiro10", Cena.CamadaTirosInimigos), 3, null, "telep");
 
 		Vector3 antes = default;
-		Assert.True(Cena.Ate2(() =>
+		Assert.True(Cena.Ate(() =>
 		{
-			bool trocou = Cena.Nomeados2("telep(Clone)").Length == 2;
+			bool trocou = Cena.Nomeados("telep(Clone)").Length == 2;
 			if (!trocou) antes = inimigo.transform.position;
 			return trocou;
 		}, 12));
@@ -116,15 +116,15 @@ public class Inimigos2Tests
 		Motor.Quadro();
 		Assert.Equal(39, inimigo.vida);
 		Assert.True(Perto(inimigo.transform.position, a1, 0.05f) || Perto(inimigo.transform.position, a2, 0.05f));
-		Assert.Equal(2, Cena.Nomeados2("telep(Clone)").Length);
-		GameObject isca = Assert.Single(Cena.Nomeados2("Inimigo11Ilusao(Clone)", "Inimigo"));
+		Assert.Equal(2, Cena.Nomeados("telep(Clone)").Length);
+		GameObject isca = Assert.Single(Cena.Nomeados("Inimigo11Ilusao(Clone)", "Inimigo"));
 		Assert.True(Perto(isca.transform.position, antes, 0.001f));
 
 		Motor.Quadro();
 		GameObject barraIsca = isca.GetComponent<Inimigo11IAIlusao>().barraVida;
 		Motor.Rodar(1.5f);
 		Assert.True(isca == null && barraIsca == null);
-		Assert.Single(Cena.Nomeados2("part2(Clone)"));
+		Assert.Single(Cena.Nomeados("part2(Clone)"));
 		Assert.Empty(Motor.Erros);
 	}
 
@@ -158,7 +158,7 @@ public class Inimigos2Tests
 		var curas = new List<int>();
 		bool ativo = false, sumiu = false;
 		int vida = inimigo.vida;
-		Cena.Ate2(() =>
+		Cena.Ate(() =>
 		{
 			if (!ativo && inimigo.tiro.activeSelf) curas.Add(inimigo.vida - vida);
 			ativo = inimigo.tiro.activeSelf;
@@ -186,7 +186,7 @@ public class Inimigos2Tests
 		Motor.Rodar(0.5f);
 		Tiro10_4 s = campo.GetComponent<Tiro10_4>();
 		Assert.Equal(2, s.quantidade);
-		Assert.Equal(2, Cena.Nomeados2("part(Clone)").Length);
+		Assert.Equal(2, Cena.Nomeados("part(Clone)").Length);
 		Assert.True(Perto(campo.transform.position, Vector3.zero, 0.001f));
 		Motor.Rodar(0.55f);
 		Assert.False(campo.activeSelf);
@@ -202,11 +202,11 @@ public class Inimigos2Tests
 		Cena.Planeta(-6, 0);
 		Inimigo13IA inimigo = Cena.Inimigo2<Inimigo13IA>("Inimigo13", 0, 0, Cena.Tiro<Tiro13>("Tiro13", Cena.CamadaTirosInimigos));
 
-		Assert.True(Cena.Ate2(() => inimigo.tempoConfuso >= 8.9f, 10));
+		Assert.True(Cena.Ate(() => inimigo.tempoConfuso >= 8.9f, 10));
 		Assert.False(inimigo.confuso || inimigo.barreira.activeSelf);
 		Vector3 frente = inimigo.transform.position + inimigo.transform.right * 1.2f;
 		Cena.Alvo2("Inimigo", frente.x, frente.y, 0.3f, Cena.CamadaInimigos);
-		Assert.True(Cena.Ate2(() => inimigo.confuso, 0.5f));
+		Assert.True(Cena.Ate(() => inimigo.confuso, 0.5f));
 		Assert.True(inimigo.barreira.activeSelf);
 		Motor.Quadro();
 		Assert.False(inimigo.confuso);
@@ -258,7 +258,7 @@ public class Inimigos2Tests
 		GameObject cura = Cena.Tiro<CuraInimigo15>("CuraInimigo15");
 		Inimigo15IA inimigo = Cena.Inimigo2<Inimigo15IA>("Inimigo15", 0, 0, Cena.Tiro<Tiro12>("Tiro10", Cena.CamadaTirosInimigos), 3, s => s.tiroCuraObj = cura);
 
-		Assert.True(Cena.Ate2(() => inimigo.tempoConfuso >= 8.9f, 10));
+		Assert.True(Cena.Ate(() => inimigo.tempoConfuso >= 8.9f, 10));
 		T Ferido<T>(string nome, float d, int vida) where T : MonoBehaviour
 		{
 			Vector3 p = inimigo.transform.position + inimigo.transform.right * d;
@@ -271,7 +271,7 @@ public class Inimigos2Tests
 		Inimigo14IA i14 = Ferido<Inimigo14IA>("Inimigo14", 1.6f, 10);
 		Inimigo15IA i15 = Ferido<Inimigo15IA>("Inimigo15", 2.2f, 10);
 
-		Assert.True(Cena.Ate2(() => inimigo.tiroCura.activeSelf, 0.5f));
+		Assert.True(Cena.Ate(() => inimigo.tiroCura.activeSelf, 0.5f));
 		Vector3 saida = inimigo.tiroCura.transform.position;
 		Motor.Rodar(0.5f);
 		Assert.False(inimigo.confuso);
@@ -302,9 +302,9 @@ public class Inimigos2Tests
 		Motor.Rodar(0.2f);
 		Assert.True(tiro.activeSelf);
 		Assert.True(Perto(tiro.transform.position, new Vector3(0, 1.4f, 0)));
-		Assert.Equal(efeitosAoPassar, Cena.Nomeados2("part(Clone)").Length);
-		Assert.True(Cena.Ate2(() => !tiro.activeSelf, 0.3f));
-		Assert.Equal(efeitosAoPassar + 1, Cena.Nomeados2("part(Clone)").Length);
+		Assert.Equal(efeitosAoPassar, Cena.Nomeados("part(Clone)").Length);
+		Assert.True(Cena.Ate(() => !tiro.activeSelf, 0.3f));
+		Assert.Equal(efeitosAoPassar + 1, Cena.Nomeados("part(Clone)").Length);
 
 		tiro.transform.position = new Vector3(20, 0, 0);
 		tiro.SetActive(true);
@@ -329,7 +329,7 @@ public class Inimigos2Tests
 		Assert.Equal(-20, nave.vida);
 		Motor.Quadro();
 		Assert.False(feixe.colisor.enabled);
-		Assert.True(Cena.Ate2(() => !feixe.gameObject.activeSelf, 1.2f));
+		Assert.True(Cena.Ate(() => !feixe.gameObject.activeSelf, 1.2f));
 		Assert.Equal(1, feixe.feixeSprite.color.a);
 
 		feixe.transform.rotation = Quaternion.identity;
@@ -351,12 +351,12 @@ public class Inimigos2Tests
 
 		Motor.Rodar(0.2f);
 		Assert.True(Perto(tiro.transform.position, new Vector3(0.4f, 0, 0)));
-		Assert.True(Cena.Ate2(() => tiro == null, 0.3f));
-		Assert.Single(Cena.Nomeados2("dano(Clone)"));
-		Assert.Single(Cena.Nomeados2("part(Clone)"));
+		Assert.True(Cena.Ate(() => tiro == null, 0.3f));
+		Assert.Single(Cena.Nomeados("dano(Clone)"));
+		Assert.Single(Cena.Nomeados("part(Clone)"));
 		Assert.True(perdido != null);
 		Motor.Rodar(0.7f);
 		Assert.True(perdido == null);
-		Assert.Single(Cena.Nomeados2("dano(Clone)"));
+		Assert.Single(Cena.Nomeados("dano(Clone)"));
 	}
 }

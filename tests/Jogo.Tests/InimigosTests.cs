@@ -45,8 +45,8 @@ public class InimigosTests
 		Cena.Lote1Golpe(ini, "Tiro7");
 		Assert.True(ini == null && barra == null);
 		Assert.Equal(dinheiro + 10, tela.dinheiroAtual);
-		Assert.Equal(1, Cena.Lote1Quantos("ouro(Clone)"));
-		Assert.Equal(1, Cena.Lote1Quantos("part(Clone)"));
+		Assert.Equal(1, Cena.Nomeados("ouro(Clone)", "Untagged", "Inimigo").Length);
+		Assert.Equal(1, Cena.Nomeados("part(Clone)", "Untagged", "Inimigo").Length);
 		Assert.Empty(Motor.Erros);
 	}
 
@@ -137,7 +137,7 @@ public class InimigosTests
 		Motor.Rodar(0.6f);
 		Assert.True(ini == null && barra == null);
 		Assert.Equal(dinheiro, tela.dinheiroAtual);
-		Assert.Equal(0, Cena.Lote1Quantos("ouro(Clone)"));
+		Assert.Equal(0, Cena.Nomeados("ouro(Clone)", "Untagged", "Inimigo").Length);
 		Assert.Empty(Motor.Erros);
 	}
 
@@ -168,7 +168,7 @@ public class InimigosTests
 		for (int i = 0; i < 2 && ini != null; i++) Cena.Lote1Golpe(ini, "TiroElite1");
 		Assert.True(ini == null && barra == null);
 		Assert.Equal(dinheiro + moedas, tela.dinheiroAtual);
-		Assert.Equal(moedas > 0 ? 1 : 0, Cena.Lote1Quantos("ouro(Clone)"));
+		Assert.Equal(moedas > 0 ? 1 : 0, Cena.Nomeados("ouro(Clone)", "Untagged", "Inimigo").Length);
 		Assert.Empty(Motor.Erros);
 	}
 
@@ -217,7 +217,7 @@ public class InimigosTests
 		}
 		Assert.True(ini == null && barra == null);
 		Assert.InRange(perto, alcance - 0.05f, alcance);
-		Assert.Equal(1, Cena.Lote1Quantos("dano(Clone)"));
+		Assert.Equal(1, Cena.Nomeados("dano(Clone)", "Untagged", "Inimigo").Length);
 		Assert.Equal(dinheiro, tela.dinheiroAtual);
 		Assert.Empty(Motor.Erros);
 	}
@@ -255,7 +255,7 @@ public class InimigosTests
 		Assert.Equal(porRajada, rajadas.Max(r => r.Item2));
 		Assert.InRange(rajadas[0].Item1 - t0, 0.5f, 0.6f);
 		Assert.DoesNotContain(rajadas, r => r.Item1 > t0 + 6.5f && r.Item1 < t0 + 7.5f);
-		Assert.Equal(2, Cena.Lote1Quantos("dano(Clone)"));
+		Assert.Equal(2, Cena.Nomeados("dano(Clone)", "Untagged", "Inimigo").Length);
 		Assert.Empty(Motor.Erros);
 	}
 
@@ -272,7 +272,7 @@ public class InimigosTests
 		Ate(() => nave == null, 6);
 		Assert.True(barraNave == null);
 		Assert.InRange(Vector2.Distance(ini.transform.position, onde), 0.7f, 0.75f);
-		Assert.Equal(1, Cena.Lote1Quantos("part2(Clone)"));
+		Assert.Equal(1, Cena.Nomeados("part2(Clone)", "Untagged", "Inimigo").Length);
 		Assert.Equal(120, ini.vida);
 		Assert.Empty(Motor.Erros);
 	}
@@ -284,13 +284,13 @@ public class InimigosTests
 		Cena.Interface();
 		Inimigo07IA mae = Cena.Lote1Inimigo<Inimigo07IA>(0, 0, filho: Cena.Lote1Mini7());
 		Motor.Rodar(4.9f);
-		Assert.Equal(0, Cena.Lote1Quantos("Inimigo7Mini(Clone)"));
+		Assert.Equal(0, Cena.Nomeados("Inimigo7Mini(Clone)", "Untagged", "Inimigo").Length);
 		Motor.Rodar(0.2f);
-		Assert.Equal(3, Cena.Lote1Quantos("Inimigo7Mini(Clone)"));
+		Assert.Equal(3, Cena.Nomeados("Inimigo7Mini(Clone)", "Untagged", "Inimigo").Length);
 		Motor.Rodar(4.8f);
-		Assert.Equal(3, Cena.Lote1Quantos("Inimigo7Mini(Clone)"));
+		Assert.Equal(3, Cena.Nomeados("Inimigo7Mini(Clone)", "Untagged", "Inimigo").Length);
 		Motor.Rodar(0.2f);
-		Assert.Equal(6, Cena.Lote1Quantos("Inimigo7Mini(Clone)"));
+		Assert.Equal(6, Cena.Nomeados("Inimigo7Mini(Clone)", "Untagged", "Inimigo").Length);
 		Assert.Empty(Motor.Erros);
 	}
 
@@ -306,8 +306,8 @@ public class InimigosTests
 		Assert.NotNull(barra);
 		Ate(() => mini == null, 4);
 		Assert.True(barra == null);
-		Assert.Equal(1, Cena.Lote1Quantos("explosao(Clone)"));
-		Assert.Equal(1, Cena.Lote1Quantos("dano(Clone)"));
+		Assert.Equal(1, Cena.Nomeados("explosao(Clone)", "Untagged", "Inimigo").Length);
+		Assert.Equal(1, Cena.Nomeados("dano(Clone)", "Untagged", "Inimigo").Length);
 		Assert.Empty(Motor.Erros);
 	}
 
@@ -321,7 +321,7 @@ public class InimigosTests
 		Assert.True(mini != null);
 		Motor.Rodar(0.2f);
 		Assert.True(mini == null);
-		Assert.Equal(1, Cena.Lote1Quantos("dano(Clone)"));
+		Assert.Equal(1, Cena.Nomeados("dano(Clone)", "Untagged", "Inimigo").Length);
 		Assert.Empty(Motor.Erros);
 	}
 
@@ -401,14 +401,14 @@ public class InimigosTests
 		Assert.Equal(45, parede.vida);
 		Cena.Lote1Golpe(parede, "TiroElite1");
 		Assert.True(parede == null);
-		Assert.Equal(1, Cena.Lote1Quantos("part(Clone)"));
+		Assert.Equal(1, Cena.Nomeados("part(Clone)", "Untagged", "Inimigo").Length);
 
 		Cena.Lote1Golpe(sugada, "BuracoNegro");
 		Motor.Rodar(0.5f);
 		Assert.InRange(sugada.transform.localScale.x, 0.3f, 0.6f);
 		Motor.Rodar(0.6f);
 		Assert.True(sugada == null);
-		Assert.Equal(1, Cena.Lote1Quantos("part(Clone)"));
+		Assert.Equal(1, Cena.Nomeados("part(Clone)", "Untagged", "Inimigo").Length);
 		Assert.Empty(Motor.Erros);
 	}
 
@@ -436,7 +436,7 @@ public class InimigosTests
 		Alvo(para, 4);
 		GameObject tiro = UnityEngine.Object.Instantiate(prefab, Vector3.zero, Quaternion.Euler(0, 0, 90));
 		tiro.SetActive(true);
-		int Efeitos() => Cena.Lote1Quantos("part(Clone)");
+		int Efeitos() => Cena.Nomeados("part(Clone)", "Untagged", "Inimigo").Length;
 
 		Motor.Rodar(0.1f);
 		Assert.True(tiro.activeSelf);
@@ -452,7 +452,7 @@ public class InimigosTests
 		{
 			Assert.Equal(0, (float)Campo(tiro.GetComponent(tipo), "vida"));
 			Assert.Equal(passa != null ? 2 : 1, Efeitos());
-			Assert.Equal(area ? 1 : 0, Cena.Lote1Quantos("dano(Clone)"));
+			Assert.Equal(area ? 1 : 0, Cena.Nomeados("dano(Clone)", "Untagged", "Inimigo").Length);
 		}
 
 		tiro.transform.position = new Vector3(50, 50, 0);

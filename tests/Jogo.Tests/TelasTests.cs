@@ -13,7 +13,7 @@ public class TelasTests
 	{
 		TelaTitulo titulo = Cena.TelaCena<TelaTitulo>("Tela Titulo");
 		Motor.Quadro();
-		Cena.TelaClicarEm("botaoPlay");
+		Cena.Clicar("botaoPlay");
 		Assert.True(titulo.fades.fadeIn);
 		Assert.Equal(1, Plays(titulo));
 		Motor.Rodar(0.4f);
@@ -28,12 +28,12 @@ public class TelasTests
 	{
 		TelaTitulo titulo = Cena.TelaCena<TelaTitulo>("Tela Titulo");
 		Motor.Quadro();
-		Cena.TelaClicarEm("botaoConq");
+		Cena.Clicar("botaoConq");
 		Motor.Rodar(1);
 		Assert.Equal(16, PlayerPrefs.GetInt("Conquistas"));
 		Assert.False(titulo.fades.fadeIn);
 		Assert.Equal("Tela Titulo", Motor.FaseCarregada);
-		Cena.TelaClicarEm("botaoCred");
+		Cena.Clicar("botaoCred");
 		Motor.Rodar(0.6f);
 		Assert.Equal("Creditos", Motor.FaseCarregada);
 		Assert.Equal(2, Plays(titulo));
@@ -61,7 +61,7 @@ public class TelasTests
 		Creditos creditos = Cena.TelaCena<Creditos>("Creditos");
 		Motor.Quadro();
 		Assert.True(Cena.Desenhou("Criado e desenvolvido por:"));
-		Cena.TelaClicarEm("Voltar");
+		Cena.Clicar("Voltar");
 		Assert.True(creditos.fades.fadeIn);
 		Motor.Rodar(0.6f);
 		Assert.Equal("Tela Titulo", Motor.FaseCarregada);
@@ -82,11 +82,11 @@ public class TelasTests
 		FasesMundo1 mapa = Cena.TelaCena<FasesMundo1>("Mundo 1");
 		Motor.Quadro();
 		Assert.Equal(24, Motor.Desenhos.Count(d => d.texto == "FaseBloq"));
-		Cena.TelaClicarEm("FaseBloq");
+		Cena.Clicar("FaseBloq");
 		Motor.Rodar(1);
 		Assert.Equal("Mundo 1", Motor.FaseCarregada);
 		Assert.Equal(0, Plays(mapa));
-		Cena.TelaClicarEm("Fase1");
+		Cena.Clicar("Fase1");
 		Assert.True(mapa.fades.fadeIn);
 		Motor.Rodar(0.6f);
 		Assert.Equal("Fase 1", Motor.FaseCarregada);
@@ -102,7 +102,7 @@ public class TelasTests
 			PlayerPrefs.SetString("Fase" + (n - 1) + "Comp", "Completa");
 			Motor.Quadro();
 			Assert.Equal(23, Motor.Desenhos.Count(d => d.texto == "FaseBloq"));
-			Cena.TelaClicarEm("Fase" + n);
+			Cena.Clicar("Fase" + n);
 			Motor.Rodar(0.6f);
 			Assert.Equal("Fase " + n, Motor.FaseCarregada);
 		}
@@ -133,7 +133,7 @@ public class TelasTests
 		Assert.InRange(mapa.numeroRandomico, 1, 10);
 		Assert.Equal(new[] { "Dica:", "Voltar" }, Motor.Desenhos.Where(d => d.tipo == "rotulo").Select(d => d.texto).Where(t => t.Length < 7));
 		Assert.Equal(3, Motor.Desenhos.Count(d => d.tipo == "rotulo"));
-		Cena.TelaClicarEm("Voltar");
+		Cena.Clicar("Voltar");
 		Motor.Rodar(0.6f);
 		Assert.Equal("Tela Titulo", Motor.FaseCarregada);
 
@@ -155,13 +155,13 @@ public class TelasTests
 		for (int p = 1; p < paginas; p++)
 		{
 			Assert.True(Cena.Desenhou("img" + p));
-			Cena.TelaClicarEm("proximaFase");
+			Cena.Clicar("proximaFase");
 			Motor.Quadro();
 			Assert.Equal(0, Time.timeScale);
 		}
 		Assert.True(Cena.Desenhou("img" + paginas));
 		Assert.False(Cena.Desenhou("proximaFase"));
-		Cena.TelaClicarEm("sairDaFase");
+		Cena.Clicar("sairDaFase");
 		Assert.Equal("Completo", PlayerPrefs.GetString(chave));
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(tocadas + paginas, Plays(tutorial));
@@ -213,9 +213,9 @@ public class TelasTests
 		Motor.Rodar(0.1f);
 		Assert.Equal(1, tutorial.msgs);
 		Assert.Equal(0, Time.timeScale);
-		Cena.TelaClicarEm("proximaFase");
+		Cena.Clicar("proximaFase");
 		Motor.Quadro();
-		Cena.TelaClicarEm("proximaFase");
+		Cena.Clicar("proximaFase");
 		Motor.Tecla(KeyCode.Escape);
 		Motor.Quadro();
 		Assert.True(PlayerPrefs.HasKey("Tuto1"));
