@@ -6,33 +6,14 @@ using UnityEngine;
 
 public static partial class Cena
 {
-	/// <summary>An enemy as its prefab holds it: Combatente tagged "Inimigo", plus the extra barrels
-	/// (cano1..cano3, 0.2 apart), the special shot and the children prefab its class has.</summary>
+	/// <summary>An enemy as its prefab holds it: Combatente tagged "Inimigo", plus the special shot and the
+	/// children prefab its class has.</summary>
 	public static T Lote1Inimigo<T>(float x, float y, GameObject tiro = null, int tiros = 5, GameObject tiro2 = null, GameObject filho = null) where T : MonoBehaviour
 	{
 		T s = Combatente<T>("Inimigo", x, y, tiro ?? Tiro<Tiro01>("Tiro1"), tiros);
-		for (int i = 1; i <= 3; i++)
-			if (typeof(T).GetField("cano" + i + "Obj") is FieldInfo f)
-			{
-				GameObject cano = Objeto("cano" + i, "Untagged", x + 0.4f, y + (2 - i) * 0.2f);
-				cano.transform.SetParent(s.transform);
-				f.SetValue(s, cano);
-				typeof(T).GetField("cano" + i).SetValue(s, cano.transform);
-			}
 		typeof(T).GetField("tiro2Obj")?.SetValue(s, tiro2 ?? Tiro<TiroEmArea2>("TiroEmArea"));
 		typeof(T).GetField("filho")?.SetValue(s, filho ?? Prefab("filho", "Inimigo"));
-		foreach (string icone in new[] { "confusoObjBase", "impedidoObjBase" })
-			typeof(T).GetField(icone)?.SetValue(s, Lote1Icone(icone));
 		return s;
-	}
-
-	/// <summary>A status icon (confusion, silence): saved inactive, it hides itself 3 s after it is shown.</summary>
-	public static GameObject Lote1Icone(string nome)
-	{
-		GameObject g = Objeto(nome);
-		Script<ParticulaDelete>(g).segundos = 3;
-		g.SetActive(false);
-		return Motor.Prefab(g);
 	}
 
 	/// <summary>The small ship Inimigo07 releases ("Inimigo7Mini", the name the shots pass through),

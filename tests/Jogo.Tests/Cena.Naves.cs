@@ -5,24 +5,10 @@ using UnityEngine;
 public static partial class Cena
 {
 	/// <summary>A player ship as its prefab holds it ("Aeronave", friend layer, HP and bar, barrels, pooled
-	/// shots, effects, a hidden silence marker), turned by <paramref name="angulo"/>. Extra barrels (Nave02, Nave14) sit 0.15 apart;
-	/// Nave08's barrier carries Barreira2; Nave11/12's special shot is a Tiro01 tagged "Tiro2".</summary>
+	/// shots, effects), turned by <paramref name="angulo"/>. Nave08's barrier carries Barreira2; Nave11/12's special shot is a Tiro01 tagged "Tiro2".</summary>
 	public static T Nave<T>(float x, float y, float angulo = 0, GameObject tiro = null, int tiros = 5) where T : MonoBehaviour
 	{
 		T s = Combatente<T>("Aeronave", x, y, tiro ?? NavesTiro(), tiros);
-		void Cano(string obj, string transf, float dy)
-		{
-			FieldInfo f = typeof(T).GetField(obj);
-			if (f == null) return;
-			GameObject c = Objeto(obj, "Untagged", x + 0.4f, y + dy);
-			c.transform.SetParent(s.transform);
-			f.SetValue(s, c);
-			typeof(T).GetField(transf).SetValue(s, c.transform);
-		}
-		Cano("cano1Obj", "cano1", 0.15f);
-		Cano("canoCObj", "canoCentro", 0);
-		if (typeof(T) == typeof(Nave14IA)) { Cano("cano2Obj", "cano2", 0); Cano("cano3Obj", "cano3", -0.15f); }
-		else Cano("cano2Obj", "cano2", -0.15f);
 		if (s is Nave08IA n8)
 		{
 			GameObject b = Corpo(n8.barreira, 0.8f);
@@ -34,7 +20,6 @@ public static partial class Cena
 		if (typeof(T).GetField("tiro2Obj") is FieldInfo t2) t2.SetValue(s, NavesTiro("Tiro2", "TiroEspecial"));
 		s.transform.Rotate(0, 0, angulo);
 		Efeitos(s, "destrocos", "partPreTiro");
-		(typeof(T).GetField("impedidoObjBase")?.GetValue(s) as GameObject)?.SetActive(false); // the silence marker waits hidden
 		return s;
 	}
 

@@ -116,20 +116,29 @@ public static partial class Cena
 	}
 
 	static readonly string[] efeitos = { "part", "part2", "ouro", "explosao", "dano", "confusoObjBase", "impedidoObjBase", "barraVidaObj", "barraObj" };
+	static readonly string[] icones = { "confusoObjBase", "impedidoObjBase" };
 
-	/// <summary>Fills the script's null effect fields (and any named) with blank prefabs named after them.</summary>
+	/// <summary>Fills the script's null effect fields (and any named) with blank prefabs named after them;
+	/// the status icons (confusion, silence) are saved inactive and hide themselves 3 s after they are shown.</summary>
 	public static T Efeitos<T>(T s, params string[] outros) where T : MonoBehaviour
 	{
 		foreach (string nome in efeitos.Concat(outros))
 		{
 			FieldInfo f = s.GetType().GetField(nome);
-			if (f != null && f.FieldType == typeof(GameObject) && f.GetValue(s) == null) f.SetValue(s, Prefab(nome));
+			if (f == null || f.FieldType != typeof(GameObject) || f.GetValue(s) != null) continue;
+			GameObject g = Objeto(nome);
+			if (icones.Contains(nome))
+			{
+				Script<ParticulaDelete>(g).segundos = 3;
+				g.SetActive(false);
+			}
+			f.SetValue(s, Motor.Prefab(g));
 		}
 		return s;
 	}
 
-	/// <summary>A ship or enemy as its prefab holds it: tagged body, barrel child "canoObj" 0.4 in front,
-	/// HP with the bar, an inactive barrier child, pooled shots, bars and effects.</summary>
+	/// <summary>A ship or enemy as its prefab holds it: tagged body, barrel child "canoObj" 0.4 in front (and the
+	/// extra barrels its class has, 0.2 apart), HP with the bar, an inactive barrier child, pooled shots, bars and effects.</summary>
 	public static T Combatente<T>(string tag, float x, float y, GameObject tiro = null, int tiros = 5, int camada = -1) where T : MonoBehaviour
 	{
 		GameObject g = Corpo(Objeto(typeof(T).Name, tag, x, y));
@@ -141,6 +150,15 @@ public static partial class Cena
 		void Campo(string nome, object valor) { FieldInfo f = typeof(T).GetField(nome); if (f != null && f.GetValue(s) == null) f.SetValue(s, valor); }
 		Campo("canoObj", cano);
 		Campo("cano", cano.transform);
+		bool tresCanos = typeof(T).GetField("cano3Obj") != null;
+		foreach (var (obj, transf, dy) in new[] { ("cano1Obj", "cano1", 0.2f), ("canoCObj", "canoCentro", 0), ("cano2Obj", "cano2", tresCanos ? 0 : -0.2f), ("cano3Obj", "cano3", -0.2f) })
+			if (typeof(T).GetField(obj) != null)
+			{
+				GameObject c = Objeto(obj, "Untagged", x + 0.4f, y + dy);
+				c.transform.SetParent(g.transform);
+				Campo(obj, c);
+				Campo(transf, c.transform);
+			}
 		Campo("vidaScript", g.GetComponent<HP>());
 		Campo("tiro", tiro);
 		Campo("listaTiros", new GameObject[tiros]);

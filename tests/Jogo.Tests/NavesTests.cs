@@ -92,7 +92,7 @@ public class NavesTests
 		Nave02IA nave = Cena.Nave<Nave02IA>(0, 0, Giro);
 		Motor.Rodar(1);
 		Assert.Equal(0, Cena.NavesContar("Impacto") % 2);
-		Assert.Equal(new[] { -0.15f, 0.15f }, Alturas("Impacto"));
+		Assert.Equal(new[] { -0.2f, 0.2f }, Alturas("Impacto"));
 		Assert.Empty(Motor.Erros);
 	}
 
@@ -228,7 +228,7 @@ public class NavesTests
 		Motor.Rodar(0.6f);
 		Assert.Equal(simples, Cena.NavesContar("Impacto"));
 		Motor.Rodar(4.8f);
-		Assert.Equal(new[] { -0.15f, 0, 0.15f }, Alturas("Impacto"));
+		Assert.Equal(new[] { -0.2f, 0, 0.2f }, Alturas("Impacto"));
 		Assert.InRange(Cena.NavesContar("Impacto") - simples, 60, 75);
 		Assert.Empty(Motor.Erros);
 	}
