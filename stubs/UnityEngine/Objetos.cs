@@ -47,7 +47,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -57,7 +56,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform => (Transform)componentes[0];
-		public GameObject gameObject => this;
 		public bool activeSelf => ativo;
 		public bool activeInHierarchy => ativo && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
