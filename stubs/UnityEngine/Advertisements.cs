@@ -14,19 +14,19 @@ namespace UnityEngine.Advertisements
 	{
 		public static string gameId { get; private set; }
 		public static bool testMode { get; private set; }
-		public static bool isInitialized { get; private set; }
+		static bool iniciado;
 
 		public static void Initialize(string gameId, bool testMode)
 		{
 			Advertisement.gameId = gameId;
 			Advertisement.testMode = testMode;
-			isInitialized = true;
+			iniciado = true;
 		}
 
-		public static bool IsReady() => isInitialized;
+		public static bool IsReady() => iniciado;
 
 		public static void Show(ShowOptions showOptions) => showOptions?.resultCallback?.Invoke(ShowResult.Finished);
 
-		internal static void Reiniciar() { gameId = null; testMode = false; isInitialized = false; }
+		internal static void Reiniciar() { gameId = null; testMode = false; iniciado = false; }
 	}
 }

@@ -99,13 +99,12 @@ namespace UnityEngine
 
 	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
 
-	/// <summary>What OnGUI drew: kind ("textura", "rotulo" or "botao"), rect, texture name or text, colour.</summary>
+	/// <summary>What OnGUI drew: kind ("textura", "rotulo" or "botao"), rect, and texture name or text.</summary>
 	public sealed class Desenho
 	{
 		public string tipo;
 		public Rect rect;
 		public string texto;
-		public Color cor;
 		public override string ToString() => $"{tipo} {rect} \"{texto}\"";
 	}
 
@@ -115,7 +114,7 @@ namespace UnityEngine
 		public static Color color = Color.white;
 
 		static void Desenhar(string tipo, Rect rect, string texto) =>
-			Motor.Desenhos.Add(new Desenho { tipo = tipo, rect = rect, texto = texto, cor = color });
+			Motor.Desenhos.Add(new Desenho { tipo = tipo, rect = rect, texto = texto });
 
 		public static void DrawTexture(Rect position, Texture image) => Desenhar("textura", position, image?.name);
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) => DrawTexture(position, image);
