@@ -31,14 +31,6 @@ public static partial class Cena
 		return nave;
 	}
 
-	/// <summary>Any tagged body (an obstacle, a barrier, another side's shot) at x, y.</summary>
-	public static GameObject Alvo2(string tag, float x, float y, float raio = 0.3f, int camada = 0)
-	{
-		GameObject g = Corpo(Objeto(tag, tag, x, y), raio);
-		g.layer = camada;
-		return g;
-	}
-
 	/// <summary>Tiro11's beam: its sprite and a long box, on the enemy-shot layer, inactive.</summary>
 	public static Tiro11 Feixe2()
 	{

@@ -32,12 +32,7 @@ public static partial class Cena
 	}
 
 	/// <summary>An enemy where no enemy script is needed: a tagged body on the foe layer.</summary>
-	public static GameObject NavesAlvo(float x, float y, float raio = 0.6f, string tag = "Inimigo")
-	{
-		GameObject g = Corpo(Objeto(tag, tag, x, y), raio);
-		g.layer = CamadaInimigos;
-		return g;
-	}
+	public static GameObject NavesAlvo(float x, float y, float raio = 0.6f, string tag = "Inimigo") => Alvo(tag, x, y, raio, CamadaInimigos);
 
 	/// <summary>A tagged body placed over <paramref name="alvo"/>: the next frame reports it as a hit.</summary>
 	public static GameObject NavesGolpe(string tag, Component alvo, string nome = null, float dy = 0)

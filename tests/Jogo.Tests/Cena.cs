@@ -104,6 +104,14 @@ public static partial class Cena
 		return g;
 	}
 
+	/// <summary>Any tagged body (an obstacle, a barrier, another side's shot) at x, y.</summary>
+	public static GameObject Alvo(string tag, float x, float y, float raio = 0.3f, int camada = 0)
+	{
+		GameObject g = Corpo(Objeto(tag, tag, x, y), raio);
+		g.layer = camada;
+		return g;
+	}
+
 	/// <summary>A shot prefab: its script, a small body, its tag, on a shot layer, with its hit effect.</summary>
 	public static GameObject Tiro<T>(string tag, int camada = CamadaTiros, string nome = null) where T : MonoBehaviour
 	{

@@ -16,7 +16,7 @@ public class Inimigos2Tests
 	/// <summary>Inimigo09 or its Mini, whose prefab holds the barrier and black-hole prefabs.</summary>
 	static MonoBehaviour Inimigo09(bool mini, float x, float y)
 	{
-		GameObject barreira = Motor.Prefab(Cena.Alvo2("BarreiraInimiga", 0, 0, 0.2f));
+		GameObject barreira = Motor.Prefab(Cena.Alvo("BarreiraInimiga", 0, 0, 0.2f));
 		barreira.name = "Inimigo9Barreira";
 		barreira.AddComponent<Inimigo09IABarreira>();
 		GameObject buraco = Motor.Prefab(Cena.Objeto("BuracoNegro", "BuracoNegro"));
@@ -178,9 +178,9 @@ public class Inimigos2Tests
 		GameObject prefab = Cena.Tiro<Tiro10_4>("Tiro10");
 		prefab.GetComponent<CircleCollider2D>().radius = 0.6f;
 		GameObject campo = Object.Instantiate(prefab, new Vector3(0, 0, 0), Quaternion.identity);
-		Cena.Alvo2("Aeronave", 0.3f, 0);
-		Cena.Alvo2("Inimigo", -0.3f, 0);
-		Cena.Alvo2("Inimigo", 0, 0.3f).name = "Inimigo12(Clone)";
+		Cena.Alvo("Aeronave", 0.3f, 0);
+		Cena.Alvo("Inimigo", -0.3f, 0);
+		Cena.Alvo("Inimigo", 0, 0.3f).name = "Inimigo12(Clone)";
 		campo.SetActive(true);
 
 		Motor.Rodar(0.5f);
@@ -205,7 +205,7 @@ public class Inimigos2Tests
 		Assert.True(Cena.Ate(() => inimigo.tempoConfuso >= 8.9f, 10));
 		Assert.False(inimigo.confuso || inimigo.barreira.activeSelf);
 		Vector3 frente = inimigo.transform.position + inimigo.transform.right * 1.2f;
-		Cena.Alvo2("Inimigo", frente.x, frente.y, 0.3f, Cena.CamadaInimigos);
+		Cena.Alvo("Inimigo", frente.x, frente.y, 0.3f, Cena.CamadaInimigos);
 		Assert.True(Cena.Ate(() => inimigo.confuso, 0.5f));
 		Assert.True(inimigo.barreira.activeSelf);
 		Motor.Quadro();
@@ -242,7 +242,7 @@ public class Inimigos2Tests
 		}
 
 		Assert.InRange(Disparos(3), 4, 6);
-		Cena.Alvo2("Tiro3", inimigo.transform.position.x, inimigo.transform.position.y, 0.05f, Cena.CamadaTiros);
+		Cena.Alvo("Tiro3", inimigo.transform.position.x, inimigo.transform.position.y, 0.05f, Cena.CamadaTiros);
 		Assert.Equal(0, Disparos(2.9f));
 		Assert.InRange(Disparos(1), 1, 3);
 		Assert.Empty(Motor.Erros);
@@ -293,9 +293,9 @@ public class Inimigos2Tests
 		Cena.Nova();
 		var prefab = (GameObject)typeof(Cena).GetMethod(nameof(Cena.Tiro)).MakeGenericMethod(tipo).Invoke(null, new object[] { "TiroX", Cena.CamadaTiros, null });
 		GameObject tiro = Object.Instantiate(prefab);
-		Cena.Alvo2(para, 0, 0); // the shooter's own body at the barrel, inside the first 0.02 s
-		Cena.Alvo2(passa, 0, 1);
-		Cena.Alvo2(para, 0, 2);
+		Cena.Alvo(para, 0, 0); // the shooter's own body at the barrel, inside the first 0.02 s
+		Cena.Alvo(passa, 0, 1);
+		Cena.Alvo(para, 0, 2);
 		tiro.transform.rotation = Quaternion.Euler(0, 0, 90);
 		tiro.SetActive(true);
 
@@ -344,8 +344,8 @@ public class Inimigos2Tests
 		Cena.Nova();
 		GameObject prefab = Cena.Tiro<TiroEmArea1Nave10>("TiroEmArea");
 		GameObject tiro = Object.Instantiate(prefab), perdido = Object.Instantiate(prefab, new Vector3(20, 0, 0), Quaternion.identity);
-		Cena.Alvo2("Aeronave", 0, 0); // its ship, at the barrel
-		Cena.Alvo2("Inimigo", 1, 0);
+		Cena.Alvo("Aeronave", 0, 0); // its ship, at the barrel
+		Cena.Alvo("Inimigo", 1, 0);
 		tiro.SetActive(true);
 		perdido.SetActive(true);
 
