@@ -176,8 +176,7 @@ public class Inimigo14IA : MonoBehaviour {
             }
         }
 
-        // Confusion here is never started by this class; it only expires 3 seconds after something
-        // else sets confuso.
+        // Confusion, started by the confusion field (Tiro6), expires after 3 seconds.
         if (confuso == true)
         {
             tempoConfuso += 1 * Time.deltaTime;
@@ -241,6 +240,9 @@ public class Inimigo14IA : MonoBehaviour {
 
         // silencio em area (tiro amadurecido)
         if (coll.gameObject.tag == "Tiro3") silenciado = true;
+
+        // confusao em area
+        if (coll.gameObject.tag == "Tiro6") confuso = true;
 
         // tiro inimigo fixo
         if (coll.gameObject.tag == "Tiro8") vida -= 5;

@@ -249,6 +249,30 @@ public class Inimigos2Tests
 	}
 
 	[Fact]
+	public void Inimigo14ConfusedByTiro6ShootsTheEnemyInItsRayForThreeSeconds()
+	{
+		Cena.Nova();
+		Cena.Interface();
+		Inimigo14IA inimigo = Cena.Inimigo2<Inimigo14IA>("Inimigo14", 0, 0, Cena.Tiro<Tiro13>("Tiro13", Cena.CamadaTirosInimigos, "Tiro14"));
+		Assert.True(Cena.Ate(() => inimigo.ativo, 3));
+		Cena.Alvo("Tiro6", inimigo.transform.position.x, inimigo.transform.position.y, 0.05f, Cena.CamadaTiros);
+		Motor.Quadro();
+		Assert.True(inimigo.confuso);
+		Vector3 frente = inimigo.transform.position + inimigo.transform.right * 1.2f;
+		Inimigo14IA outro = Cena.Inimigo2<Inimigo14IA>("Inimigo14", frente.x, frente.y);
+		outro.enabled = false;
+		outro.vida = 25;
+
+		Assert.True(Cena.Ate(() => outro.vida < 25, 1));
+		Assert.Same(outro.gameObject, inimigo.alvo);
+		Assert.True(Cena.Ate(() => inimigo.tempoConfuso >= 2.9f, 2.5f));
+		Assert.True(inimigo.confuso);
+		Motor.Rodar(0.2f);
+		Assert.False(inimigo.confuso);
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
 	public void Inimigo15ConfusedFiresAFullSpeedHealThatHeals13And14And15ToTheirOwnCaps()
 	{
 		Cena.Nova();
