@@ -11,6 +11,7 @@ namespace UnityEngine
 	{
 		public static float deltaTime;
 		public static float timeScale = 1;
+		public static int frameCount => (int)Motor.NumeroQuadro;
 	}
 
 	public static class Screen
