@@ -92,7 +92,7 @@ public class Boss03IA : MonoBehaviour
 		posiPlanet = alvo.transform.position;
 		distPlaneta = Vector2.Distance(posiInim, posiPlanet);
 		
-		if(distPlaneta > 3)transform.Translate(0 ,-0.1f * Time.deltaTime ,0);
+		if(distPlaneta > 3)transform.Translate(0 ,-0.1f * delayExec ,0);
 	}
 
 	/// <summary>
@@ -104,7 +104,7 @@ public class Boss03IA : MonoBehaviour
 		//////////1 TENTACULO//////////
 		 if(tentac1.activeSelf == false)
 		{		
-			tentac1cd += 1 * Time.deltaTime;//delayzin pra atigar
+			tentac1cd += delayExec;//delayzin pra atigar
 			
 			if(tentac1cd >= 10)
 			{
@@ -120,7 +120,7 @@ public class Boss03IA : MonoBehaviour
 			//////////2 TENTACULO//////////
 		 if(tentac2.activeSelf == false)
 		{		
-			tentac2cd += 1 * Time.deltaTime;//delayzin pra atigar
+			tentac2cd += delayExec;//delayzin pra atigar
 			
 			if(tentac2cd >= 10)
 			{
@@ -133,7 +133,7 @@ public class Boss03IA : MonoBehaviour
 			//////////3 TENTACULO//////////
 		 if(tentac3.activeSelf == false)
 		{		
-			tentac3cd += 1 * Time.deltaTime;//delayzin pra atigar
+			tentac3cd += delayExec;//delayzin pra atigar
 			
 			if(tentac3cd >= 10)
 			{
