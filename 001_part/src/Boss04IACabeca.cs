@@ -50,19 +50,19 @@ public class Boss04IACabeca : MonoBehaviour {
 		delayExec += Time.deltaTime * 1 ;
 
 		// Logic runs only once 0.01 s has built up, so at normal frame rates it runs every frame.
-		// Movement and timers still scale with Time.deltaTime.
+		// Timers, movement and turning add the elapsed delayExec.
 		if(delayExec>=0.01f){
 
 			Tempo ();
 
 			if (ativo == true) {
 				if (alvoPlaneta == false)
-					transform.Translate (velocidade * Time.deltaTime, 0, 0);
+					transform.Translate (velocidade * delayExec, 0, 0);
 				else {
 					// In planet mode it advances until within 2 units. After that it only fires
 					// while the ray is on the planet.
 					if (distPlaneta > 2) {
-						transform.Translate (velocidade * Time.deltaTime, 0, 0);
+						transform.Translate (velocidade * delayExec, 0, 0);
 						velocidade = 0.2f;
 					} else {
 						if (hit.collider != null) {
@@ -123,15 +123,15 @@ public class Boss04IACabeca : MonoBehaviour {
 	public virtual void Tempo(){
 		//Verificar a visão para ativação
 
-		delay += Time.deltaTime * 1 ;
-		delayGiro += Time.deltaTime * 1 ;
-		tempoAtivar += Time.deltaTime * 1 ;
+		delay += delayExec ;
+		delayGiro += delayExec ;
+		tempoAtivar += delayExec ;
 
 		// Until active, it spins at 500 deg/s. It activates when the ray hits the ship or planet,
 		// or after 2 s if the ray hits nothing; a hit on any other tag keeps it waiting.
 		if (ativo == false) {						
 			
-			transform.Rotate (0, 0, 500 * Time.deltaTime);
+			transform.Rotate (0, 0, 500 * delayExec);
 
 			hit = Physics2D.Raycast (cano.position, cano.right, 100);
 
@@ -181,22 +181,22 @@ public class Boss04IACabeca : MonoBehaviour {
 				// way at half speed.
 				if (delayGiro < 5) {						
 					if (naveObj.transform.position.x > transform.position.x) { //direita
-						transform.Rotate (0, 0, veloRot * Time.deltaTime);
+						transform.Rotate (0, 0, veloRot * delayExec);
 					} else { //esquerda
-						transform.Rotate (0, 0, -veloRot * Time.deltaTime);
+						transform.Rotate (0, 0, -veloRot * delayExec);
 					}
-				}else{transform.Rotate (0, 0, veloRot /2* Time.deltaTime);	}
+				}else{transform.Rotate (0, 0, veloRot /2* delayExec);	}
 			} else {												//inferior
 				if (delayGiro < 5) {						
 					if (naveObj.transform.position.x > transform.position.x) { //direita
-						transform.Rotate (0, 0, -veloRot * Time.deltaTime);
+						transform.Rotate (0, 0, -veloRot * delayExec);
 					} else { //esquerda
-						transform.Rotate (0, 0, veloRot * Time.deltaTime);
+						transform.Rotate (0, 0, veloRot * delayExec);
 					}
-				}else{transform.Rotate (0, 0, veloRot /2* Time.deltaTime);	}
+				}else{transform.Rotate (0, 0, veloRot /2* delayExec);	}
 			}
 		} else {
-			transform.Rotate (0, 0, veloRot * Time.deltaTime);
+			transform.Rotate (0, 0, veloRot * delayExec);
 		}		
 		//aumentar giro
 		if (alvo) {
@@ -204,7 +204,7 @@ public class Boss04IACabeca : MonoBehaviour {
 			// adding once the value reaches 1000.
 			if (veloRot < 1000) {
 				if (delay < 2f) //2segundos
-					veloRot += 250f * Time.deltaTime;
+					veloRot += 250f * delayExec;
 				else
 					veloRot = 25;
 			}
