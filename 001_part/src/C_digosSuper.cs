@@ -750,11 +750,11 @@ public class CuraInimigo15 : MonoBehaviour {
 	}
 	public virtual void Update () {
 	Tempo();
-	// It moves only on frames where the accumulator reaches 0.01, and each step uses just that
-	// frame's deltaTime.
+	// It moves only on frames where the accumulator reaches 0.01, and each step uses all the
+	// time accumulated.
 	delayExec += 1 * Time.deltaTime;
 	if(delayExec >= 0.01f){
-	transform.Translate(7 * Time.deltaTime, 0,0);
+	transform.Translate(7 * delayExec, 0,0);
 	delayExec = 0;
 	}
 	}
@@ -783,9 +783,9 @@ public class Tiro01 : MonoBehaviour {
 	Tempo();
 	delayExec += 1 * Time.deltaTime;
 	// At 60 fps each frame adds about 0.0167, which passes 0.01, so it moves every frame at 10
-	// units per second. Above 100 fps it skips frames, and the effective speed drops.
+	// units per second. Above 100 fps it moves every few frames by the time accumulated.
 	if(delayExec >= 0.01f){
-	transform.Translate(10 * Time.deltaTime, 0,0);
+	transform.Translate(10 * delayExec, 0,0);
 	delayExec = 0;
 	}
 	}
@@ -797,6 +797,9 @@ public class Tiro01 : MonoBehaviour {
 	vida = 0;
 	gameObject.SetActive(false);
 	}
+	}
+	public virtual void OnEnable () {
+	delay = 0;
 	}
 	public virtual void OnTriggerEnter2D (Collider2D coll) {
 	if(coll.gameObject.tag == "Aeronave"){
@@ -861,7 +864,7 @@ public class Tiro02 : MonoBehaviour {
 	Tempo();
 	delayExec += 1 * Time.deltaTime;
 	if(delayExec >= 0.01f){
-	transform.Translate(10 * Time.deltaTime, 0,0);
+	transform.Translate(10 * delayExec, 0,0);
 	delayExec = 0;
 	}
 	}
@@ -872,6 +875,9 @@ public class Tiro02 : MonoBehaviour {
 	vida = 0;
 	gameObject.SetActive(false);
 	}
+	}
+	public virtual void OnEnable () {
+	delay = 0;
 	}
 	public virtual void OnTriggerEnter2D (Collider2D coll) {
 	if(coll.gameObject.tag == "Aeronave"){
