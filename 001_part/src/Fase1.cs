@@ -84,6 +84,9 @@ public class Fase1 : MonoBehaviour
 	public int contagemNave1; 
 	public bool conquistaLiberada; 
 
+	private int framePause = -1; //Frame em que o Esc foi usado pelo menu
+	private bool botaoVitoriaClicado; //Se um botão da vitória já foi clicado
+
 	//Método - Start - Executado assim que a cena carrega//
 	public virtual void Start ()
 	{
@@ -377,29 +380,31 @@ public class Fase1 : MonoBehaviour
 
 					if (pause == false) { //Se o jogo não estiver pausado
 						GUI.DrawTexture (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - (Screen.height / 2.3f), Screen.width / 12, Screen.height / 18), botaoPause); //Imagem - Pause//
-						if (GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - (Screen.height / 2.3f), Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape)) { //Se clicar no botão invisível ou apertar a tecla Esc
+						if (GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - (Screen.height / 2.3f), Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || (Input.GetKeyDown (KeyCode.Escape) && Time.frameCount != framePause)) { //Se clicar no botão invisível ou apertar a tecla Esc
+							framePause = Time.frameCount; //Marca o frame do pause
 							// timeScale 0 freezes every Time.deltaTime timer in this class, and
-							// the enemies if they use scaled time. It is set back to 1 only by the
-							// continue button or the ad dialog buttons.
+							// the enemies if they use scaled time. It is set back to 1 by the continue
+							// button, the ad dialog buttons and on leaving or restarting the level.
 							Time.timeScale = 0; //Pausa o jogo
 							pause = true; //Estado de pause
 						}
 					} else { //Se não Se o jogo estiver pausado
 						GUI.DrawTexture (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - (Screen.height / 2.3f), Screen.width / 12, Screen.height / 18), proximaFase); //Imagem - Continuar//
-						if (GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - (Screen.height / 2.3f), Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape)) { //Se clicar no botão invisível ou se apertarmos esc
+						if (GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - (Screen.height / 2.3f), Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || (Input.GetKeyDown (KeyCode.Escape) && Time.frameCount != framePause)) { //Se clicar no botão invisível ou se apertarmos esc
+							framePause = Time.frameCount; //Marca o frame do pause
 							Time.timeScale = 1; //Continua o jogo
 							pause = false; //Estado de pause
 						}
 					}
 
 					GUI.DrawTexture (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - (Screen.height / 2.7f), Screen.width / 12, Screen.height / 18), sairDaFase); //Imagem - Sair da fase//
-					if (GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - (Screen.height / 2.7f), Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape)) { //Se clicar no botão invisível ou se apertarmos esc
+					if (GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - (Screen.height / 2.7f), Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG)) { //Se clicar no botão invisível
 						fades.fadeIn = true;
 						StartCoroutine (BotaoSairFase ()); //Chama a corrotina para carregar a cena do mundo
 					}
 
 					GUI.DrawTexture (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - (Screen.height / 3.27f), Screen.width / 12, Screen.height / 26), esconderMenu); //Imagem - Esconder menu
-					if (GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - (Screen.height / 3.27f), Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape)) { //Se clicar no botão invisível ou se apertarmos esc
+					if (GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - (Screen.height / 3.27f), Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG)) { //Se clicar no botão invisível
 						menuOn = false; //Estado do menu
 					}
 				} else {
@@ -408,7 +413,8 @@ public class Fase1 : MonoBehaviour
 					GUI.DrawTexture (new Rect (Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), mostrarMenu); //Imagem - Menu
 					GUI.DrawTexture (new Rect (Screen.width - Screen.width / 12, 0, 1, Screen.height / 26), bordasBrncVert); //Borda vertical direita da img
 					GUI.DrawTexture (new Rect (Screen.width - Screen.width / 12, (Screen.height / 26), Screen.width / 12, 1), bordasBrncHor); //Borda horizontal inferior da img
-					if (GUI.Button (new Rect (Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape)) { //Se clicar no botão invisível
+					if (GUI.Button (new Rect (Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG) || (Input.GetKeyDown (KeyCode.Escape) && Time.frameCount != framePause)) { //Se clicar no botão invisível
+						framePause = Time.frameCount; //Marca o frame do Esc
 						menuOn = true; //Estado do menu
 					}
 				}
@@ -482,17 +488,20 @@ public class Fase1 : MonoBehaviour
 
 			//Botões//
 			GUI.DrawTexture (new Rect ((Screen.width / 2) - (Screen.width / 5.5f), (Screen.height / 2) + (Screen.height / 9), Screen.width / 15, Screen.height / 25), jogarNovamente); //Imagem - Jogar Novamente//
-			if (GUI.Button (new Rect ((Screen.width / 2) - (Screen.width / 5), (Screen.height / 2) + (Screen.height / 9), Screen.width / 10, Screen.height / 25), "", interfaceScript.estiloMSG)) { //Botão 1
+			if (GUI.Button (new Rect ((Screen.width / 2) - (Screen.width / 5), (Screen.height / 2) + (Screen.height / 9), Screen.width / 10, Screen.height / 25), "", interfaceScript.estiloMSG) && !botaoVitoriaClicado) { //Botão 1
+				botaoVitoriaClicado = true;
 				fades.fadeIn = true;
 				StartCoroutine (BotaoJogarNovamente ()); //Chama o método
 			}
 			GUI.DrawTexture (new Rect ((Screen.width / 2) + (Screen.width / 8.7f), (Screen.height / 2) + (Screen.height / 9), Screen.width / 15, Screen.height / 25), sairDaFase);
-			if (GUI.Button (new Rect ((Screen.width / 2) + (Screen.width / 10), (Screen.height / 2) + (Screen.height / 9), Screen.width / 10, Screen.height / 25), "", interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape)) { //Botão 2
+			if ((GUI.Button (new Rect ((Screen.width / 2) + (Screen.width / 10), (Screen.height / 2) + (Screen.height / 9), Screen.width / 10, Screen.height / 25), "", interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape)) && !botaoVitoriaClicado) { //Botão 2
+				botaoVitoriaClicado = true;
 				fades.fadeIn = true;
 				StartCoroutine (BotaoSairFase ()); //Chama o método
 			}
 			GUI.DrawTexture (new Rect ((Screen.width / 2) - (Screen.width / 28), (Screen.height / 2) + (Screen.height / 9), Screen.width / 15, Screen.height / 25), proximaFase); //Imagem - Próxima fase//
-			if (GUI.Button (new Rect ((Screen.width / 2) - (Screen.width / 20), (Screen.height / 2) + (Screen.height / 9), Screen.width / 10, Screen.height / 25), "", interfaceScript.estiloMSG)) { //Botão 3
+			if (GUI.Button (new Rect ((Screen.width / 2) - (Screen.width / 20), (Screen.height / 2) + (Screen.height / 9), Screen.width / 10, Screen.height / 25), "", interfaceScript.estiloMSG) && !botaoVitoriaClicado) { //Botão 3
+				botaoVitoriaClicado = true;
 				fades.fadeIn = true;
 				StartCoroutine (BotaoProximaFase ()); //Chama o método
 			}
@@ -618,6 +627,7 @@ public class Fase1 : MonoBehaviour
 			}
 		//Se não foi completa a missão e/ou não ganhou pontuação
 		} else {
+			Time.timeScale = 1; //Despausa o jogo
 			yield return new WaitForSeconds (fades.tempoFade); //Espera o tempo do Fade acabar
 			Application.LoadLevel ("Mundo 1"); //Carrega a cena Mundo 1
 		}
@@ -646,6 +656,7 @@ public class Fase1 : MonoBehaviour
 			}
 		//Se não foi completa a missão e/ou não ganhou pontuação
 		} else {
+			Time.timeScale = 1; //Despausa o jogo
 			yield return new WaitForSeconds (fades.tempoFade); //Espera o FadeIn terminar
 			Application.LoadLevel ("Fase 1"); //Carrega a cena
 		}
@@ -678,7 +689,7 @@ public class Fase1 : MonoBehaviour
 	public virtual void OferecerAnuncio ()
 	{
 		//Se não perdeu e não está no processo de ver o anúncio//
-		if (perdeu == false && viuAnuncio == false) {
+		if (perdeu == false && viuAnuncio == false && ganhou == false) {
 			//Tempo de tolerância//
 			tempoVerificar = tempoVerificar + (1 * Time.deltaTime); //Verificando se tem alguma nave em cena.
 			// tempoTolerancia measures how long no "Aeronave" has been on the field. It resets
