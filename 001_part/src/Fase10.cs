@@ -77,6 +77,7 @@ public bool mensagemAnuncio;
 public bool viuAnuncio;
 public bool confirmar;
 public int recompensa;
+private bool saindo;
 
 /// <summary>
 /// Begins at wave 0 and switches the shared interface into strategy selection. Nothing else starts
@@ -296,14 +297,14 @@ public void OnGUI () {
 
 				GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 18), jogarNovamente);
 				if (GUI.Button(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG)) { 
+					Time.timeScale = 1;
 					fades.fadeIn = true;
 					StartCoroutine(BotaoJogarNovamente());
 				}
 				if (pause == false) {
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), botaoPause);
-					// Escape is also read by the other side-menu buttons in the same frame, so one
-					// press can trigger several of them.
-					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape)) {
+					// Escape is taken once per frame, by the first button that reads it, so one press acts once.
+					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || EscapePressionado()) {
 						// Pause works by setting timeScale to 0. Anything driven by deltaTime,
 						// including this level's clocks, stops until it is set back to 1.
 						Time.timeScale = 0;
@@ -311,24 +312,25 @@ public void OnGUI () {
 					}
 				} else {
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), proximaFase);
-					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape)) {
+					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || EscapePressionado()) {
 						Time.timeScale = 1;
 						pause = false;
 					}
 				}
 				GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), sairDaFase);
-				if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape)) { 
+				if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG)) { 
+					Time.timeScale = 1;
 					fades.fadeIn = true;
 					StartCoroutine(BotaoSairFase());
 				}
 				GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), esconderMenu);
-				if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape)) menuOn = false;
+				if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG)) menuOn = false;
 			} else {
 				GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), fundoLevas);
 				GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), mostrarMenu);
 				GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, 0, 1, Screen.height / 26), bordasBrncVert);
 				GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 26, Screen.width / 12, 1), bordasBrncHor);
-				if (GUI.Button(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape)) menuOn = true;
+				if (GUI.Button(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG) || EscapePressionado()) menuOn = true;
 			}
 		}
 		if (msgs == 1) GUI.DrawTexture(new Rect(0, Screen.height / 2 - Screen.height / 3, Screen.width, Screen.height / 2), msg1);
@@ -475,12 +477,26 @@ public void OnGUI () {
 	}
 }
 
+private int quadroEscape = -1;
+
+private bool EscapePressionado()
+{
+	if (Input.GetKeyDown(KeyCode.Escape) && quadroEscape != Time.frameCount)
+	{
+		quadroEscape = Time.frameCount;
+		return true;
+	}
+	return false;
+}
+
 /// <summary>
 /// Leaves for the world map after the fade. When the score panel is showing, it first grants crew
 /// points: +3 on first completion, which also sets Fase10Comp, and +1 afterwards. Prefs are saved
 /// before the scene loads.
 /// </summary>
 public IEnumerator BotaoSairFase () {
+	if (saindo) yield break;
+	saindo = true;
 	if (mostrarPontos) {
 		if (PlayerPrefs.HasKey("Fase10Comp")) {
 			// The wait uses the fade length so the scene changes after the fade finishes.
@@ -510,6 +526,8 @@ public IEnumerator BotaoSairFase () {
 /// panel therefore still pays out the win.
 /// </summary>
 public IEnumerator BotaoJogarNovamente () {
+	if (saindo) yield break;
+	saindo = true;
 	if (mostrarPontos) {
 		if (PlayerPrefs.HasKey("Fase10Comp")) {
 			yield return new WaitForSeconds(fades.tempoFade);
@@ -538,6 +556,8 @@ public IEnumerator BotaoJogarNovamente () {
 /// panel after a win.
 /// </summary>
 public IEnumerator BotaoProximaFase () {
+	if (saindo) yield break;
+	saindo = true;
 	if (PlayerPrefs.HasKey("Fase10Comp")) {
 		yield return new WaitForSeconds(fades.tempoFade);
 		pontosTripu = PlayerPrefs.GetInt("Tripu");
@@ -561,7 +581,7 @@ public IEnumerator BotaoProximaFase () {
 /// is 50 or less. The offer stops after a loss or once the ad is declined or rewarded.
 /// </summary>
 public void OferecerAnuncio () {
-	if (perdeu == false && viuAnuncio == false) {
+	if (perdeu == false && viuAnuncio == false && ganhou == false) {
 		// tempoTolerancia measures time since an "Aeronave" was last found. The search runs every
 		// 0.5 s rather than every frame.
 		tempoVerificar += 1 * Time.deltaTime;
