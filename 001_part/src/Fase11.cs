@@ -544,6 +544,7 @@ public class Fase11 : MonoBehaviour {
 					// The same restart path is used from the in-game menu. mostrarPontos is false
 					// here, so no crew points are awarded.
 					if (GUI.Button(new Rect(Screen.width - Screen.width/12 , 0 , Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG)){
+						Time.timeScale = 1;
 						fades.fadeIn = true;
 						StartCoroutine(BotaoJogarNovamente());
 					}
@@ -553,7 +554,7 @@ public class Fase11 : MonoBehaviour {
 						//Desenha o botao pause
 						GUI.DrawTexture(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/2.3f, Screen.width/12, Screen.height/18), botaoPause);
 						
-						if (GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/2.3f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape)){
+						if (GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/2.3f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado()){
 							// timeScale 0 makes Time.deltaTime 0, freezing every timer in Tempo
 							// and OferecerAnuncio while paused.
 							Time.timeScale = 0;
@@ -566,9 +567,9 @@ public class Fase11 : MonoBehaviour {
 						//Desenha o botao de dar play
 						GUI.DrawTexture(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/2.3f, Screen.width/12, Screen.height/18), proximaFase);
 						
-						if (GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2  - Screen.height/2.3f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape)){
-							// Restores normal speed. Only this button and the ad panel set
-							// timeScale back to 1.
+						if (GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2  - Screen.height/2.3f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado()){
+							// Restores normal speed. This button, the ad panel and the menu's
+							// restart and exit buttons set timeScale back to 1.
 							Time.timeScale = 1;
 							pause = false;
 						}
@@ -578,7 +579,8 @@ public class Fase11 : MonoBehaviour {
 					//Desenha o botao sair da fase
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/2.7f, Screen.width/12, Screen.height/18), sairDaFase);
 						
-					if (GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/2.7f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape)){
+					if (GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/2.7f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG)){
+						Time.timeScale = 1;
 						fades.fadeIn = true;
 						StartCoroutine(BotaoSairFase());
 					}
@@ -586,7 +588,7 @@ public class Fase11 : MonoBehaviour {
 					//Desenha o botao para esconder o menu
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/3.27f, Screen.width/12, Screen.height/26), esconderMenu);
 						
-					if (GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/3.27f, Screen.width/12, Screen.height/26), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape)){
+					if (GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/3.27f, Screen.width/12, Screen.height/26), string.Empty, interfaceScript.estiloMSG)){
 						menuOn = false; 
 					}
 			
@@ -604,7 +606,7 @@ public class Fase11 : MonoBehaviour {
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width/12 , Screen.height/26, Screen.width/12, 1), bordasBrncHor);
 					
 					//Desenhar o botao com icone para mostrar o menu!
-					if (GUI.Button(new Rect(Screen.width - Screen.width/12 , 0, Screen.width/12, Screen.height/26), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape)){
+					if (GUI.Button(new Rect(Screen.width - Screen.width/12 , 0, Screen.width/12, Screen.height/26), string.Empty, interfaceScript.estiloMSG) || EscapePressionado()){
 						menuOn = true; 
 					}
 				}
@@ -719,7 +721,7 @@ public class Fase11 : MonoBehaviour {
 		//Sair da Fase
 		GUI.DrawTexture(new Rect(Screen.width/2 + Screen.width/8.7f, Screen.height/2 + Screen.height/9, Screen.width/15, Screen.height/25), sairDaFase);
 			
-		if (GUI.Button(new Rect(Screen.width/2 + Screen.width/10, Screen.height/2 + Screen.height/9, Screen.width/10, Screen.height/25), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape)){
+		if (GUI.Button(new Rect(Screen.width/2 + Screen.width/10, Screen.height/2 + Screen.height/9, Screen.width/10, Screen.height/25), string.Empty, interfaceScript.estiloMSG) || EscapePressionado()){
 			fades.fadeIn = true;
 			StartCoroutine(BotaoSairFase());
 		}
@@ -870,6 +872,18 @@ public class Fase11 : MonoBehaviour {
 			}				
 	}
 	
+	private int quadroEscape = -1;
+
+	private bool EscapePressionado()
+	{
+		if (Input.GetKeyDown(KeyCode.Escape) && quadroEscape != Time.frameCount)
+		{
+			quadroEscape = Time.frameCount;
+			return true;
+		}
+		return false;
+	}
+
 	/// <summary>
 	/// Waits for the fade duration before loading. Crew points are paid only if the score panel is
 	/// up.
@@ -956,7 +970,7 @@ public class Fase11 : MonoBehaviour {
 		
 		// Offers stop for good once the level is lost or the player has accepted or declined an
 		// ad.
-		if (perdeu == false && viuAnuncio == false){
+		if (perdeu == false && viuAnuncio == false && ganhou == false){
 			
 			//Timer de tolerancia
 			tempoVerificar += 1 * Time.deltaTime; 
