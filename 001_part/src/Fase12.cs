@@ -644,6 +644,7 @@ public class Fase12 : MonoBehaviour
 		if (GUI.Button(new Rect(Screen.width - Screen.width/12, 0 , 
 			Screen.width/12, Screen.height/18), "", interfaceScript.estiloMSG))
 		{
+			Time.timeScale = 1;
 			fades.fadeIn = true;
 			
 			StartCoroutine(BotaoJogarNovamente());
@@ -655,7 +656,7 @@ public class Fase12 : MonoBehaviour
 			GUI.DrawTexture(new Rect(Screen.width - Screen.width/12, Screen.height/2-(Screen.height/2.3f), Screen.width/12, Screen.height/18), botaoPause);
 			
 			if (GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2-(Screen.height/2.3f), Screen.width/12, Screen.height/18),
-				"", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+				"", interfaceScript.estiloMSG) || EscapePressionado())
 			{
 				// Pausing sets timeScale to 0, which stops every deltaTime timer, including the
 				// intro and wave delays.
@@ -668,7 +669,7 @@ public class Fase12 : MonoBehaviour
 			GUI.DrawTexture(new Rect(Screen.width - Screen.width/12, Screen.height/2-(Screen.height/2.3f), Screen.width/12, Screen.height/18), proximaFase);
 			
 			if (GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2-(Screen.height/2.3f), Screen.width/12, Screen.height/18), "", 
-				interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+				interfaceScript.estiloMSG) || EscapePressionado())
 			{
 				Time.timeScale = 1;
 				pause = false;
@@ -680,8 +681,9 @@ public class Fase12 : MonoBehaviour
 			Screen.width/12, Screen.height/18), sairDaFase);
 		
 		if (GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2-(Screen.height/2.7f) , 
-			Screen.width/12, Screen.height/18), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+			Screen.width/12, Screen.height/18), "", interfaceScript.estiloMSG))
 		{
+			Time.timeScale = 1;
 			fades.fadeIn = true;
 			
 			StartCoroutine(BotaoSairFase());
@@ -692,7 +694,7 @@ public class Fase12 : MonoBehaviour
 			Screen.width/12, Screen.height/26), esconderMenu);
 		
 		if (GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2-(Screen.height/3.27f) , 
-			Screen.width/12, Screen.height/26), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+			Screen.width/12, Screen.height/26), "", interfaceScript.estiloMSG))
 		{
 			menuOn = false;
 		}
@@ -718,7 +720,7 @@ public class Fase12 : MonoBehaviour
 			Screen.width/12, 1), bordasBrncHor);
 		
 			//Botao para mostrar o menu
-			if (GUI.Button(new Rect(Screen.width - Screen.width/12, 0 , Screen.width/12, Screen.height/26), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+			if (GUI.Button(new Rect(Screen.width - Screen.width/12, 0 , Screen.width/12, Screen.height/26), "", interfaceScript.estiloMSG) || EscapePressionado())
 			{
 				menuOn = true;
 			}
@@ -844,7 +846,7 @@ public class Fase12 : MonoBehaviour
 			GUI.DrawTexture(new Rect(Screen.width/2+Screen.width/8.7f , Screen.height/2+Screen.height/9, Screen.width/15, Screen.height/25), sairDaFase);
 			
 			if (GUI.Button(new Rect(Screen.width/2+Screen.width/10 , Screen.height/2+Screen.height/9, Screen.width/10, Screen.height/25), "", 
-				interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+				interfaceScript.estiloMSG) || EscapePressionado())
 			{
 				fades.fadeIn = true;
 				
@@ -997,6 +999,18 @@ public class Fase12 : MonoBehaviour
 		#endregion
 	}
 	
+	private int quadroEscape = -1;
+
+	private bool EscapePressionado()
+	{
+		if (Input.GetKeyDown(KeyCode.Escape) && quadroEscape != Time.frameCount)
+		{
+			quadroEscape = Time.frameCount;
+			return true;
+		}
+		return false;
+	}
+
 	/// <summary>
 	/// Waiting fades.tempoFade lets the fade started by the button finish before the scene is
 	/// loaded.
@@ -1134,7 +1148,7 @@ public class Fase12 : MonoBehaviour
 	public virtual void OferecerAnuncio ()
 	{
 		// After a loss, or once an ad was seen or refused, the timers stop and no offer is made.
-		if (!perdeu && !viuAnuncio)
+		if (!perdeu && !viuAnuncio && !ganhou)
 		{
 			tempoVerificar += 1 * Time.deltaTime;
 			
@@ -1222,6 +1236,8 @@ public class Fase12 : MonoBehaviour
 					usouOutraNave = true;
 					
 					conquistaLiberada = false;
+					
+					break;
 				}
 				else
 				{
