@@ -84,6 +84,18 @@ public class Fase13 : MonoBehaviour {
 
 	}
 
+	private int quadroEscape = -1;
+
+	private bool EscapePressionado ()
+	{
+		if (Input.GetKeyDown (KeyCode.Escape) && quadroEscape != Time.frameCount)
+		{
+			quadroEscape = Time.frameCount;
+			return true;
+		}
+		return false;
+	}
+
 	public void Update () {
 
 		if (interfaceScript.interfacePronta)
@@ -618,7 +630,7 @@ public class Fase13 : MonoBehaviour {
 						if (GUI.Button (new Rect (Screen.width - Screen.width / 12,
 						                       Screen.height / 2 - Screen.height / 2.3f,
 						                       Screen.width / 12,
-						                       Screen.height / 18), String.Empty, interfaceScript.estiloMSG) || (Input.GetKeyDown (KeyCode.Escape)))
+						                       Screen.height / 18), String.Empty, interfaceScript.estiloMSG) || EscapePressionado ())
 						{
 							Time.timeScale = 0;
 							pause = true;
@@ -636,7 +648,7 @@ public class Fase13 : MonoBehaviour {
 						if (GUI.Button (new Rect (Screen.width - Screen.width / 12,
 						                       Screen.height / 2 - Screen.height / 2.3f,
 						                       Screen.width / 12,
-						                       Screen.height / 18), String.Empty, interfaceScript.estiloMSG) || (Input.GetKeyDown (KeyCode.Escape)))
+						                       Screen.height / 18), String.Empty, interfaceScript.estiloMSG) || EscapePressionado ())
 						{
 							Time.timeScale = 1;
 							pause = false;
@@ -651,7 +663,7 @@ public class Fase13 : MonoBehaviour {
 					if (GUI.Button (new Rect (Screen.width - Screen.width / 12,
 					                       Screen.height / 2 - Screen.height / 2.7f,
 					                       Screen.width / 12,
-					                       Screen.height / 18), String.Empty, interfaceScript.estiloMSG) || (Input.GetKeyDown (KeyCode.Escape)))
+					                       Screen.height / 18), String.Empty, interfaceScript.estiloMSG) || EscapePressionado ())
 					{
 						fades.fadeIn = true;
 						StartCoroutine(BotaoSairFase());
@@ -665,7 +677,7 @@ public class Fase13 : MonoBehaviour {
 					if (GUI.Button (new Rect (Screen.width - Screen.width / 12,
 					                       Screen.height / 2 - Screen.height / 3.27f,
 					                       Screen.width / 12,
-					                       Screen.height / 26), String.Empty, interfaceScript.estiloMSG) || (Input.GetKeyDown (KeyCode.Escape)))
+					                       Screen.height / 26), String.Empty, interfaceScript.estiloMSG) || EscapePressionado ())
 						menuOn = false;
 				}
 				else
@@ -693,7 +705,7 @@ public class Fase13 : MonoBehaviour {
 					if (GUI.Button (new Rect (Screen.width - Screen.width / 12,
 					                       0,
 					                       Screen.width / 12,
-					                       Screen.height / 26), String.Empty, interfaceScript.estiloMSG) || (Input.GetKeyDown (KeyCode.Escape)))
+					                       Screen.height / 26), String.Empty, interfaceScript.estiloMSG) || EscapePressionado ())
 						menuOn = true;
 				}
 			}
@@ -768,7 +780,7 @@ public class Fase13 : MonoBehaviour {
 				StartCoroutine(BotaoJogarNovamente());
 			}
 			GUI.DrawTexture (new Rect (Screen.width / 2 + Screen.width / 8.7f, Screen.height / 2 + Screen.height / 9, Screen.width / 15, Screen.height / 25), sairDaFase);
-			if (GUI.Button (new Rect (Screen.width / 2 + Screen.width / 10, Screen.height / 2 + Screen.height / 9, Screen.width / 10, Screen.height / 25), String.Empty, interfaceScript.estiloMSG) || (Input.GetKeyDown (KeyCode.Escape)))
+			if (GUI.Button (new Rect (Screen.width / 2 + Screen.width / 10, Screen.height / 2 + Screen.height / 9, Screen.width / 10, Screen.height / 25), String.Empty, interfaceScript.estiloMSG) || EscapePressionado ())
 			{
 				fades.fadeIn = true;
 				StartCoroutine(BotaoSairFase());
@@ -915,6 +927,7 @@ public class Fase13 : MonoBehaviour {
 		}
 		else
 		{
+			Time.timeScale = 1;
 			yield return new WaitForSeconds (fades.tempoFade);
 			Application.LoadLevel ("Mundo 1");
 		}
@@ -955,6 +968,7 @@ public class Fase13 : MonoBehaviour {
 		}
 		else
 		{
+			Time.timeScale = 1;
 			yield return new WaitForSeconds (fades.tempoFade);
 			Application.LoadLevel ("Fase 13");
 		}
@@ -998,7 +1012,7 @@ public class Fase13 : MonoBehaviour {
 	/// </summary>
 	public void OferecerAnuncio ()
 	{
-		if (perdeu == false && viuAnuncio == false)
+		if (perdeu == false && viuAnuncio == false && ganhou == false)
 		{
 			// tempoVerificar sets the rate of the "Aeronave" tag search to every 0.5 seconds.
 			// tempoTolerancia counts the time since a ship was last seen.
