@@ -79,6 +79,8 @@ public class Fase14 : MonoBehaviour {
 	public bool viuAnuncio;
 	public bool confirmar;
 	public int recompensa;
+	private int quadroMenu = -1;
+	private bool saidaIniciada;
 
 	// Use this for initialization
 	void Start () {
@@ -438,30 +440,32 @@ public class Fase14 : MonoBehaviour {
 						// enemy movement driven by deltaTime. The button texture then switches to
 						// proximaFase and acts as resume.
 						if ((GUI.Button(new Rect(Screen.width-Screen.width/12, Screen.height/2-Screen.height/2.3f, 
-						                         Screen.width/12, Screen.height/18),string.Empty, interfaceScript.estiloMSG )) || (Input.GetKeyDown(KeyCode.Escape))){
+						                         Screen.width/12, Screen.height/18),string.Empty, interfaceScript.estiloMSG )) || ((Input.GetKeyDown(KeyCode.Escape)) && (Time.frameCount != quadroMenu))){
 							Time.timeScale = 0;
 							pause = true;
+							quadroMenu = Time.frameCount;
 						}
 					}else{
 						GUI.DrawTexture( new Rect(Screen.width-Screen.width/12, Screen.height/2-Screen.height/2.3f,
 						                          Screen.width/12,Screen.height/18), proximaFase);
 						if ((GUI.Button(new Rect(Screen.width-Screen.width/12, Screen.height/2-Screen.height/2.3f, 
-						                         Screen.width/12, Screen.height/18),string.Empty, interfaceScript.estiloMSG )) || (Input.GetKeyDown(KeyCode.Escape))){
+						                         Screen.width/12, Screen.height/18),string.Empty, interfaceScript.estiloMSG )) || ((Input.GetKeyDown(KeyCode.Escape)) && (Time.frameCount != quadroMenu))){
 							Time.timeScale = 1;
 							pause = false;
+							quadroMenu = Time.frameCount;
 						}
 					}
 					GUI.DrawTexture( new Rect(Screen.width-Screen.width/12, Screen.height/2-Screen.height/2.7f,
 					                          Screen.width/12,Screen.height/18), sairDaFase);
 					if ((GUI.Button(new Rect(Screen.width-Screen.width/12, Screen.height/2-Screen.height/2.7f, 
-					                         Screen.width/12, Screen.height/18),string.Empty, interfaceScript.estiloMSG)) || (Input.GetKeyDown(KeyCode.Escape))){
+					                         Screen.width/12, Screen.height/18),string.Empty, interfaceScript.estiloMSG)) || ((Input.GetKeyDown(KeyCode.Escape)) && (Time.frameCount != quadroMenu))){
 						fades.fadeIn = true;
 						StartCoroutine(BotaoSairFase());
 					}
 					GUI.DrawTexture( new Rect(Screen.width-Screen.width/12, Screen.height/2-Screen.height/3.27f,
 					                          Screen.width/12,Screen.height/26), esconderMenu);
 					if ((GUI.Button(new Rect(Screen.width-Screen.width/12, Screen.height/2-Screen.height/3.27f, 
-					                         Screen.width/12, Screen.height/26),string.Empty, interfaceScript.estiloMSG)) || (Input.GetKeyDown(KeyCode.Escape)))
+					                         Screen.width/12, Screen.height/26),string.Empty, interfaceScript.estiloMSG)) || ((Input.GetKeyDown(KeyCode.Escape)) && (Time.frameCount != quadroMenu)))
 						menuOn = false;
 				}else{
 					GUI.DrawTexture( new Rect(Screen.width-Screen.width/12, 0,
@@ -473,8 +477,10 @@ public class Fase14 : MonoBehaviour {
 					GUI.DrawTexture( new Rect(Screen.width-Screen.width/12, Screen.height/26,
 					                          Screen.width/12,1), bordasBrncHor);
 					if ((GUI.Button(new Rect(Screen.width-Screen.width/12, 0, 
-					                         Screen.width/12, Screen.height/26),string.Empty, interfaceScript.estiloMSG )) || (Input.GetKeyDown(KeyCode.Escape)))
+					                         Screen.width/12, Screen.height/26),string.Empty, interfaceScript.estiloMSG )) || (Input.GetKeyDown(KeyCode.Escape))){
 						menuOn = true;
+						quadroMenu = Time.frameCount;
+					}
 				}
 			}
 			//Mensagens--------------------------------------------------------
@@ -565,22 +571,25 @@ public class Fase14 : MonoBehaviour {
 
 			GUI.DrawTexture( new Rect(Screen.width/2-Screen.width/5.5f, Screen.height/2+Screen.height/9,
 			                          Screen.width/15,Screen.height/25), jogarNovamente);
-			if (GUI.Button(new Rect(Screen.width/2-Screen.width/5,Screen.height/2+Screen.height/9, 
+			if ((saidaIniciada == false) && GUI.Button(new Rect(Screen.width/2-Screen.width/5,Screen.height/2+Screen.height/9, 
 			                        Screen.width/10, Screen.height/25),string.Empty, interfaceScript.estiloMSG ) ){
+				saidaIniciada = true;
 				fades.fadeIn = true;
 				StartCoroutine(BotaoJogarNovamente());
 			}
 			GUI.DrawTexture( new Rect(Screen.width/2+Screen.width/8.7f, Screen.height/2+Screen.height/9,
 			                          Screen.width/15,Screen.height/25), sairDaFase);
-			if ((GUI.Button(new Rect(Screen.width/2+Screen.width/10,Screen.height/2+Screen.height/9, 
-			                         Screen.width/10, Screen.height/25),string.Empty, interfaceScript.estiloMSG ))  || (Input.GetKeyDown(KeyCode.Escape))){
+			if (((GUI.Button(new Rect(Screen.width/2+Screen.width/10,Screen.height/2+Screen.height/9, 
+			                         Screen.width/10, Screen.height/25),string.Empty, interfaceScript.estiloMSG ))  || (Input.GetKeyDown(KeyCode.Escape))) && (saidaIniciada == false)){
+				saidaIniciada = true;
 				fades.fadeIn = true;
 				StartCoroutine(BotaoSairFase());
 			}
 			GUI.DrawTexture( new Rect(Screen.width/2-Screen.width/28, Screen.height/2+Screen.height/9,
 			                          Screen.width/15,Screen.height/25), proximaFase);
-			if (GUI.Button(new Rect(Screen.width/2-Screen.width/20,Screen.height/2+Screen.height/9, 
+			if ((saidaIniciada == false) && GUI.Button(new Rect(Screen.width/2-Screen.width/20,Screen.height/2+Screen.height/9, 
 			                        Screen.width/10, Screen.height/25),string.Empty, interfaceScript.estiloMSG ) ){
+				saidaIniciada = true;
 				fades.fadeIn = true;
 				StartCoroutine(BotaoProximaFase());
 			}
@@ -720,6 +729,7 @@ public class Fase14 : MonoBehaviour {
 				Application.LoadLevel("Mundo 1");
 			}
 		else{
+			Time.timeScale = 1;
 			yield return new WaitForSeconds(fades.tempoFade);
 			Application.LoadLevel("Mundo 1");
 		}
@@ -746,6 +756,7 @@ public class Fase14 : MonoBehaviour {
 				Application.LoadLevel("Fase 14");
 			}
 		else{
+			Time.timeScale = 1;
 			yield return new WaitForSeconds(fades.tempoFade);
 			Application.LoadLevel("Fase 14");
 		}
@@ -778,7 +789,7 @@ public class Fase14 : MonoBehaviour {
 	/// or declined, or the level is lost.
 	/// </summary>
 	void OferecerAnuncio () {
-		if ((perdeu == false) && (viuAnuncio == false)){
+		if ((perdeu == false) && (viuAnuncio == false) && (ganhou == false)){
 			// The scene is searched for "Aeronave" objects only every 0.5 s. Any found ship
 			// restarts tempoTolerancia, so the low-money offer waits for 2 s with no ship in the
 			// scene.
