@@ -75,6 +75,16 @@ public class Fase15 : MonoBehaviour {
 	public bool confirmar;
 	public int recompensa;
 
+	private int quadroEscape = -1;
+
+	private bool EscapePressionado(){
+		if (Input.GetKeyDown(KeyCode.Escape) && quadroEscape != Time.frameCount){
+			quadroEscape = Time.frameCount;
+			return true;
+		}
+		return false;
+	}
+
 	void Start(){
 		levas = 0;
 		interfaceScript.selecaoEstrategia = true;
@@ -278,32 +288,32 @@ public class Fase15 : MonoBehaviour {
 						GUI.DrawTexture(new Rect(Screen.width-Screen.width/12, Screen.height/2-Screen.height/2.3f, Screen.width/12, Screen.height/18), botaoPause);
 						// Pausing sets timeScale to 0. This also freezes the deltaTime-based
 						// timers in Tempo and OferecerAnuncio.
-						if (GUI.Button(new Rect(Screen.width-Screen.width/12, Screen.height/2-Screen.height/2.3f, Screen.width/12, Screen.height/18), "", interfaceScript.estiloMSG) || (Input.GetKeyDown(KeyCode.Escape))){
+						if (GUI.Button(new Rect(Screen.width-Screen.width/12, Screen.height/2-Screen.height/2.3f, Screen.width/12, Screen.height/18), "", interfaceScript.estiloMSG) || EscapePressionado()){
 							Time.timeScale = 0;
 							pause = true;
 						}
 					} else {
 						GUI.DrawTexture(new Rect(Screen.width-Screen.width/12,Screen.height/2-Screen.height/2.3f, Screen.width/12, Screen.height/18), proximaFase);
-						if (GUI.Button(new Rect(Screen.width-Screen.width/12,Screen.height/2-Screen.height/2.3f, Screen.width/12, Screen.height/18), "", interfaceScript.estiloMSG) || (Input.GetKeyDown(KeyCode.Escape))){
+						if (GUI.Button(new Rect(Screen.width-Screen.width/12,Screen.height/2-Screen.height/2.3f, Screen.width/12, Screen.height/18), "", interfaceScript.estiloMSG) || EscapePressionado()){
 							// Resuming reuses the proximaFase texture as the play icon.
 							Time.timeScale = 1;
 							pause = false;
 						}
 					}
 					GUI.DrawTexture(new Rect(Screen.width-Screen.width/12, Screen.height/2-Screen.height/2.7f, Screen.width/12, Screen.height/18), sairDaFase);
-					if (GUI.Button(new Rect(Screen.width-Screen.width/12, Screen.height/2-Screen.height/2.7f, Screen.width/12, Screen.height/18), "", interfaceScript.estiloMSG) || (Input.GetKeyDown(KeyCode.Escape)))
+					if (GUI.Button(new Rect(Screen.width-Screen.width/12, Screen.height/2-Screen.height/2.7f, Screen.width/12, Screen.height/18), "", interfaceScript.estiloMSG))
 					{
 						fades.fadeIn = true;
 						StartCoroutine("BotaoSairFase");
 					}
 					GUI.DrawTexture(new Rect(Screen.width-Screen.width/12, Screen.height/2-Screen.height/3.27f, Screen.width/12, Screen.height/26), esconderMenu);
-					if (GUI.Button(new Rect(Screen.width-Screen.width/12, Screen.height/2-Screen.height/3.27f, Screen.width/12, Screen.height/26), "", interfaceScript.estiloMSG) || (Input.GetKeyDown(KeyCode.Escape))) menuOn = false;
+					if (GUI.Button(new Rect(Screen.width-Screen.width/12, Screen.height/2-Screen.height/3.27f, Screen.width/12, Screen.height/26), "", interfaceScript.estiloMSG) || EscapePressionado()) menuOn = false;
 				} else {
 					GUI.DrawTexture(new Rect(Screen.width-Screen.width/12, 0, Screen.width/12, Screen.height/26), fundoLevas);
 					GUI.DrawTexture(new Rect(Screen.width-Screen.width/12, 0, Screen.width/12, Screen.height/26), mostrarMenu);
 					GUI.DrawTexture(new Rect(Screen.width-Screen.width/12, 0,1, Screen.height/26), bordasBrncVert);
 					GUI.DrawTexture(new Rect(Screen.width-Screen.width/12, Screen.height/26,Screen.width/12, 1), bordasBrncHor);
-					if (GUI.Button(new Rect(Screen.width-Screen.width/12, 0, Screen.width/12, Screen.height/26), "", interfaceScript.estiloMSG) || (Input.GetKeyDown(KeyCode.Escape))) menuOn = true;
+					if (GUI.Button(new Rect(Screen.width-Screen.width/12, 0, Screen.width/12, Screen.height/26), "", interfaceScript.estiloMSG) || EscapePressionado()) menuOn = true;
 				}
 			}
 			if (msgs==1) GUI.DrawTexture(new Rect(0, Screen.height/2-Screen.height/3,Screen.width,Screen.height/2), msg1);
@@ -355,7 +365,7 @@ public class Fase15 : MonoBehaviour {
 				StartCoroutine("BotaoJogarNovamente");
 			}
 			GUI.DrawTexture(new Rect(Screen.width/2+Screen.width/8.7f, Screen.height/2+Screen.height/9, Screen.width/15, Screen.height/25),sairDaFase);
-			if (GUI.Button(new Rect(Screen.width/2+Screen.width/10, Screen.height/2+Screen.height/9, Screen.width/10, Screen.height/25), "", interfaceScript.estiloMSG) || (Input.GetKeyDown(KeyCode.Escape)))
+			if (GUI.Button(new Rect(Screen.width/2+Screen.width/10, Screen.height/2+Screen.height/9, Screen.width/10, Screen.height/25), "", interfaceScript.estiloMSG) || EscapePressionado())
 			{
 				fades.fadeIn = true;
 				StartCoroutine("BotaoSairFase");
@@ -447,6 +457,7 @@ public class Fase15 : MonoBehaviour {
 	/// completion, +1 on later ones. Leaving without a win grants nothing.
 	/// </summary>
 	IEnumerator BotaoSairFase() {
+		Time.timeScale = 1;
 		if (mostrarPontos) {
 			if (PlayerPrefs.HasKey("Fase15Comp")) {
 				// WaitForSeconds uses scaled time, so the scene loads after the fade only while
@@ -477,6 +488,7 @@ public class Fase15 : MonoBehaviour {
 	/// Same reward rule as BotaoSairFase, but it reloads this level.
 	/// </summary>
 	IEnumerator BotaoJogarNovamente() {
+		Time.timeScale = 1;
 		if (mostrarPontos) {
 			if (PlayerPrefs.HasKey("Fase15Comp")) {
 			yield return new WaitForSeconds(fades.tempoFade);
@@ -526,7 +538,7 @@ public class Fase15 : MonoBehaviour {
 	/// planet health is 50 or less. It stops after a loss or once an ad has been handled.
 	/// </summary>
 	void OferecerAnuncio(){
-		if (!perdeu && !viuAnuncio) {
+		if (!perdeu && !viuAnuncio && !ganhou) {
 			tempoVerificar+=1*Time.deltaTime;
 			tempoTolerancia+=1*Time.deltaTime;
 			// The tag search runs at most every 0.5 s. Finding an "Aeronave" resets the tolerance,
