@@ -450,9 +450,8 @@ public class Fase16 : MonoBehaviour {
 					if (!pause)
 					{
 						GUI.DrawTexture(new Rect(Screen.width - (Screen.width / 12), (Screen.height / 2) - (Screen.height / 2.3f), (Screen.width / 12), (Screen.height / 18)), botaoPause);
-						// Escape is read in several buttons in the same OnGUI pass, so one key
-						// press can pause, exit and toggle the menu at once.
-						if (GUI.Button(new Rect(Screen.width - (Screen.width / 12), (Screen.height / 2) - (Screen.height / 2.3f), (Screen.width / 12), (Screen.height / 18)), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+						// Escape is taken once per frame, by the first button that reads it, so one press acts once.
+						if (GUI.Button(new Rect(Screen.width - (Screen.width / 12), (Screen.height / 2) - (Screen.height / 2.3f), (Screen.width / 12), (Screen.height / 18)), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 						{
 							// Time.timeScale 0 stops Time.deltaTime, which freezes every timer in
 							// Tempo and OferecerAnuncio while paused.
@@ -465,20 +464,20 @@ public class Fase16 : MonoBehaviour {
 						// While paused the same slot shows the proximaFase texture and acts as
 						// resume.
 						GUI.DrawTexture(new Rect(Screen.width - (Screen.width / 12), (Screen.height / 2) - (Screen.height / 2.3f), (Screen.width / 12), (Screen.height / 18)), proximaFase);
-						if (GUI.Button(new Rect(Screen.width - (Screen.width / 12), (Screen.height / 2) - (Screen.height / 2.3f), (Screen.width / 12), (Screen.height / 18)), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+						if (GUI.Button(new Rect(Screen.width - (Screen.width / 12), (Screen.height / 2) - (Screen.height / 2.3f), (Screen.width / 12), (Screen.height / 18)), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 						{
 							Time.timeScale = 1;
 							pause = false;
 						}
 					}
 					GUI.DrawTexture(new Rect(Screen.width - (Screen.width / 12), (Screen.height / 2) - (Screen.height / 2.7f), (Screen.width / 12), (Screen.height / 18)), sairDaFase);
-					if (GUI.Button(new Rect(Screen.width - (Screen.width / 12), (Screen.height / 2) - (Screen.height / 2.7f), (Screen.width / 12), (Screen.height / 18)), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if (GUI.Button(new Rect(Screen.width - (Screen.width / 12), (Screen.height / 2) - (Screen.height / 2.7f), (Screen.width / 12), (Screen.height / 18)), string.Empty, interfaceScript.estiloMSG))
 					{
 						fades.fadeIn = true;
 						StartCoroutine(BotaoSairFase());
 					}
 					GUI.DrawTexture(new Rect(Screen.width - (Screen.width / 12), (Screen.height / 2) - (Screen.height / 3.27f), (Screen.width / 12), (Screen.height / 26)), esconderMenu);
-					if (GUI.Button(new Rect(Screen.width - (Screen.width / 12), (Screen.height / 2) - (Screen.height / 3.27f), (Screen.width / 12), (Screen.height / 26)), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if (GUI.Button(new Rect(Screen.width - (Screen.width / 12), (Screen.height / 2) - (Screen.height / 3.27f), (Screen.width / 12), (Screen.height / 26)), string.Empty, interfaceScript.estiloMSG))
 						menuOn = false;
 				}
 				//Caso o menu esteja desligado
@@ -490,7 +489,7 @@ public class Fase16 : MonoBehaviour {
 					GUI.DrawTexture(new Rect(Screen.width - (Screen.width / 12), 0, (Screen.width / 12), (Screen.height / 26)), mostrarMenu);
 					GUI.DrawTexture(new Rect(Screen.width - (Screen.width / 12), 0, 1, (Screen.height / 26)), bordasBrncVert);
 					GUI.DrawTexture(new Rect(Screen.width - (Screen.width / 12), (Screen.height / 26), (Screen.width / 12), 1), bordasBrncHor);
-					if (GUI.Button(new Rect(Screen.width - (Screen.width / 12), 0, (Screen.width / 12), (Screen.height / 26)), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if (GUI.Button(new Rect(Screen.width - (Screen.width / 12), 0, (Screen.width / 12), (Screen.height / 26)), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 						menuOn = true;
 				}
 			}
@@ -560,7 +559,7 @@ public class Fase16 : MonoBehaviour {
 				StartCoroutine(BotaoJogarNovamente());
 			}
 			GUI.DrawTexture(new Rect(Screen.width / 2 + Screen.width / 8.7f, Screen.height / 2 + Screen.height / 9, Screen.width / 15, Screen.height / 25), sairDaFase);
-			if (GUI.Button(new Rect(Screen.width / 2 + Screen.width / 10, Screen.height / 2 + Screen.height / 9, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+			if (GUI.Button(new Rect(Screen.width / 2 + Screen.width / 10, Screen.height / 2 + Screen.height / 9, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 			{
 				fades.fadeIn = true;
 				StartCoroutine(BotaoSairFase());
@@ -662,6 +661,18 @@ public class Fase16 : MonoBehaviour {
 			}
 		}
 	}
+	private int quadroEscape = -1;
+
+	private bool EscapePressionado()
+	{
+		if (Input.GetKeyDown(KeyCode.Escape) && quadroEscape != Time.frameCount)
+		{
+			quadroEscape = Time.frameCount;
+			return true;
+		}
+		return false;
+	}
+
 	//Controlador do botão de sair da fase
 	public virtual IEnumerator  BotaoSairFase(){
 		//Fim de jogo com pontuação mostrada na tela
@@ -699,6 +710,7 @@ public class Fase16 : MonoBehaviour {
 		//Derrota
 		else
 		{
+			Time.timeScale = 1;
 			yield return new WaitForSeconds(fades.tempoFade);
 			Application.LoadLevel("Mundo 1");
 		}
@@ -736,6 +748,7 @@ public class Fase16 : MonoBehaviour {
 		//Derrota
 		else
 		{
+			Time.timeScale = 1;
 			yield return new WaitForSeconds(fades.tempoFade);
 			Application.LoadLevel("Fase 16");
 		}
@@ -771,7 +784,7 @@ public class Fase16 : MonoBehaviour {
 	//Oferece o rewarded ads
 	public virtual void  OferecerAnuncio(){
 		//Verifica se o jogador ou morreu ou viu o anuncio dentro dessa fase
-		if (perdeu==false && viuAnuncio==false)
+		if (perdeu==false && viuAnuncio==false && ganhou==false)
 		{
 			//Tempos
 			tempoVerificar += 1 * Time.deltaTime;
