@@ -467,7 +467,7 @@ public class Fase17 : MonoBehaviour {
 						GUI.DrawTexture(new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/2.3f),Screen.width/12,Screen.height/18),botaoPause);
 						// Pausing sets timeScale to 0, which freezes Tempo and OferecerAnuncio
 						// timers. Resuming must restore it to 1.
-						if(GUI.Button(new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/2.3f),Screen.width/12,Screen.height/18),string.Empty,interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape)){
+						if(GUI.Button(new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/2.3f),Screen.width/12,Screen.height/18),string.Empty,interfaceScript.estiloMSG) || TeclaEscape()){
 							
 							Time.timeScale = 0;
 							pause = true;}
@@ -477,21 +477,21 @@ public class Fase17 : MonoBehaviour {
 						{
 						// While paused, this same slot shows the resume button.
 						GUI.DrawTexture(new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/2.3f),Screen.width/12,Screen.height/18),proximaFase);
-						if(GUI.Button (new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/2.3f),Screen.width/12,Screen.height/18),string.Empty,interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape)){
+						if(GUI.Button (new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/2.3f),Screen.width/12,Screen.height/18),string.Empty,interfaceScript.estiloMSG) || TeclaEscape()){
 							
 							Time.timeScale = 1;
 							pause = false;}
 						}
 						
 						GUI.DrawTexture(new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/2.7f),Screen.width/12,Screen.height/18),sairDaFase);
-						if(GUI.Button (new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/2.7f),Screen.width/12,Screen.height/18),string.Empty,interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+						if(GUI.Button (new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/2.7f),Screen.width/12,Screen.height/18),string.Empty,interfaceScript.estiloMSG) || TeclaEscape())
 						{
 							fades.fadeIn = true;
 							StartCoroutine(BotaoSairFase());
 						}
 						
 						GUI.DrawTexture(new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/3.27f),Screen.width/12,Screen.height/26),esconderMenu);
-						if(GUI.Button (new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/3.27f),Screen.width/12,Screen.height/26),string.Empty,interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape)){menuOn = false;}
+						if(GUI.Button (new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/3.27f),Screen.width/12,Screen.height/26),string.Empty,interfaceScript.estiloMSG) || TeclaEscape()){menuOn = false;}
 					}
 					
 					else
@@ -501,7 +501,7 @@ public class Fase17 : MonoBehaviour {
 						GUI.DrawTexture(new Rect(Screen.width-(Screen.width/12),0,1,Screen.height/26),bordasBrncVert);
 						GUI.DrawTexture(new Rect(Screen.width-(Screen.width/12),Screen.height/26,Screen.width/12,1),bordasBrncHor);
 						
-						if(GUI.Button(new Rect(Screen.width-(Screen.width/12),0,Screen.width/12,Screen.height/26),string.Empty,interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape)){menuOn = true;}
+						if(GUI.Button(new Rect(Screen.width-(Screen.width/12),0,Screen.width/12,Screen.height/26),string.Empty,interfaceScript.estiloMSG) || TeclaEscape()){menuOn = true;}
 					}
 					
 			
@@ -590,7 +590,7 @@ public class Fase17 : MonoBehaviour {
 			}
 			
 			GUI.DrawTexture(new Rect(Screen.width/2+(Screen.width/8.7f),Screen.height/2+Screen.height/9,Screen.width/15,Screen.height/25),sairDaFase);
-			if(GUI.Button (new Rect(Screen.width/2+(Screen.width/10),Screen.height/2+Screen.height/9,Screen.width/10,Screen.height/25),string.Empty,interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+			if(GUI.Button (new Rect(Screen.width/2+(Screen.width/10),Screen.height/2+Screen.height/9,Screen.width/10,Screen.height/25),string.Empty,interfaceScript.estiloMSG) || TeclaEscape())
 			{
 				fades.fadeIn = true;
 				StartCoroutine(BotaoSairFase());
@@ -696,6 +696,19 @@ public class Fase17 : MonoBehaviour {
 	
 	// Botoes
 	
+	private int frameEscape = -1;
+	
+	// Reports an Escape press at most once per frame, across all OnGUI passes.
+	private bool TeclaEscape()
+	{
+		if(Input.GetKeyDown(KeyCode.Escape) && frameEscape != Time.frameCount)
+		{
+			frameEscape = Time.frameCount;
+			return true;
+		}
+		return false;
+	}
+	
 	IEnumerator BotaoSairFase()
 	{
 		// Leave the level. Crew points are granted only when the score panel is showing, meaning
@@ -734,6 +747,7 @@ public class Fase17 : MonoBehaviour {
 		}
 		
 		else{
+			Time.timeScale = 1;
 			yield return new WaitForSeconds(fades.tempoFade);
 			Application.LoadLevel("Mundo 1");
 		}
@@ -774,6 +788,7 @@ public class Fase17 : MonoBehaviour {
 		}
 		
 		else{
+			Time.timeScale = 1;
 			yield return new WaitForSeconds(fades.tempoFade);
 			Application.LoadLevel("Fase 17");
 		}
@@ -817,7 +832,7 @@ public class Fase17 : MonoBehaviour {
 	{
 		// Ad offer monitor. It stops permanently after defeat or once an ad has been watched or
 		// declined.
-		if(perdeu == false && viuAnuncio == false)
+		if(perdeu == false && viuAnuncio == false && ganhou == false)
 		{
 			// tempoTolerancia measures how long no "Aeronave" object has been seen. The scene is
 			// searched only every 0.5 s to limit FindWithTag calls, and any ship found resets the
