@@ -719,7 +719,7 @@ public class Fase18 : MonoBehaviour
                         GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), botaoPause);
                         // Pause freezes every deltaTime-driven timer in this script by setting
                         // timeScale to 0. OnGUI still runs, so the resume button keeps working.
-                        if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+                        if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || EscapePressionado())
                         {
                             Time.timeScale = 0;
                             pause = true;
@@ -730,7 +730,7 @@ public class Fase18 : MonoBehaviour
                         // While paused, the same slot shows the proximaFase image and works as the
                         // resume button.
                         GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), proximaFase);
-                        if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+                        if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || EscapePressionado())
                         {
                             Time.timeScale = 1;
                             pause = false;
@@ -738,14 +738,14 @@ public class Fase18 : MonoBehaviour
                     }
 
                     GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), sairDaFase);
-                    if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+                    if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG))
                     {
                         fades.fadeIn = true;
                         StartCoroutine(BotaoSairFase());
                     }
 
                     GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), esconderMenu);
-                    if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+                    if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG))
                     {
                         menuOn = false;
                     }
@@ -757,7 +757,7 @@ public class Fase18 : MonoBehaviour
                     GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, 0, 1, Screen.height / 26), bordasBrncVert);
                     GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 26, Screen.width / 12, 1), bordasBrncHor);
 
-                    if (GUI.Button(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+                    if (GUI.Button(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG) || EscapePressionado())
                     {
                         menuOn = true;
                     }
@@ -850,7 +850,7 @@ public class Fase18 : MonoBehaviour
             }
 
             GUI.DrawTexture(new Rect(Screen.width / 2 + Screen.width / 8.7f, Screen.height / 2 + Screen.height / 9, Screen.width / 15, Screen.height / 25), sairDaFase);
-            if (GUI.Button(new Rect(Screen.width / 2 + Screen.width / 10, Screen.height / 2 + Screen.height / 9, Screen.width / 10, Screen.height / 25), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+            if (GUI.Button(new Rect(Screen.width / 2 + Screen.width / 10, Screen.height / 2 + Screen.height / 9, Screen.width / 10, Screen.height / 25), "", interfaceScript.estiloMSG) || EscapePressionado())
             {
                 fades.fadeIn = true;
                 StartCoroutine(BotaoSairFase());
@@ -957,6 +957,18 @@ public class Fase18 : MonoBehaviour
         }
     }
 
+    private int quadroEscape = -1;
+
+    private bool EscapePressionado()
+    {
+        if (Input.GetKeyDown(KeyCode.Escape) && quadroEscape != Time.frameCount)
+        {
+            quadroEscape = Time.frameCount;
+            return true;
+        }
+        return false;
+    }
+
     // Utilizado na transição para as próximas fases
     IEnumerator BotaoSairFase()
     {
@@ -992,6 +1004,7 @@ public class Fase18 : MonoBehaviour
         }
         else
         {
+            Time.timeScale = 1;
             yield return new WaitForSeconds(fades.tempoFade);
 
             Application.LoadLevel("Mundo 1");
@@ -1029,6 +1042,7 @@ public class Fase18 : MonoBehaviour
         }
         else
         {
+            Time.timeScale = 1;
             yield return new WaitForSeconds(fades.tempoFade);
 
             Application.LoadLevel("Fase 18");
@@ -1069,7 +1083,7 @@ public class Fase18 : MonoBehaviour
     {
         // The offer is considered only while the run is alive and no ad has been accepted or
         // declined, so it appears at most once per run.
-        if (!perdeu && !viuAnuncio)
+        if (!perdeu && !viuAnuncio && !ganhou)
         {
             tempoVerificar += 1 * Time.deltaTime;
             // Counts how long no aircraft has been present. It is reset whenever an "Aeronave" is
@@ -1131,8 +1145,8 @@ public class Fase18 : MonoBehaviour
         if (!usouOutraNave)
         {
             navesEmCena = GameObject.FindGameObjectsWithTag("TiroEspecial");
-            // The loop result depends on order: within one scan, the last object examined sets
-            // conquistaLiberada unless a Poder1 was hit. An empty scan leaves the flag as it was.
+            // Within one scan, a Poder1 ends the scan with conquistaLiberada false; otherwise the
+            // last object examined sets it. An empty scan leaves the flag as it was.
             foreach (GameObject n in navesEmCena)
             {
                 // The match is against the exact clone name Unity gives an instantiated prefab. A
@@ -1142,6 +1156,7 @@ public class Fase18 : MonoBehaviour
                     print("Conquista falhou!");
                     usouOutraNave = true;
                     conquistaLiberada = false;
+                    break;
                 }
                 else
                     conquistaLiberada = true;
