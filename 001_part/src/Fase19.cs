@@ -481,17 +481,16 @@ public class Fase19 : MonoBehaviour
                     GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 18), jogarNovamente);
                     if (GUI.Button(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG))
                     {
+                        Time.timeScale = 1;
                         fades.fadeIn = true;
                         StartCoroutine(BotaoJogarNovamente());
                     }
                     if (pause == false)
                     {
                         GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), botaoPause);
-                        // Escape is read through Input inside OnGUI, which is called more than
-                        // once per frame, and several buttons in this menu also accept Escape. One
-                        // key press can therefore trigger pause, exit and hiding the menu
-                        // together.
-                        if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+                        // Escape is taken once per frame, by the first control that reads it,
+                        // so one key press triggers only one action.
+                        if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || TeclaEscape())
                         {
                             // timeScale 0 also stops every Time.deltaTime timer in Tempo and
                             // OferecerAnuncio until it is set back to 1.
@@ -502,22 +501,23 @@ public class Fase19 : MonoBehaviour
                     else
                     {
                         GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), proximaFase);
-                        if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+                        if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || TeclaEscape())
                         {
                             Time.timeScale = 1;
                             pause = false;
                         }
                     }
                     GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), sairDaFase);
-                    if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+                    if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || TeclaEscape())
                     {
+                        Time.timeScale = 1;
                         // Setting fadeIn here and waiting fades.tempoFade in the coroutine keeps
                         // the scene load hidden behind the fade.
                         fades.fadeIn = true;
                         StartCoroutine(BotaoSairFase());
                     }
                     GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), esconderMenu);
-                    if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+                    if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG) || TeclaEscape())
                         menuOn = false;
                 }
                 else
@@ -526,7 +526,7 @@ public class Fase19 : MonoBehaviour
                     GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), mostrarMenu);
                     GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, 0, 1, Screen.height / 26), bordasBrncVert);
                     GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 26, Screen.width / 12, 1), bordasBrncHor);
-                    if (GUI.Button(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+                    if (GUI.Button(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG) || TeclaEscape())
                         menuOn = true;
                 }
             }
@@ -589,7 +589,7 @@ public class Fase19 : MonoBehaviour
                 StartCoroutine(BotaoJogarNovamente());
             }
             GUI.DrawTexture(new Rect(Screen.width / 2 + Screen.width / 8.7f, Screen.height / 2 + Screen.height / 9, Screen.width / 15, Screen.height / 25), sairDaFase);
-            if (GUI.Button(new Rect(Screen.width / 2 + Screen.width / 10, Screen.height / 2 + Screen.height / 9, Screen.width / 10, Screen.height / 25), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+            if (GUI.Button(new Rect(Screen.width / 2 + Screen.width / 10, Screen.height / 2 + Screen.height / 9, Screen.width / 10, Screen.height / 25), "", interfaceScript.estiloMSG) || TeclaEscape())
             {
                 fades.fadeIn = true;
                 StartCoroutine(BotaoSairFase());
@@ -678,6 +678,18 @@ public class Fase19 : MonoBehaviour
                 mensagemAnuncio = false;
             }
         }
+    }
+
+    private int quadroEscape = -1;
+
+    private bool TeclaEscape()
+    {
+        if (Input.GetKeyDown(KeyCode.Escape) && quadroEscape != Time.frameCount)
+        {
+            quadroEscape = Time.frameCount;
+            return true;
+        }
+        return false;
     }
 
     /// <summary>
@@ -786,7 +798,7 @@ public class Fase19 : MonoBehaviour
     /// </summary>
     public virtual void OferecerAnuncio()
     {
-        if (perdeu == false && viuAnuncio == false)
+        if (perdeu == false && viuAnuncio == false && ganhou == false)
         {
             // tempoTolerancia measures how long no "Aeronave"-tagged object has existed. The scene
             // is searched only every 0.5 seconds, so the measure can be off by up to half a
