@@ -67,6 +67,7 @@ public class Fase2 : MonoBehaviour
 	public GameObject[] navesEmCena;
 	public bool usouOutraNave;
 	public bool conquistaLiberada;
+	private bool saindoFase;
 	/// <summary>
 	/// Setting selecaoEstrategia starts the interface's setup. Tempo only begins to run once
 	/// interfacePronta is true.
@@ -411,10 +412,8 @@ public class Fase2 : MonoBehaviour
 					if(!pause)
 					{
 						GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), botaoPause);
-						// Escape is also read by the exit and hide-menu buttons below, all in the
-						// same OnGUI pass. So one Escape press can fire several of these actions
-						// at once.
-						if(GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+						// Escape is taken once per frame, by the first button that reads it, so one press acts once.
+						if(GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 						{
 							// timeScale 0 stops Time.deltaTime, so while paused every timer in
 							// Tempo and OferecerAnuncio freezes.
@@ -426,7 +425,7 @@ public class Fase2 : MonoBehaviour
 					else
 					{
 						GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), proximaFase);
-						if(GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+						if(GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 						{
 							Time.timeScale = 1;
 							pause = false;
@@ -435,7 +434,7 @@ public class Fase2 : MonoBehaviour
 					
 					//Sair da fase
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), sairDaFase);
-					if(GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if(GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG))
 					{
 						fades.fadeIn = true;
 						StartCoroutine(BotaoSairFase());
@@ -443,7 +442,7 @@ public class Fase2 : MonoBehaviour
 					
 					//Esconde menu
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), esconderMenu);
-					if(GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if(GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), string.Empty, interfaceScript.estiloMSG))
 						menuOn = false;
 			}
 			
@@ -456,7 +455,7 @@ public class Fase2 : MonoBehaviour
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), mostrarMenu);
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, 0, 1, Screen.height / 26), bordasBrncVert);
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 26, Screen.width / 12, 1), bordasBrncHor);
-					if(GUI.Button(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if(GUI.Button(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 						menuOn = true;
 			   }
 			}
@@ -535,8 +534,12 @@ public class Fase2 : MonoBehaviour
 			GUI.DrawTexture(new Rect(Screen.width / 2 + Screen.width / 8.7f, Screen.height / 2 + Screen.height / 9, Screen.width / 15, Screen.height / 25), sairDaFase);
 			if(GUI.Button(new Rect(Screen.width / 2 + Screen.width / 10, Screen.height / 2 + Screen.height / 9, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
 			{
-				fades.fadeIn = true;
-				StartCoroutine(BotaoSairFase());
+				if(!saindoFase)
+				{
+					saindoFase = true;
+					fades.fadeIn = true;
+					StartCoroutine(BotaoSairFase());
+				}
 			}
 			GUI.DrawTexture(new Rect(Screen.width / 2 - Screen.width / 28, Screen.height / 2 + Screen.height / 9, Screen.width / 15, Screen.height / 25), proximaFase);
 			if(GUI.Button(new Rect(Screen.width / 2 - Screen.width / 20, Screen.height / 2 + Screen.height / 9, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG))
@@ -646,6 +649,18 @@ public class Fase2 : MonoBehaviour
 	}
 	
 	
+	private int quadroEscape = -1;
+
+	private bool EscapePressionado()
+	{
+		if (Input.GetKeyDown(KeyCode.Escape) && quadroEscape != Time.frameCount)
+		{
+			quadroEscape = Time.frameCount;
+			return true;
+		}
+		return false;
+	}
+
 	/// <summary>
 	/// All three exit paths wait for the fade and then add the reward. Only leaving after the
 	/// victory board adds it: 1 point if "Fase2Comp" already exists, or 3 points plus the key on
@@ -679,6 +694,7 @@ public class Fase2 : MonoBehaviour
 		
 		else
 		{
+			Time.timeScale = 1;
 			yield return new WaitForSeconds(fades.tempoFade);
 			Application.LoadLevel("Mundo 1");
 		}
@@ -715,6 +731,7 @@ public class Fase2 : MonoBehaviour
 		
 		else
 		{
+			Time.timeScale = 1;
 			yield return new WaitForSeconds(fades.tempoFade);
 			Application.LoadLevel("Fase 2");
 		}
@@ -748,7 +765,7 @@ public class Fase2 : MonoBehaviour
 	
 	void OferecerAnuncio()
 	{
-		if(!perdeu && !viuAnuncio)
+		if(!perdeu && !viuAnuncio && !ganhou)
 		{
 			// tempoTolerancia only reaches 2 after two straight seconds with no ship tagged
 			// "Aeronave". The ship check runs every 0.5 s and resets the count whenever a ship is
@@ -817,6 +834,7 @@ public class Fase2 : MonoBehaviour
 					print("Conquista falhou!");
 					usouOutraNave = true;
 					conquistaLiberada = false;
+					break;
 				}
 				
 				else
