@@ -77,6 +77,7 @@ public class Fase20 : MonoBehaviour {
 	public bool viuAnuncio;
 	public bool confirmar;
 	public int recompensa;
+	private bool saindo;
 
 	// Use this for initialization
 	public virtual void  Start () {
@@ -316,12 +317,13 @@ if(interfaceScript.interfacePronta) {
 
 			GUI.DrawTexture(new Rect(Screen.width-(Screen.width/12),0,Screen.width/12,Screen.height/18), jogarNovamente);
 			if (GUI.Button(new Rect(Screen.width-(Screen.width/12),0,Screen.width/12,Screen.height/18), string.Empty, interfaceScript.estiloMSG)) {
+			Time.timeScale = 1;
 			fades.fadeIn = true;
 			StartCoroutine(BotaoJogarNovamente());
 			}
 			if(pause == false) {
 			GUI.DrawTexture(new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/2.3f),Screen.width/12,Screen.height/18), botaoPause);
-			if (GUI.Button(new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/2.3f),Screen.width/12,Screen.height/18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape)) {
+			if (GUI.Button(new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/2.3f),Screen.width/12,Screen.height/18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado()) {
 			// With timeScale at 0, Time.deltaTime is 0, so every timer in Tempo and
 			// OferecerAnuncio stops while the game is paused.
 			Time.timeScale = 0;
@@ -329,18 +331,19 @@ if(interfaceScript.interfacePronta) {
 			}
 			} else {
 			GUI.DrawTexture(new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/2.3f),Screen.width/12,Screen.height/18), proximaFase);
-			if (GUI.Button(new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/2.3f),Screen.width/12,Screen.height/18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape)) {
+			if (GUI.Button(new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/2.3f),Screen.width/12,Screen.height/18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado()) {
 			Time.timeScale = 1;
 			pause = false;
 			}
 			}
 			GUI.DrawTexture(new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/2.7f),Screen.width/12,Screen.height/18), sairDaFase);
-			if (GUI.Button(new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/2.7f),Screen.width/12,Screen.height/18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape)) {
+			if (GUI.Button(new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/2.7f),Screen.width/12,Screen.height/18), string.Empty, interfaceScript.estiloMSG)) {
+			Time.timeScale = 1;
 			fades.fadeIn = true;
 			StartCoroutine(BotaoSairFase());
 			}
 			GUI.DrawTexture(new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/3.27f),Screen.width/12,Screen.height/26), esconderMenu);
-			if (GUI.Button(new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/3.27f),Screen.width/12,Screen.height/26), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape)) {
+			if (GUI.Button(new Rect(Screen.width-(Screen.width/12),Screen.height/2-(Screen.height/3.27f),Screen.width/12,Screen.height/26), string.Empty, interfaceScript.estiloMSG)) {
 			menuOn = false;
 			}
 			} else {
@@ -348,7 +351,7 @@ if(interfaceScript.interfacePronta) {
 			GUI.DrawTexture(new Rect(Screen.width-(Screen.width/12),0,Screen.width/12,Screen.height/26), mostrarMenu);
 			GUI.DrawTexture(new Rect(Screen.width-(Screen.width/12),0,1,Screen.height/26), bordasBrncVert);
 			GUI.DrawTexture(new Rect(Screen.width-(Screen.width/12),Screen.height/26,Screen.width/12,1), bordasBrncHor);
-			if (GUI.Button(new Rect(Screen.width-(Screen.width/12),0,Screen.width/12,Screen.height/26), string.Empty, interfaceScript.estiloMSG)|| Input.GetKeyDown (KeyCode.Escape)) {
+			if (GUI.Button(new Rect(Screen.width-(Screen.width/12),0,Screen.width/12,Screen.height/26), string.Empty, interfaceScript.estiloMSG)|| EscapePressionado()) {
 			menuOn = true;
 			}
 
@@ -507,11 +510,25 @@ if(interfaceScript.interfacePronta) {
 		}
 	}
 
+	private int quadroEscape = -1;
+
+	private bool EscapePressionado()
+	{
+		if (Input.GetKeyDown(KeyCode.Escape) && quadroEscape != Time.frameCount)
+		{
+			quadroEscape = Time.frameCount;
+			return true;
+		}
+		return false;
+	}
+
 	/// <summary>
 	/// Crew points ("Tripu") are added only if the level was won. The first win gives 3 and marks
 	/// "Fase20Comp". Later wins give 1. The scene loads after the fade time has passed.
 	/// </summary>
 	public virtual IEnumerator  BotaoSairFase (){
+	if (saindo) yield break;
+	saindo = true;
 
 		bool getPontos;
 	getPontos = mostrarPontos;
@@ -543,6 +560,8 @@ if(interfaceScript.interfacePronta) {
 	/// This uses the same reward rules as BotaoSairFase, then reloads this level.
 	/// </summary>
 	public virtual IEnumerator  BotaoJogarNovamente (){
+	if (saindo) yield break;
+	saindo = true;
 
 		bool getPontos;
 	getPontos = mostrarPontos;
@@ -575,6 +594,8 @@ if(interfaceScript.interfacePronta) {
 	/// rules are the same as when leaving the level.
 	/// </summary>
 	public virtual IEnumerator  BotaoProximaFase (){
+	if (saindo) yield break;
+	saindo = true;
 	if (PlayerPrefs.HasKey("Fase20Comp")) {
 	yield return new WaitForSeconds(fades.tempoFade);
 	pontosTripu = PlayerPrefs.GetInt("Tripu");
@@ -595,7 +616,7 @@ if(interfaceScript.interfacePronta) {
 
 	public virtual void  OferecerAnuncio (){
 	// No offer is made after a loss, or after an ad was accepted or declined.
-	if(perdeu == false && viuAnuncio == false){
+	if(perdeu == false && viuAnuncio == false && ganhou == false){
 	tempoVerificar += ((float)(1)) * Time.deltaTime;
 	tempoTolerancia += ((float)(1)) * Time.deltaTime;
 
