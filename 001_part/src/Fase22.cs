@@ -79,6 +79,8 @@ public class Fase22 : MonoBehaviour
 	public GameObject[] navesEmCena;
 	public bool usouOutraNave;
 	public bool conquistaLiberada;
+	private bool saindo;
+	private int quadroEscape = -1;
 	
 	void Start ()
 	{
@@ -627,6 +629,7 @@ public class Fase22 : MonoBehaviour
 											
 					if(GUI.Button(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG))
 					{
+						Time.timeScale = 1;
 						fades.fadeIn = true;
 						StartCoroutine(BotaoJogarNovamente());
 					}
@@ -635,9 +638,9 @@ public class Fase22 : MonoBehaviour
 					{
 						GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), botaoPause);
 						
-						// The Escape key triggers this button, and also the exit, hide-menu and
-						// show-menu buttons that are handled in the same pass.
-						if(GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape))
+						// The Escape key triggers this button; each press acts only on the first
+						// menu button that reads it in a frame.
+						if(GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || EscapeNoQuadro())
 						{
 							// The pause works through Time.timeScale, which stops every time-based
 							// counter in this script. While paused, the same slot shows the
@@ -651,7 +654,7 @@ public class Fase22 : MonoBehaviour
 					{
 						GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), proximaFase);
 						
-						if(GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape))
+						if(GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || EscapeNoQuadro())
 						{
 							Time.timeScale = 1;
 							pause = false;
@@ -660,15 +663,16 @@ public class Fase22 : MonoBehaviour
 					
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), sairDaFase);
 					
-					if(GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape))
+					if(GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || EscapeNoQuadro())
 					{
+						Time.timeScale = 1;
 						fades.fadeIn = true;
 						StartCoroutine(BotaoSairFase());
 					}
 										
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), esconderMenu);
 					
-					if(GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape))
+					if(GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), string.Empty, interfaceScript.estiloMSG) || EscapeNoQuadro())
 					{
 						menuOn = false;
 					}
@@ -681,7 +685,7 @@ public class Fase22 : MonoBehaviour
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, 0, 1, Screen.height / 26), bordasBrncVert);
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 26, Screen.width / 12, 1), bordasBrncHor);
 					
-					if(GUI.Button(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape))
+					if(GUI.Button(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), string.Empty, interfaceScript.estiloMSG) || EscapeNoQuadro())
 					{
 						menuOn = true;
 					}
@@ -739,24 +743,27 @@ public class Fase22 : MonoBehaviour
 			
 			GUI.DrawTexture(new Rect(Screen.width / 2 - Screen.width / 5.5f, Screen.height / 2 + Screen.height / 9, Screen.width / 15, Screen.height / 25), jogarNovamente);
 			
-			if(GUI.Button(new Rect(Screen.width / 2 - Screen.width / 5, Screen.height / 2 + Screen.height / 9, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG))
+			if(GUI.Button(new Rect(Screen.width / 2 - Screen.width / 5, Screen.height / 2 + Screen.height / 9, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG) && !saindo)
 			{
+				saindo = true;
 				fades.fadeIn = true;
 				StartCoroutine(BotaoJogarNovamente());
 			}
 			
 			GUI.DrawTexture(new Rect(Screen.width / 2 + Screen.width / 8.7f, Screen.height / 2 + Screen.height / 9, Screen.width / 15, Screen.height / 25), sairDaFase);
 			
-			if(GUI.Button(new Rect(Screen.width / 2 + Screen.width / 10, Screen.height / 2 + Screen.height / 9, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape))
+			if((GUI.Button(new Rect(Screen.width / 2 + Screen.width / 10, Screen.height / 2 + Screen.height / 9, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape)) && !saindo)
 			{
+				saindo = true;
 				fades.fadeIn = true;
 				StartCoroutine(BotaoSairFase());
 			}
 			
 			GUI.DrawTexture(new Rect(Screen.width / 2 - Screen.width / 28, Screen.height / 2 + Screen.height / 9, Screen.width / 15, Screen.height / 25), proximaFase);
 
-			if(GUI.Button(new Rect(Screen.width / 2 - Screen.width / 20, Screen.height / 2 + Screen.height / 9, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG))
+			if(GUI.Button(new Rect(Screen.width / 2 - Screen.width / 20, Screen.height / 2 + Screen.height / 9, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG) && !saindo)
 			{
+				saindo = true;
 				fades.fadeIn = true;
 				StartCoroutine(BotaoProximaFase());
 			}
@@ -970,7 +977,7 @@ public class Fase22 : MonoBehaviour
 	{
 		// Once a loss has happened, or the player has taken or refused an ad, no further offer is
 		// made in this level.
-		if(perdeu == false && viuAnuncio == false)
+		if(perdeu == false && viuAnuncio == false && ganhou == false)
 		{
 			tempoVerificar += 1 * Time.deltaTime;
 			tempoTolerancia += 1 * Time.deltaTime;
@@ -1033,6 +1040,17 @@ public class Fase22 : MonoBehaviour
 		}
 	}
 	
+	private bool EscapeNoQuadro ()
+	{
+		if(Input.GetKeyDown (KeyCode.Escape) && quadroEscape != Time.frameCount)
+		{
+			quadroEscape = Time.frameCount;
+			return true;
+		}
+		
+		return false;
+	}
+	
 	void VerificarPoderes ()
 	{
 		// The scan runs only while comecou is true. Special shots fired before the waves start or
@@ -1052,6 +1070,7 @@ public class Fase22 : MonoBehaviour
 					print("Conquista falhou!");
 					usouOutraNave = true;
 					conquistaLiberada = false;
+					break;
 				}
 				
 				else
