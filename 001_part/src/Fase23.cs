@@ -653,6 +653,7 @@ public class Fase23 : MonoBehaviour
 					if (GUI.Button(new Rect(Screen.width - Screen.width/12, 0,
 											Screen.width/12, Screen.height/18), "", interfaceScript.estiloMSG))
 						{						
+							Time.timeScale = 1;
 							fades.fadeIn = true;
 							StartCoroutine(BotaoJogarNovamente());
 						}
@@ -661,7 +662,7 @@ public class Fase23 : MonoBehaviour
 													Screen.width/12, Screen.height/18), botaoPause);
 							if (GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/2.3f,
 													Screen.width/12, Screen.height/18), "", interfaceScript.estiloMSG)
-										|| Input.GetKeyDown(KeyCode.Escape))
+										|| EscapePressionado())
 								{
 									// Pausing sets Time.timeScale to 0. Update keeps running, but
 									// the deltaTime-based timers stop.
@@ -677,7 +678,7 @@ public class Fase23 : MonoBehaviour
 													Screen.width/12, Screen.height/18), proximaFase);
 							if (GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/2.3f,
 													Screen.width/12, Screen.height/18), "", interfaceScript.estiloMSG)
-										|| Input.GetKeyDown(KeyCode.Escape))
+										|| EscapePressionado())
 								{
 									Time.timeScale = 1;
 									pause = false;
@@ -686,12 +687,12 @@ public class Fase23 : MonoBehaviour
 
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/2.7f,
 											Screen.width/12, Screen.height/18), sairDaFase);
-					// Escape is also tested here and by the hide-menu button. All of these checks
-					// run within the same OnGUI pass.
+					// Escape is not tested here or by the hide-menu button; in this menu it only
+					// toggles pause.
 					if (GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/2.7f,
-											Screen.width/12, Screen.height/18), "", interfaceScript.estiloMSG)
-								|| Input.GetKeyDown(KeyCode.Escape))
+											Screen.width/12, Screen.height/18), "", interfaceScript.estiloMSG))
 						{
+							Time.timeScale = 1;
 							fades.fadeIn = true;
 							StartCoroutine(BotaoSairFase());
 						}
@@ -699,8 +700,7 @@ public class Fase23 : MonoBehaviour
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/3.27f,
 											Screen.width/12, Screen.height/26), esconderMenu);
 					if (GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/3.27f,
-											Screen.width/12, Screen.height/26), "", interfaceScript.estiloMSG)
-								|| Input.GetKeyDown(KeyCode.Escape))
+											Screen.width/12, Screen.height/26), "", interfaceScript.estiloMSG))
 						{
 							menuOn = false;
 						}
@@ -715,7 +715,7 @@ public class Fase23 : MonoBehaviour
 						// Screen.height/26.
 						if (GUI.Button(new Rect(Screen.width - Screen.width/12, 0,
 											Screen.width/12, Screen.height/26), "", interfaceScript.estiloMSG)
-									|| Input.GetKeyDown(KeyCode.Escape))
+									|| EscapePressionado())
 								{
 									menuOn = true;
 								}
@@ -809,7 +809,7 @@ public class Fase23 : MonoBehaviour
 									Screen.width/15, Screen.height/25), sairDaFase);
 			if (GUI.Button(new Rect(Screen.width/2 + Screen.width/10, Screen.height/2 + Screen.height/9,
 									Screen.width/10, Screen.height/25), "", interfaceScript.estiloMSG)
-						|| Input.GetKeyDown(KeyCode.Escape))
+						|| EscapePressionado())
 				{
 					fades.fadeIn = true;
 					StartCoroutine(BotaoSairFase());
@@ -940,6 +940,18 @@ public class Fase23 : MonoBehaviour
 				}
 		} 
 		
+	private int quadroEscape = -1;
+
+	private bool EscapePressionado()
+	{
+		if (Input.GetKeyDown(KeyCode.Escape) && quadroEscape != Time.frameCount)
+		{
+			quadroEscape = Time.frameCount;
+			return true;
+		}
+		return false;
+	}
+
 	/// <summary>
 	/// Leaves to "Mundo 1" after the fade time. Crystals ("Tripu") are granted only if the score
 	/// panel is up: +1 if "Fase23Comp" exists, otherwise +3 plus setting that key. Save is called
@@ -1030,12 +1042,12 @@ public class Fase23 : MonoBehaviour
 	  }
 	
 	/// <summary>
-	/// Watches for the ad condition each frame until the player loses or the ad has been handled
-	/// (viuAnuncio).
+	/// Watches for the ad condition each frame until the player wins or loses, or the ad has been
+	/// handled (viuAnuncio).
 	/// </summary>
 	void OferecerAnuncio()
 	{
-		if (!perdeu && !viuAnuncio) {
+		if (!perdeu && !viuAnuncio && !ganhou) {
 			tempoVerificar += 1 * Time.deltaTime;
 			tempoTolerancia += 1 * Time.deltaTime;
 			// The "Aeronave" search runs every 0.5 seconds instead of every frame. Finding one
