@@ -80,6 +80,7 @@ public class Fase24 : MonoBehaviour
 		public bool viuAnuncio;
 		public bool confirmar;
 		public int recompensa;
+		private int frameEscape = -1;
 		
 	/// <summary>
 	/// Waves always start from 0. selecaoEstrategia is handed to the interface script when the
@@ -89,6 +90,13 @@ public class Fase24 : MonoBehaviour
 	{
 		levas = 0;
 		interfaceScript.selecaoEstrategia = true;
+	}
+	
+	private bool EscapeNoFrame ()
+	{
+		if(!Input.GetKeyDown(KeyCode.Escape) || frameEscape == Time.frameCount) return false;
+		frameEscape = Time.frameCount;
+		return true;
 	}
 	
 	/// <summary>
@@ -633,7 +641,7 @@ public class Fase24 : MonoBehaviour
 					if(pause == false)
 					{
 						GUI.DrawTexture(new Rect(Screen.width - Screen.width/12, Screen.height/2-Screen.height/2.3f, Screen.width/12, Screen.height/18), botaoPause);
-						if(GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2-Screen.height/2.3f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+						if(GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2-Screen.height/2.3f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || EscapeNoFrame())
 						{
 							// Pausing sets timeScale to 0, which also freezes every timer in Tempo
 							// and OferecerAnuncio.
@@ -644,7 +652,7 @@ public class Fase24 : MonoBehaviour
 					else
 					{
 						GUI.DrawTexture(new Rect(Screen.width - Screen.width/12, Screen.height/2-Screen.height/2.3f, Screen.width/12, Screen.height/18), proximaFase);
-						if(GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2-Screen.height/2.3f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+						if(GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2-Screen.height/2.3f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || EscapeNoFrame())
 						{
 							Time.timeScale = 1;
 							pause = false;
@@ -652,14 +660,14 @@ public class Fase24 : MonoBehaviour
 					}
 					
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width/12, Screen.height/2-Screen.height/2.7f, Screen.width/12, Screen.height/18), sairDaFase);
-					if(GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2-Screen.height/2.7f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if(GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2-Screen.height/2.7f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || EscapeNoFrame())
 					{
 						fades.fadeIn = true;
 						StartCoroutine(BotaoSairFase());
 					}
 					
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width/12,  Screen.height/2-Screen.height/3.27f, Screen.width/12, Screen.height/26), esconderMenu);
-					if(GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2-Screen.height/3.27f, Screen.width/12, Screen.height/26), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape)) menuOn = false;
+					if(GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2-Screen.height/3.27f, Screen.width/12, Screen.height/26), string.Empty, interfaceScript.estiloMSG) || EscapeNoFrame()) menuOn = false;
 				}
 				else // senão
 				{
@@ -669,7 +677,7 @@ public class Fase24 : MonoBehaviour
 					GUI.DrawTexture (new Rect(Screen.width - Screen.width/12, 0, 1, Screen.height/26), bordasBrncVert);
 					GUI.DrawTexture (new Rect(Screen.width - Screen.width/12, Screen.height/26, Screen.width/12, 1), bordasBrncHor);
 					
-					if(GUI.Button(new Rect(Screen.width - Screen.width/12, 0, Screen.width/12, Screen.height/26), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape)) menuOn = true;
+					if(GUI.Button(new Rect(Screen.width - Screen.width/12, 0, Screen.width/12, Screen.height/26), string.Empty, interfaceScript.estiloMSG) || EscapeNoFrame()) menuOn = true;
 				}
 			}
 			
@@ -726,7 +734,7 @@ public class Fase24 : MonoBehaviour
 			}
 			
 			GUI.DrawTexture(new Rect(Screen.width/2 + Screen.width/8.7f, Screen.height/2 + Screen.height/9, Screen.width/15, Screen.height/25),sairDaFase);
-			if(GUI.Button(new Rect(Screen.width/2 + Screen.width/10, Screen.height/2 + Screen.height/9, Screen.width/10, Screen.height/25), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+			if(GUI.Button(new Rect(Screen.width/2 + Screen.width/10, Screen.height/2 + Screen.height/9, Screen.width/10, Screen.height/25), string.Empty, interfaceScript.estiloMSG) || EscapeNoFrame())
 			{
 				fades.fadeIn = true;
 				StartCoroutine(BotaoSairFase());
@@ -842,6 +850,7 @@ public class Fase24 : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator BotaoSairFase ()
 	{
+		Time.timeScale = 1; // retoma o tempo para a espera do fade
 		if(mostrarPontos == true) // se é pra mostrar os pontos
 		{
 			if(PlayerPrefs.HasKey("Fase24Comp")) // se a fase anteriormente tivesse sido completada
@@ -881,6 +890,7 @@ public class Fase24 : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator BotaoJogarNovamente ()
 	{
+		Time.timeScale = 1; // retoma o tempo para a espera do fade
 		if(mostrarPontos == true) // se é pra mostrar os pontos
 		{
 			if(PlayerPrefs.HasKey("Fase24Comp")) // se a fase anteriormente tivesse sido completada
@@ -943,7 +953,7 @@ public class Fase24 : MonoBehaviour
 	{
 		// Once the level is lost, or once an ad has been seen or declined, both timers stop and no
 		// panel can reopen.
-		if(perdeu == false && viuAnuncio == false) // se o jogador não perdeu a fase e não viu anúncio
+		if(perdeu == false && viuAnuncio == false && ganhou == false) // se o jogador não perdeu a fase e não viu anúncio
 		{
 			tempoVerificar += 1 * Time.deltaTime; // incrementa a variavel de tempo checagem
 			tempoTolerancia += 1 * Time.deltaTime; // incremneta a variável de tempo de tolerância
