@@ -76,6 +76,8 @@ public class Fase25 : MonoBehaviour
     public GameObject[] navesEmCena;
     public bool usouOutraNave;
     public bool conquistaLiberada;
+    private bool saindo;
+    private int frameEsc = -1;
 
     //metodos do Unity
     public virtual void Start()
@@ -452,7 +454,7 @@ public class Fase25 : MonoBehaviour
                     {
                         GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), botaoPause);
                         if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) 
-                            || Input.GetKeyDown(KeyCode.Escape))
+                            || EscUmaVez())
                         {
                             // With timeScale at 0, deltaTime is 0, so every timer in Tempo and
                             // OferecerAnuncio stops until play resumes.
@@ -464,7 +466,7 @@ public class Fase25 : MonoBehaviour
                     {
                         GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), proximaFase);
                         if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) 
-                            || Input.GetKeyDown(KeyCode.Escape))
+                            || EscUmaVez())
                         {
                             Time.timeScale = 1;
                             pause = false;                        
@@ -473,7 +475,7 @@ public class Fase25 : MonoBehaviour
 
                     GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), sairDaFase);
                     if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) 
-                        || Input.GetKeyDown(KeyCode.Escape))
+                        || EscUmaVez())
                     {
                         fades.fadeIn = true;
                         StartCoroutine(BotaoSairFase());
@@ -481,7 +483,7 @@ public class Fase25 : MonoBehaviour
 
                     GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), esconderMenu);
                     if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), string.Empty, interfaceScript.estiloMSG)
-                        || Input.GetKeyDown(KeyCode.Escape))
+                        || EscUmaVez())
                     {
                         menuOn = false;
                     }
@@ -493,7 +495,7 @@ public class Fase25 : MonoBehaviour
                     GUI.DrawTexture(new Rect(Screen.width-Screen.width/12,0,1,Screen.height/26),bordasBrncVert);
                     GUI.DrawTexture(new Rect(Screen.width-Screen.width/12,Screen.height/26,Screen.width/12,1),bordasBrncHor);
                     if (GUI.Button(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), string.Empty, interfaceScript.estiloMSG)
-                        || Input.GetKeyDown(KeyCode.Escape))
+                        || EscUmaVez())
                     {
                         menuOn = true;
                     }
@@ -689,6 +691,9 @@ public class Fase25 : MonoBehaviour
     //coroutines
     public virtual IEnumerator BotaoSairFase()
     {
+        if (saindo) yield break;
+        saindo = true;
+        Time.timeScale = 1;
         // mostrarPontos is true only after a win has been scored, so it decides whether the reward
         // applies.
         if (mostrarPontos)
@@ -726,6 +731,9 @@ public class Fase25 : MonoBehaviour
 
     public virtual IEnumerator BotaoJogarNovamente()
     {
+        if (saindo) yield break;
+        saindo = true;
+        Time.timeScale = 1;
         if (mostrarPontos)
         {
             if (PlayerPrefs.HasKey("Fase25Comp"))
@@ -759,7 +767,7 @@ public class Fase25 : MonoBehaviour
     //metodo que oferece anuncio
     public virtual void OferecerAnuncio()
     {
-        if (!perdeu && !viuAnuncio)
+        if (!perdeu && !viuAnuncio && !ganhou)
         {//a flag tempoTolerancia protege o player de nao ter tropa na estreia e levar msg sem ter conhecimento
             tempoVerificar = tempoVerificar + (1 * Time.deltaTime);
             tempoTolerancia = tempoTolerancia + (1 * Time.deltaTime);
@@ -832,6 +840,7 @@ public class Fase25 : MonoBehaviour
                     print("Conquista falhou!");
                     usouOutraNave = true;
                     conquistaLiberada = false;
+                    break;
                 }
                 else
                 {
@@ -839,5 +848,15 @@ public class Fase25 : MonoBehaviour
                 }
             }
         }
+    }
+
+    private bool EscUmaVez()
+    {
+        if (Input.GetKeyDown(KeyCode.Escape) && frameEsc != Time.frameCount)
+        {
+            frameEsc = Time.frameCount;
+            return true;
+        }
+        return false;
     }
 }
