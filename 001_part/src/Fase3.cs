@@ -591,7 +591,7 @@ public 	class Fase3 : MonoBehaviour
 					{ 	
 						GUI.DrawTexture (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), botaoPause);
 						
-						if (GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+						if (GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || EscapePressionado())
 						{
 							Time.timeScale = 0;
 							
@@ -602,7 +602,7 @@ public 	class Fase3 : MonoBehaviour
 					{
 						GUI.DrawTexture (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), proximaFase);
 						
-						if (GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+						if (GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || EscapePressionado())
 						{
 							Time.timeScale = 1;
 							
@@ -612,7 +612,7 @@ public 	class Fase3 : MonoBehaviour
 					
 					GUI.DrawTexture (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), sairDaFase);
 					
-					if (GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if (GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG))
 					{
 						fades.fadeIn = true;
 						
@@ -621,7 +621,7 @@ public 	class Fase3 : MonoBehaviour
 					
 					GUI.DrawTexture (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), esconderMenu);
 					
-					if (GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if (GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG))
 					{
 						menuOn = false;
 					}			
@@ -635,7 +635,7 @@ public 	class Fase3 : MonoBehaviour
 					GUI.DrawTexture (new Rect (Screen.width - Screen.width / 12, 0, 1, Screen.height / 26), bordasBrncVert);
 					GUI.DrawTexture (new Rect (Screen.width - Screen.width / 12, Screen.height / 26, Screen.width / 12, 1), bordasBrncHor);
 					
-					if (GUI.Button (new Rect (Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if (GUI.Button (new Rect (Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG) || EscapePressionado())
 					{
 						menuOn = true;
 					}
@@ -744,7 +744,7 @@ public 	class Fase3 : MonoBehaviour
 			
 			GUI.DrawTexture (new Rect (Screen.width / 2 + Screen.width / 8.7f, Screen.height / 2 + Screen.height / 9, Screen.width / 15, Screen.height / 25), sairDaFase);
 				
-			if (GUI.Button (new Rect (Screen.width / 2 + Screen.width / 10, Screen.height / 2 + Screen.height / 9, Screen.width / 10, Screen.height / 25), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+			if (GUI.Button (new Rect (Screen.width / 2 + Screen.width / 10, Screen.height / 2 + Screen.height / 9, Screen.width / 10, Screen.height / 25), "", interfaceScript.estiloMSG) || EscapePressionado())
 			{
 				fades.fadeIn = true;
 				
@@ -868,6 +868,18 @@ public 	class Fase3 : MonoBehaviour
 		}
 	}
 
+	private int quadroEscape = -1;
+
+	private bool EscapePressionado()
+	{
+		if (Input.GetKeyDown(KeyCode.Escape) && quadroEscape != Time.frameCount)
+		{
+			quadroEscape = Time.frameCount;
+			return true;
+		}
+		return false;
+	}
+
 	/// <summary>
 	/// Leaves for the world map after the fade time. From the score screen it first grants Tripu
 	/// points: 3 and the completion mark the first time, 1 on later completions.
@@ -914,6 +926,7 @@ public 	class Fase3 : MonoBehaviour
 		}
 		else
 		{
+			Time.timeScale = 1;
 			yield return new WaitForSeconds (fades.tempoFade);
 		
 			Application.LoadLevel ("Mundo 1");
@@ -964,6 +977,7 @@ public 	class Fase3 : MonoBehaviour
 		}
 		else
 		{
+			Time.timeScale = 1;
 			yield return new WaitForSeconds (fades.tempoFade);
 		
 			Application.LoadLevel ("Fase 3");
@@ -1013,7 +1027,7 @@ public 	class Fase3 : MonoBehaviour
 	/// </summary>
 	public virtual void        OferecerAnuncio ()
 	{
-		if (perdeu == false)
+		if (perdeu == false && ganhou == false)
 		{
 			if (viuAnuncio == false)
 			{
@@ -1096,6 +1110,8 @@ public 	class Fase3 : MonoBehaviour
 					usouNave = true;
 					
 					conquistaLiberada = true;
+					
+					break;
 				}
 				else
 				{
