@@ -64,6 +64,7 @@ public class Fase4 : MonoBehaviour {
 	public bool comecou = false;
 	public bool pause = false;
 	public bool menuOn = false;
+	private bool trocandoFase = false;
 	
 	//------Prefabs
 	public GameObject inimigo1, inimigo2, inimigo3;
@@ -475,6 +476,7 @@ public class Fase4 : MonoBehaviour {
 				// on scaled time.
 				if (GUI.Button (new Rect(Screen.width - Screen.width / 12, 0,
 					Screen.width/ 12, Screen.height / 18), "", interfaceScript.estiloMSG)) {
+					Time.timeScale = 1;
 					fades.fadeIn = true;
 					StartCoroutine(BotaoJogarNovamente());
 				}
@@ -482,10 +484,9 @@ public class Fase4 : MonoBehaviour {
 				if (pause == false){
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f,
 						Screen.width/ 12, Screen.height / 18), botaoPause);
-					// The Escape key triggers this button as well as the other Escape-bound
-					// buttons drawn in the same OnGUI pass.
+					// Escape is taken once per frame, by the first button that reads it, so one press acts once.
 					if (GUI.Button (new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f,
-						Screen.width/ 12, Screen.height / 18), "", interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape)) {
+						Screen.width/ 12, Screen.height / 18), "", interfaceScript.estiloMSG) || EscapePressionado()) {
 						// Setting timeScale to 0 freezes deltaTime, which stops every timer in
 						// Tempo and in OferecerAnuncio.
 						Time.timeScale = 0;
@@ -496,7 +497,7 @@ public class Fase4 : MonoBehaviour {
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f,
 						Screen.width/ 12, Screen.height / 18), proximaFase);
 					if (GUI.Button (new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f,
-						Screen.width/ 12, Screen.height / 18), "", interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape)) {
+						Screen.width/ 12, Screen.height / 18), "", interfaceScript.estiloMSG) || EscapePressionado()) {
 						Time.timeScale = 1;
 						pause = false;
 					}
@@ -505,7 +506,8 @@ public class Fase4 : MonoBehaviour {
 				GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f,
 					(Screen.width/ 12), Screen.height / 18), sairDaFase);
 				if (GUI.Button (new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f,
-					Screen.width/ 12, Screen.height / 18), "", interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape)) {
+					Screen.width/ 12, Screen.height / 18), "", interfaceScript.estiloMSG)) {
+					Time.timeScale = 1;
 					fades.fadeIn = true;
 					StartCoroutine(BotaoSairFase());
 				}
@@ -513,7 +515,7 @@ public class Fase4 : MonoBehaviour {
 				GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f,
 					Screen.width/ 12, Screen.height / 26), esconderMenu);
 				if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f,
-					Screen.width/ 12, Screen.height / 26), "", interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape)) {
+					Screen.width/ 12, Screen.height / 26), "", interfaceScript.estiloMSG)) {
 					menuOn = false;
 				}
 			 }
@@ -528,7 +530,7 @@ public class Fase4 : MonoBehaviour {
 					Screen.width/12, 1), bordasBrncHor);
 					
 				if(GUI.Button(new Rect(Screen.width - Screen.width / 12, 0,
-					Screen.width/ 12, Screen.height / 26), "", interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape)){
+					Screen.width/ 12, Screen.height / 26), "", interfaceScript.estiloMSG) || EscapePressionado()){
 					menuOn = true;
 				}
 			 }
@@ -772,8 +774,22 @@ public class Fase4 : MonoBehaviour {
 	}
 	
 	
+	private int quadroEscape = -1;
+
+	private bool EscapePressionado()
+	{
+		if (Input.GetKeyDown(KeyCode.Escape) && quadroEscape != Time.frameCount)
+		{
+			quadroEscape = Time.frameCount;
+			return true;
+		}
+		return false;
+	}
+
 	//------Corotinas
 	public virtual IEnumerator BotaoSairFase() {
+		if (trocandoFase == true){yield break;}
+		trocandoFase = true;
 		if(mostrarPontos == true){
 			if(PlayerPrefs.HasKey("Fase4Comp")){
 				// The wait matches the fade length, so the scene changes after the fade-in ends.
@@ -810,6 +826,8 @@ public class Fase4 : MonoBehaviour {
 	/// This follows the same reward rules as BotaoSairFase, but it reloads this level instead.
 	/// </summary>
 	public virtual IEnumerator BotaoJogarNovamente() {
+		if (trocandoFase == true){yield break;}
+		trocandoFase = true;
 		if(mostrarPontos == true){
 			if(PlayerPrefs.HasKey("Fase4Comp")){
 				yield return new WaitForSeconds(fades.tempoFade);
@@ -845,6 +863,8 @@ public class Fase4 : MonoBehaviour {
 	/// Points are always awarded here, because this button exists only on the score screen.
 	/// </summary>
 	public virtual IEnumerator BotaoProximaFase() {
+		if (trocandoFase == true){yield break;}
+		trocandoFase = true;
 		if(PlayerPrefs.HasKey("Fase4Comp")){
 			yield return new WaitForSeconds(fades.tempoFade);
 				
@@ -873,7 +893,7 @@ public class Fase4 : MonoBehaviour {
 	//------Oferecer o anúncio
 	public virtual void OferecerAnuncio () {
 		// The offer is never made after a loss or after an offer has been declined or granted.
-		if (perdeu == false && viuAnuncio == false){
+		if (perdeu == false && viuAnuncio == false && ganhou == false){
 			tempoVerificar = tempoVerificar + 1 * Time.deltaTime;
 			// The tolerance is cleared whenever an "Aeronave" is found. The check runs every 0.5
 			// s, so the money offer needs about 2 seconds with no aircraft present.
