@@ -420,9 +420,9 @@ public class Fase5 : MonoBehaviour
 	if(pause == false)
 	{
 	GUI.DrawTexture(new Rect(Screen.width - Screen.width/12, (Screen.height/2) - Screen.height/2.3f, Screen.width/12, Screen.height/18), botaoPause);
-	// Pausing stops scaled time. Escape is read by several buttons in the same frame, so one press
-	// can act on more than one of them.
-	if (GUI.Button(new Rect(Screen.width - Screen.width/12, (Screen.height/2) - Screen.height/2.3f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+	// Pausing stops scaled time. Escape is taken once per frame, by the first button that reads
+	// it, so one press acts once.
+	if (GUI.Button(new Rect(Screen.width - Screen.width/12, (Screen.height/2) - Screen.height/2.3f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 	{
 	Time.timeScale = 0;
 	pause = true;
@@ -431,7 +431,7 @@ public class Fase5 : MonoBehaviour
 	else
 	{
 	GUI.DrawTexture(new Rect(Screen.width - Screen.width/12, (Screen.height/2) - Screen.height/2.3f, Screen.width/12, Screen.height/18), proximaFase);
-	if (GUI.Button(new Rect(Screen.width - Screen.width/12, (Screen.height/2) - Screen.height/2.3f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+	if (GUI.Button(new Rect(Screen.width - Screen.width/12, (Screen.height/2) - Screen.height/2.3f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 	{
 	Time.timeScale = 1;
 	pause = false;
@@ -439,14 +439,14 @@ public class Fase5 : MonoBehaviour
 	}
 	
 	GUI.DrawTexture(new Rect(Screen.width - Screen.width/12, (Screen.height/2) - Screen.height/2.7f, Screen.width/12, Screen.height/18), sairDaFase);
-		if (GUI.Button(new Rect(Screen.width - Screen.width/12, (Screen.height/2) - Screen.height/2.7f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+		if (GUI.Button(new Rect(Screen.width - Screen.width/12, (Screen.height/2) - Screen.height/2.7f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG))
 		{
 		fades.fadeIn = true;
 		StartCoroutine(BotaoSairFase());
 		}
 		
 	GUI.DrawTexture(new Rect(Screen.width - Screen.width/12, (Screen.height/2) - Screen.height/3.27f, Screen.width/12, Screen.height/26), esconderMenu);
-	if (GUI.Button(new Rect(Screen.width - Screen.width/12, (Screen.height/2) - Screen.height/3.27f, Screen.width/12, Screen.height/26), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+	if (GUI.Button(new Rect(Screen.width - Screen.width/12, (Screen.height/2) - Screen.height/3.27f, Screen.width/12, Screen.height/26), string.Empty, interfaceScript.estiloMSG))
 	{
 	menuOn = false;
 	}
@@ -459,7 +459,7 @@ public class Fase5 : MonoBehaviour
 	GUI.DrawTexture(new Rect(Screen.width - Screen.width/12, 0, 1, Screen.height/26), bordasBrncVert);
 	GUI.DrawTexture(new Rect(Screen.width - Screen.width/12, Screen.height/26, Screen.width/12, 1), bordasBrncHor);
 		
-	if (GUI.Button(new Rect(Screen.width - Screen.width/12, 0, Screen.width/12, Screen.height/26), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+	if (GUI.Button(new Rect(Screen.width - Screen.width/12, 0, Screen.width/12, Screen.height/26), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 	{
 	menuOn = true;
 	}
@@ -538,7 +538,7 @@ public class Fase5 : MonoBehaviour
 		}
 	
 	GUI.DrawTexture(new Rect(Screen.width/2 + Screen.width/8.7f, Screen.height/2 + Screen.height/9, Screen.width/15, Screen.height/25), sairDaFase);
-		if (GUI.Button(new Rect(Screen.width/2  + Screen.width/10, Screen.height/2 + Screen.height/9, Screen.width/10, Screen.height/25), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+		if (GUI.Button(new Rect(Screen.width/2  + Screen.width/10, Screen.height/2 + Screen.height/9, Screen.width/10, Screen.height/25), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 		{
 		fades.fadeIn = true;
 		StartCoroutine(BotaoSairFase());
@@ -640,6 +640,18 @@ public class Fase5 : MonoBehaviour
 	}
 	}
 
+	private int quadroEscape = -1;
+
+	private bool EscapePressionado()
+	{
+		if (Input.GetKeyDown(KeyCode.Escape) && quadroEscape != Time.frameCount)
+		{
+			quadroEscape = Time.frameCount;
+			return true;
+		}
+		return false;
+	}
+
 	//Botão Sair de Fase
 	public virtual IEnumerator  BotaoSairFase ()
 	{
@@ -667,6 +679,7 @@ public class Fase5 : MonoBehaviour
 	}
 	else
 	{
+	Time.timeScale = 1;
 	yield return new WaitForSeconds(fades.tempoFade);
 	Application.LoadLevel("Mundo 1");
 	}
@@ -701,6 +714,7 @@ public class Fase5 : MonoBehaviour
 	}
 	else
 	{
+	Time.timeScale = 1;
 	yield return new WaitForSeconds(fades.tempoFade);
 	Application.LoadLevel("Fase 5");
 	}
@@ -736,7 +750,7 @@ public class Fase5 : MonoBehaviour
 	//Botão Anuncio
 	public virtual void OferecerAnuncio ()
 	{
-	if (perdeu == false && viuAnuncio == false)
+	if (perdeu == false && viuAnuncio == false && ganhou == false)
 	{
 	
 	tempoVerificar = tempoVerificar + (1 * Time.deltaTime);
@@ -802,6 +816,7 @@ public class Fase5 : MonoBehaviour
 	print("Conquista falhou!");
 	usouOutraNave = true;
 	conquistaLiberada = false;
+	break;
 	}
 	else
 	conquistaLiberada = true;
