@@ -133,6 +133,10 @@ public class Fase6 : MonoBehaviour
 
 	public int recompensa;
 
+	private bool trocandoCena;
+
+	private int quadroEscape = -1;
+
 	public virtual void Start()
 	{
 		levas = 0;
@@ -426,6 +430,7 @@ public class Fase6 : MonoBehaviour
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, 0f, Screen.width / 12, Screen.height / 18), jogarNovamente);
 					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, 0f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG))
 					{
+						Time.timeScale = 1f;
 						fades.fadeIn = true;
 						StartCoroutine_Auto(BotaoJogarNovamente());
 					}
@@ -434,7 +439,7 @@ public class Fase6 : MonoBehaviour
 						GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), botaoPause);
 						// Pausing freezes every deltaTime-driven timer in this class, including
 						// the intro, wave gaps and the defeat sequence.
-						if (GUI.Button(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+						if (GUI.Button(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 						{
 							Time.timeScale = 0f;
 							pause = true;
@@ -445,20 +450,21 @@ public class Fase6 : MonoBehaviour
 						// The proximaFase texture is reused as the resume icon while the game is
 						// paused.
 						GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), proximaFase);
-						if (GUI.Button(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+						if (GUI.Button(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 						{
 							Time.timeScale = 1f;
 							pause = false;
 						}
 					}
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), sairDaFase);
-					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 					{
+						Time.timeScale = 1f;
 						fades.fadeIn = true;
 						StartCoroutine_Auto(BotaoSairFase());
 					}
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), esconderMenu);
-					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 					{
 						menuOn = false;
 					}
@@ -469,7 +475,7 @@ public class Fase6 : MonoBehaviour
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, 0f, Screen.width / 12, Screen.height / 26), mostrarMenu);
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, 0f, 1f, Screen.height / 26), bordasBrncVert);
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 26, Screen.width / 12, 1f), bordasBrncHor);
-					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, 0f, Screen.width / 12, Screen.height / 26), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, 0f, Screen.width / 12, Screen.height / 26), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 					{
 						menuOn = true;
 					}
@@ -648,6 +654,11 @@ public class Fase6 : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator BotaoSairFase()
 	{
+		if (trocandoCena)
+		{
+			yield break;
+		}
+		trocandoCena = true;
 		// Crew points are awarded only after the score panel has been shown: +3 and the
 		// "Fase6Comp" mark on the first completion, +1 on later ones. Leaving without a win awards
 		// nothing.
@@ -682,6 +693,11 @@ public class Fase6 : MonoBehaviour
 
 	public virtual IEnumerator BotaoJogarNovamente()
 	{
+		if (trocandoCena)
+		{
+			yield break;
+		}
+		trocandoCena = true;
 		if (mostrarPontos && PlayerPrefs.HasKey("Fase6Comp"))
 		{
 			yield return new WaitForSeconds(fades.tempoFade);
@@ -714,6 +730,11 @@ public class Fase6 : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator BotaoProximaFase()
 	{
+		if (trocandoCena)
+		{
+			yield break;
+		}
+		trocandoCena = true;
 		if (PlayerPrefs.HasKey("Fase6Comp"))
 		{
 			yield return new WaitForSeconds(fades.tempoFade);
@@ -737,7 +758,7 @@ public class Fase6 : MonoBehaviour
 
 	public virtual void OferecerAnuncio()
 	{
-		if (!perdeu && !viuAnuncio)
+		if (!perdeu && !viuAnuncio && !ganhou)
 		{
 			tempoVerificar += 1 * Time.deltaTime;
 			tempoTolerancia += 1 * Time.deltaTime;
@@ -788,6 +809,16 @@ public class Fase6 : MonoBehaviour
 				}
 			}
 		}
+	}
+
+	private bool EscapePressionado()
+	{
+		if (!Input.GetKeyDown(KeyCode.Escape) || quadroEscape == Time.frameCount)
+		{
+			return false;
+		}
+		quadroEscape = Time.frameCount;
+		return true;
 	}
 
 	public virtual void Main()
