@@ -88,6 +88,8 @@ public class Fase7 : MonoBehaviour {
 
 	public int recompensa;
 
+	private bool saindoDaFase;
+
 	// Use this for initialization
 	public virtual void Start () {
 		levas = 0;
@@ -451,7 +453,7 @@ public class Fase7 : MonoBehaviour {
 					if(pause == false)
 					{
 						GUI.DrawTexture(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/2.3f, Screen.width/12, Screen.height/18), botaoPause);
-						if(GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/2.3f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+						if(GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/2.3f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 						{
 							// timeScale 0 freezes every deltaTime-based timer in Tempo and
 							// OferecerAnuncio. OnGUI keeps running, so the menu still responds.
@@ -463,7 +465,7 @@ public class Fase7 : MonoBehaviour {
 					{
 						// While paused, the resume button reuses the proximaFase texture.
 						GUI.DrawTexture(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/2.3f, Screen.width/12, Screen.height/18), proximaFase);
-						if(GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/2.3f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+						if(GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/2.3f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 						{
 							Time.timeScale = 1;
 							pause = false;
@@ -472,7 +474,7 @@ public class Fase7 : MonoBehaviour {
 				
 					//SAIR DA FASE
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/2.7f, Screen.width/12, Screen.height/18), sairDaFase);
-					if(GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/2.7f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if(GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/2.7f, Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 					{
 						fades.fadeIn = true;
 						StartCoroutine(BotaoSairFase());
@@ -480,7 +482,7 @@ public class Fase7 : MonoBehaviour {
 							
 					//ESCONDER MENU
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/3.27f, Screen.width/12, Screen.height/26), esconderMenu);
-					if(GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/3.27f, Screen.width/12, Screen.height/26), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if(GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height/2 - Screen.height/3.27f, Screen.width/12, Screen.height/26), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 						menuOn = false;
 				}
 				else
@@ -490,7 +492,7 @@ public class Fase7 : MonoBehaviour {
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width/12 , 0, 1, Screen.height/26), bordasBrncVert);
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width/12 , Screen.height/26, Screen.width/12, 1), bordasBrncHor);
 					
-					if(GUI.Button(new Rect(Screen.width - Screen.width/12, 0, Screen.width/12, Screen.height/26), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if(GUI.Button(new Rect(Screen.width - Screen.width/12, 0, Screen.width/12, Screen.height/26), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 						menuOn = true;
 				}
 			}
@@ -684,9 +686,25 @@ public class Fase7 : MonoBehaviour {
 		}
 	}
 	
+	private int quadroEscape = -1;
+
+	private bool EscapePressionado()
+	{
+		if(Input.GetKeyDown(KeyCode.Escape) && quadroEscape != Time.frameCount)
+		{
+			quadroEscape = Time.frameCount;
+			return true;
+		}
+		return false;
+	}
+	
 	//Coroutines
 	public virtual IEnumerator BotaoSairFase()
 	{
+		if(saindoDaFase)
+			yield break;
+		saindoDaFase = true;
+		Time.timeScale = 1;
 		// Crew points are awarded only when leaving from the score screen, meaning after a win.
 		// Leaving from the pause menu or the defeat panel gives nothing.
 		if(mostrarPontos == true)
@@ -724,6 +742,10 @@ public class Fase7 : MonoBehaviour {
 	/// </summary>
 	public virtual IEnumerator BotaoJogarNovamente()
 	{
+		if(saindoDaFase)
+			yield break;
+		saindoDaFase = true;
+		Time.timeScale = 1;
 		if(mostrarPontos == true)
 		{
 			if(PlayerPrefs.HasKey("Fase7Comp"))
@@ -758,6 +780,9 @@ public class Fase7 : MonoBehaviour {
 	/// </summary>
 	public virtual IEnumerator BotaoProximaFase()
 	{
+		if(saindoDaFase)
+			yield break;
+		saindoDaFase = true;
 		if(PlayerPrefs.HasKey("Fase7Comp"))
 		{
 			yield return new WaitForSeconds (fades.tempoFade);
@@ -785,7 +810,7 @@ public class Fase7 : MonoBehaviour {
 	/// </summary>
 	public virtual void OferecerAnuncio()
 	{
-		if(perdeu == false && viuAnuncio == false)
+		if(perdeu == false && viuAnuncio == false && ganhou == false)
 		{
 			tempoVerificar += 1*Time.deltaTime;
 			tempoTolerancia += 1*Time.deltaTime;
