@@ -87,6 +87,22 @@ public class Fase8 : MonoBehaviour
 	public bool confirmar;
 	public int recompensa;
 	
+	private int quadroEscape = -1;
+	private bool saindo;
+	
+	/// <summary>
+	/// Reports the Escape press only once per frame, even though OnGUI runs several passes.
+	/// </summary>
+	private bool EscapePressionado()
+	{
+		if (Input.GetKeyDown(KeyCode.Escape) && quadroEscape != Time.frameCount)
+		{
+			quadroEscape = Time.frameCount;
+			return true;
+		}
+		return false;
+	}
+	
 	/// <summary>
 	/// Starts the wave counter at zero and sets the interface's strategy-selection flag.
 	/// </summary>
@@ -448,6 +464,7 @@ public class Fase8 : MonoBehaviour
 					// waits for it before reloading.
 					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG))
 					{
+						Time.timeScale = 1;
 						fades.fadeIn = true;
 						StartCoroutine(BotaoJogarNovamente());
 					}
@@ -458,7 +475,7 @@ public class Fase8 : MonoBehaviour
 						
 						// Pausing sets Time.timeScale to 0. This freezes Tempo and OferecerAnuncio
 						// but not OnGUI, so this button can still resume play.
-						if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+						if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || EscapePressionado())
 						{
 							Time.timeScale = 0;
 							pause = true;
@@ -470,7 +487,7 @@ public class Fase8 : MonoBehaviour
 						// resume.
 						GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), proximaFase, ScaleMode.ScaleToFit);
 						
-						if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+						if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || EscapePressionado())
 						{
 							Time.timeScale = 1;
 							pause = false;
@@ -479,15 +496,16 @@ public class Fase8 : MonoBehaviour
 					
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), sairDaFase, ScaleMode.ScaleToFit);
 						
-					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), "", interfaceScript.estiloMSG) || EscapePressionado())
 					{
+						Time.timeScale = 1;
 						fades.fadeIn = true;
 						StartCoroutine(BotaoSairFase());
 					}
 					
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), esconderMenu, ScaleMode.ScaleToFit);
 						
-					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG) || EscapePressionado())
 						menuOn = false;
 				}
 				else
@@ -497,7 +515,7 @@ public class Fase8 : MonoBehaviour
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, 0, 1, Screen.height / 26), bordasBrncVert, ScaleMode.StretchToFill);
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 26, Screen.width / 12, 1), bordasBrncHor, ScaleMode.StretchToFill);
 					
-					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), "", interfaceScript.estiloMSG) || EscapePressionado())
 						menuOn = true;
 				}
 			}
@@ -681,6 +699,10 @@ public class Fase8 : MonoBehaviour
 	/// </summary>
 	public IEnumerator BotaoSairFase()
 	{
+		if (saindo)
+			yield break;
+		saindo = true;
+		
 		if (mostrarPontos == true)
 		{
 			if (PlayerPrefs.HasKey("Fase8Comp"))
@@ -727,6 +749,10 @@ public class Fase8 : MonoBehaviour
 	/// </summary>
 	public IEnumerator BotaoJogarNovamente()
 	{
+		if (saindo)
+			yield break;
+		saindo = true;
+		
 		if (mostrarPontos == true)
 		{
 			if (PlayerPrefs.HasKey("Fase8Comp"))
@@ -769,6 +795,10 @@ public class Fase8 : MonoBehaviour
 	/// </summary>
 	public IEnumerator BotaoProximaFase()
 	{
+		if (saindo)
+			yield break;
+		saindo = true;
+		
 		if (PlayerPrefs.HasKey("Fase8Comp"))
 		{
 			yield return new WaitForSeconds(fades.tempoFade);
@@ -802,7 +832,7 @@ public class Fase8 : MonoBehaviour
 	/// </summary>
 	void OferecerAnuncio()
 	{
-		if (perdeu == false && viuAnuncio == false)
+		if (perdeu == false && viuAnuncio == false && ganhou == false)
 		{
 			tempoVerificar += 1 * Time.deltaTime;
 			tempoTolerancia += 1 * Time.deltaTime;
