@@ -88,6 +88,7 @@ public class Fase9 : MonoBehaviour {
 	public bool viuAnuncio;
 	public bool confirmar;
 	public int recompensa;
+	private bool saindoFase; // evita iniciar a saida mais de uma vez
 	
 	// Essas variaveis fazem parte da conquista da Nave 7
 	public GameObject[] navesEmCena;
@@ -566,9 +567,8 @@ public class Fase9 : MonoBehaviour {
 					if(!pause)
 					{
 						GUI.DrawTexture (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), botaoPause); // Textura de pause
-						// Escape is read by several buttons in this menu, and one press can
-						// satisfy more than one of these checks in the same OnGUI pass.
-						if(GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape))// Botao de pause
+						// Escape is taken once per frame, by the first button that reads it, so one press acts once.
+						if(GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())// Botao de pause
 						{
 							// timeScale 0 freezes everything driven by Time.deltaTime, including
 							// waves and the loss timer. OnGUI still runs, so the unpause button
@@ -580,7 +580,7 @@ public class Fase9 : MonoBehaviour {
 					else
 					{
 						GUI.DrawTexture (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), proximaFase); // Textura de despause
-						if(GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape))// Botao de despause
+						if(GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())// Botao de despause
 						{
 							Time.timeScale = 1;
 							pause = false;
@@ -588,15 +588,15 @@ public class Fase9 : MonoBehaviour {
 					}
 					
 					GUI.DrawTexture (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), sairDaFase);
-					// Escape here also starts leaving the level while the menu is open.
-					if(GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape))// Botao de sair da fase
+					// Only the button leaves the level while the menu is open.
+					if(GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG))// Botao de sair da fase
 					{
 						fades.fadeIn = true;
 						StartCoroutine (BotaoSairFase ()); // Transicao suave e jogador eh direto para escolha de fase
 					}
 					
 					GUI.DrawTexture (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), esconderMenu);
-					if(GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape))// Botao pra esconder menu
+					if(GUI.Button (new Rect (Screen.width - Screen.width / 12, Screen.height / 2 - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), string.Empty, interfaceScript.estiloMSG))// Botao pra esconder menu
 					{
 						menuOn = false;
 					}
@@ -609,7 +609,7 @@ public class Fase9 : MonoBehaviour {
 					GUI.DrawTexture (new Rect (Screen.width - Screen.width / 12, (Screen.height / 26), Screen.width / 12, 1), bordasBrncHor);
 					// The collapsed menu shows only a small show-menu button at the top right.
 					// Escape opens it too.
-					if(GUI.Button (new Rect (Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape)) // Botao pra mostrar menu
+					if(GUI.Button (new Rect (Screen.width - Screen.width / 12, 0, Screen.width / 12, Screen.height / 26), string.Empty, interfaceScript.estiloMSG) || EscapePressionado()) // Botao pra mostrar menu
 					{
 						menuOn = true;
 					}
@@ -708,8 +708,9 @@ public class Fase9 : MonoBehaviour {
 			GUI.DrawTexture (new Rect (Screen.width / 2 + (Screen.width / 8.7f), (Screen.height / 2 + Screen.height / 9), Screen.width / 15, Screen.height / 25), sairDaFase);
 			// Escape in the score box leaves the level, which also pays the reward because
 			// mostrarPontos is true.
-			if(GUI.Button (new Rect (Screen.width / 2 + Screen.width / 10, (Screen.height / 2 + Screen.height / 9), Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape))// Botao de sair da fase
+			if((GUI.Button (new Rect (Screen.width / 2 + Screen.width / 10, (Screen.height / 2 + Screen.height / 9), Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown (KeyCode.Escape)) && !saindoFase)// Botao de sair da fase
 			{
+				saindoFase = true;
 				fades.fadeIn = true;
 				StartCoroutine (BotaoSairFase ());
 			}
@@ -822,6 +823,18 @@ public class Fase9 : MonoBehaviour {
 		}
 	}
 
+	private int quadroEscape = -1;
+
+	private bool EscapePressionado()
+	{
+		if (Input.GetKeyDown(KeyCode.Escape) && quadroEscape != Time.frameCount)
+		{
+			quadroEscape = Time.frameCount;
+			return true;
+		}
+		return false;
+	}
+
 	/// <summary>
 	/// Leaves to the level map after the fade. When the score box is up, it also pays the level
 	/// reward before loading.
@@ -862,6 +875,7 @@ public class Fase9 : MonoBehaviour {
 		}
 		else
 		{
+			Time.timeScale = 1;
 			yield return new WaitForSeconds (fades.tempoFade);
 			Application.LoadLevel("Mundo 1");
 		}
@@ -902,6 +916,7 @@ public class Fase9 : MonoBehaviour {
 		}
 		else
 		{
+			Time.timeScale = 1;
 			yield return new WaitForSeconds (fades.tempoFade);
 			Application.LoadLevel ("Fase 9");
 		}
@@ -944,7 +959,7 @@ public class Fase9 : MonoBehaviour {
 	/// </summary>
 	public void OferecerAnuncio()
 	{
-		if(perdeu != true && viuAnuncio != true)
+		if(perdeu != true && viuAnuncio != true && ganhou != true)
 		{
 			tempoVerificar += 1 * Time.deltaTime;
 			tempoTolerancia += 1 * Time.deltaTime;
