@@ -88,9 +88,8 @@ public class Inimigo01IA : MonoBehaviour
     }
 
     /// <summary>
-    /// The body runs only after at least 0.01 s has built up in delayExec. Movement inside it still
-    /// scales by this frame's deltaTime alone, so on frames shorter than that some movement is
-    /// never applied.
+    /// The body runs only after at least 0.01 s has built up in delayExec. Movement and timers
+    /// inside it scale by all of that built-up time.
     /// </summary>
     public virtual void Update()
     {
@@ -106,7 +105,7 @@ public class Inimigo01IA : MonoBehaviour
                 #region movimento
                 if (alvoPlaneta == false)
                 {
-                    transform.Translate(velocidade * Time.deltaTime, 0, 0);
+                    transform.Translate(velocidade * delayExec, 0, 0);
                 }
                 else if (alvoPlaneta == true)
                 {
@@ -118,7 +117,7 @@ public class Inimigo01IA : MonoBehaviour
                         // Approaching the planet resets speed to the 0.2 base, cancelling the
                         // extra speed gained while searching.
                         velocidade = 0.2f;
-                        transform.Translate(velocidade * Time.deltaTime, 0, 0);
+                        transform.Translate(velocidade * delayExec, 0, 0);
                     }
                     else if (hit.collider != null)
                     {
@@ -203,12 +202,12 @@ public class Inimigo01IA : MonoBehaviour
     public virtual void Tempo()
     {
         //Adiciona 1 no delay
-        delay = delay + 1 * Time.deltaTime;
-        tempoAtivar = tempoAtivar + 1 * Time.deltaTime;
+        delay = delay + 1 * delayExec;
+        tempoAtivar = tempoAtivar + 1 * delayExec;
 
         if (silenciado == true)
         {
-            tempoSilenciado = tempoSilenciado + 1 * Time.deltaTime; //Adição do tempo de silencio
+            tempoSilenciado = tempoSilenciado + 1 * delayExec; //Adição do tempo de silencio
             // Silence lasts 3 s from the hit. Being hit again while silenced neither restarts nor
             // extends it.
             if (tempoSilenciado >= 3)
@@ -220,7 +219,7 @@ public class Inimigo01IA : MonoBehaviour
 
         if (confuso == true)
         {
-            tempoConfuso = tempoConfuso + 1 * Time.deltaTime; //Adição do tempo da confusão
+            tempoConfuso = tempoConfuso + 1 * delayExec; //Adição do tempo da confusão
             if (tempoConfuso >= 3)
             {
                 confuso = false; //Desativando a afetação da confusão
@@ -233,7 +232,7 @@ public class Inimigo01IA : MonoBehaviour
         if (ativo == false)
         {
             //Sistema de ativação do inimigo
-            transform.Rotate(0, 0, 500 * Time.deltaTime);
+            transform.Rotate(0, 0, 500 * delayExec);
             hit = Physics2D.Raycast(cano.position, cano.right, 100);
             if (hit.collider != null)
             {
@@ -339,7 +338,7 @@ public class Inimigo01IA : MonoBehaviour
                         // toward 0.2.
                         if (velocidade > 0.2f)
                         {
-                            velocidade = velocidade - 0.1f * Time.deltaTime;
+                            velocidade = velocidade - 0.1f * delayExec;
                         }
                     }
                     else if (hit.collider.gameObject.tag == "Planeta")
@@ -348,7 +347,7 @@ public class Inimigo01IA : MonoBehaviour
                         PlanetaAlvo();
                         if (velocidade > 0.2f)
                         {
-                            velocidade = velocidade - 0.1f * Time.deltaTime;
+                            velocidade = velocidade - 0.1f * delayExec;
                         }
                     }
                     else
@@ -365,7 +364,7 @@ public class Inimigo01IA : MonoBehaviour
                         alvoPlaneta = false;
                         if (velocidade > 0.2f)
                         {
-                            velocidade = velocidade - 0.1f * Time.deltaTime;
+                            velocidade = velocidade - 0.1f * delayExec;
                         }
                     }
                     else if (hit.collider.gameObject.tag == "Planeta")
@@ -374,7 +373,7 @@ public class Inimigo01IA : MonoBehaviour
                         PlanetaAlvo();
                         if (velocidade > 0.2f)
                         {
-                            velocidade = velocidade - 0.1f * Time.deltaTime;
+                            velocidade = velocidade - 0.1f * delayExec;
                         }
                     }
                     else
@@ -396,10 +395,10 @@ public class Inimigo01IA : MonoBehaviour
     /// </summary>
     public virtual void Desviar()
     {
-        transform.Rotate(0, 0, veloRot * Time.deltaTime);
+        transform.Rotate(0, 0, veloRot * delayExec);
         if (velocidade < 0.5f)
         {
-            velocidade = velocidade + 0.1f * Time.deltaTime;
+            velocidade = velocidade + 0.1f * delayExec;
         }
         // The Unity object's bool conversion treats a destroyed object as false, so a lost target
         // is replaced by the object tagged "Planeta".
