@@ -105,14 +105,14 @@ public class Inimigo02IA : MonoBehaviour
                 #region movimento
                 if (alvoPlaneta == false)
                 {
-                    transform.Translate(velocidade * Time.deltaTime, 0, 0);
+                    transform.Translate(velocidade * delayExec, 0, 0);
                 }
                 else if (alvoPlaneta == true)
                 {
                     if (distPlaneta > 2)
                     {
                         velocidade = 0.2f;
-                        transform.Translate(velocidade * Time.deltaTime, 0, 0);
+                        transform.Translate(velocidade * delayExec, 0, 0);
                     }
                     else if (hit.collider != null)
                     {
@@ -260,13 +260,13 @@ public class Inimigo02IA : MonoBehaviour
     public virtual void Tempo()
     {
         //Adiciona 1 no delay
-        delay = delay + 1 * Time.deltaTime;
-        delayGiro = delayGiro + 1 * Time.deltaTime;
-        tempoAtivar = tempoAtivar + 1 * Time.deltaTime;
+        delay = delay + 1 * delayExec;
+        delayGiro = delayGiro + 1 * delayExec;
+        tempoAtivar = tempoAtivar + 1 * delayExec;
 
         if (silenciado == true)
         {
-            tempoSilenciado = tempoSilenciado + 1 * Time.deltaTime; //Adição do tempo de silencio
+            tempoSilenciado = tempoSilenciado + 1 * delayExec; //Adição do tempo de silencio
             if (tempoSilenciado >= 3)
             {
                 silenciado = false; //Desativando a afetação do silêncio
@@ -276,7 +276,7 @@ public class Inimigo02IA : MonoBehaviour
 
         if (confuso == true)
         {
-            tempoConfuso = tempoConfuso + 1 * Time.deltaTime; //Adição do tempo da confusão
+            tempoConfuso = tempoConfuso + 1 * delayExec; //Adição do tempo da confusão
             if (tempoConfuso >= 3)
             {
                 confuso = false; //Desativando a afetação da confusão
@@ -287,7 +287,7 @@ public class Inimigo02IA : MonoBehaviour
         if (ativo == false)
         {
             //Sistema de ativação do inimigo
-            transform.Rotate(0, 0, 500 * Time.deltaTime);
+            transform.Rotate(0, 0, 500 * delayExec);
             hit = Physics2D.Raycast(cano2.position, cano2.right, 100);
             if (hit.collider != null)
             {
@@ -390,7 +390,7 @@ public class Inimigo02IA : MonoBehaviour
                         alvoPlaneta = false;
                         if (velocidade > 0.2f)
                         {
-                            velocidade = velocidade - 0.1f * Time.deltaTime;
+                            velocidade = velocidade - 0.1f * delayExec;
                         }
                     }
                     else if (hit.collider.gameObject.tag == "Planeta")
@@ -403,7 +403,7 @@ public class Inimigo02IA : MonoBehaviour
                             PlanetaAlvo();
                             if (velocidade > 0.2f)
                             {
-                                velocidade = velocidade - 0.1f * Time.deltaTime;
+                                velocidade = velocidade - 0.1f * delayExec;
                             }
                         }
                         else
@@ -430,7 +430,7 @@ public class Inimigo02IA : MonoBehaviour
                         alvoPlaneta = false;
                         if (velocidade > 0.2f)
                         {
-                            velocidade = velocidade - 0.1f * Time.deltaTime;
+                            velocidade = velocidade - 0.1f * delayExec;
                         }
                     }
                     else if (hit.collider.gameObject.tag == "Planeta")
@@ -442,7 +442,7 @@ public class Inimigo02IA : MonoBehaviour
                             PlanetaAlvo();
                             if (velocidade > 0.2f)
                             {
-                                velocidade = velocidade - 0.1f * Time.deltaTime;
+                                velocidade = velocidade - 0.1f * delayExec;
                             }
                         }
                         else
@@ -479,16 +479,16 @@ public class Inimigo02IA : MonoBehaviour
                 {
                     if (naveObj.transform.position.x <= transform.position.x)
                     {
-                        transform.Rotate(0, 0, veloRot * Time.deltaTime);
+                        transform.Rotate(0, 0, veloRot * delayExec);
                     }
                     else
                     {
-                        transform.Rotate(0, 0, -veloRot * Time.deltaTime);
+                        transform.Rotate(0, 0, -veloRot * delayExec);
                     }
                 }
                 else
                 {
-                    transform.Rotate(0, 0, veloRot / 2 * Time.deltaTime);
+                    transform.Rotate(0, 0, veloRot / 2 * delayExec);
                 }
 
             }
@@ -498,29 +498,29 @@ public class Inimigo02IA : MonoBehaviour
                 {
                     if (naveObj.transform.position.x <= transform.position.x)
                     {
-                        transform.Rotate(0, 0, -veloRot * Time.deltaTime);
+                        transform.Rotate(0, 0, -veloRot * delayExec);
                     }
                     else
                     {
-                        transform.Rotate(0, 0, veloRot * Time.deltaTime);
+                        transform.Rotate(0, 0, veloRot * delayExec);
                     }
                 }
                 else
                 {
-                    transform.Rotate(0, 0, veloRot / 2 * Time.deltaTime);
+                    transform.Rotate(0, 0, veloRot / 2 * delayExec);
                 }
             }
         }
         else
         {
             // With no craft known, the ship just spins at veloRot.
-            transform.Rotate(0, 0, veloRot * Time.deltaTime);
+            transform.Rotate(0, 0, veloRot * delayExec);
         }
 
 
         if (velocidade < 0.5f)
         {
-            velocidade = velocidade + 0.1f * Time.deltaTime;
+            velocidade = velocidade + 0.1f * delayExec;
         }
         // While it has a target, the turn rate grows by 250 per second, but only until it reaches
         // 1000 and while the last shot was under 2 s ago. After 2 s without firing it drops back
@@ -531,7 +531,7 @@ public class Inimigo02IA : MonoBehaviour
             {
                 if (delay < 2f)
                 {
-                    veloRot = veloRot + 250f * Time.deltaTime;
+                    veloRot = veloRot + 250f * delayExec;
                 }
                 else
                 {
