@@ -166,7 +166,7 @@ public class Inimigo05IA : MonoBehaviour
 				{
 				 // Movement is along local x, the same axis the cano3 ray looks down, so the robot
 				 // flies where it sees.
-				 transform.Translate(velocidade*Time.deltaTime, 0, 0);
+				 transform.Translate(velocidade*delayExec, 0, 0);
 				}
 			
 				// CASO FOR
@@ -178,7 +178,7 @@ public class Inimigo05IA : MonoBehaviour
 						if(distPlaneta > 2)
 						{
 							velocidade = 0.2f;
-							transform.Translate(velocidade*Time.deltaTime, 0, 0);
+							transform.Translate(velocidade*delayExec, 0, 0);
 						}
 					
 						// inimigo se move até o alvo, e se chega bem perto ele ativa a munição e nao se move mais
@@ -313,15 +313,15 @@ public class Inimigo05IA : MonoBehaviour
 	
 	public void Tempo ()
 	{
-		delay = delay + 1*Time.deltaTime;
+		delay = delay + 1*delayExec;
 		
-		delayGiro = delayGiro + 1*Time.deltaTime;
+		delayGiro = delayGiro + 1*delayExec;
 		
-		tempoAtivar = tempoAtivar + 1*Time.deltaTime;
+		tempoAtivar = tempoAtivar + 1*delayExec;
 		
 		if(silenciado == true)
 		{
-			tempoSilenciado = tempoSilenciado + 1*Time.deltaTime;
+			tempoSilenciado = tempoSilenciado + 1*delayExec;
 			
 			// Silence and confusion each last 3 s of accumulated time.
 			if(tempoSilenciado >= 3)
@@ -333,7 +333,7 @@ public class Inimigo05IA : MonoBehaviour
 		
 		if(confuso == true)
 		{
-			tempoConfuso = tempoConfuso + 1*Time.deltaTime;
+			tempoConfuso = tempoConfuso + 1*delayExec;
 			
 			if(tempoConfuso >= 3)
 			{
@@ -345,14 +345,14 @@ public class Inimigo05IA : MonoBehaviour
 		// delayEspecial is frozen while a planet is the target, so a robot attacking the planet
 		// fires volleys only.
 		if(alvoPlaneta == false)
-			delayEspecial = delayEspecial + 1*Time.deltaTime;
+			delayEspecial = delayEspecial + 1*delayExec;
 
 
 		if(ativo == false)
 		{
 			// VAI CIRCULAR A NAVE ATÉ ENCONTRAR
 
-			transform.Rotate(0,0,500*Time.deltaTime);
+			transform.Rotate(0,0,500*delayExec);
 
 			// While inactive the robot spins and scans; it switches on when it sees the ship or a
 			// planet, or after 2 s if the ray hits nothing.
@@ -444,7 +444,7 @@ public class Inimigo05IA : MonoBehaviour
 					
 					if(velocidade > 0.2f)
 					{
-						velocidade = velocidade - 0.1f*Time.deltaTime;
+						velocidade = velocidade - 0.1f*delayExec;
 					}
 		
 				}
@@ -460,7 +460,7 @@ public class Inimigo05IA : MonoBehaviour
 					
 						if(velocidade > 0.2f)
 						{
-							velocidade = velocidade - 0.1f*Time.deltaTime;
+							velocidade = velocidade - 0.1f*delayExec;
 						}
 					}
 				
@@ -491,7 +491,7 @@ public class Inimigo05IA : MonoBehaviour
 					
 					if(velocidade > 0.2f)
 					{
-						velocidade = velocidade - 0.1f*Time.deltaTime;
+						velocidade = velocidade - 0.1f*delayExec;
 					}
 			
 				}
@@ -507,7 +507,7 @@ public class Inimigo05IA : MonoBehaviour
 					
 						if(velocidade > 0.2f)
 						{
-							velocidade = velocidade - 0.1f*Time.deltaTime;
+							velocidade = velocidade - 0.1f*delayExec;
 						}
 					}
 					
@@ -545,18 +545,18 @@ public class Inimigo05IA : MonoBehaviour
 		
 					if (naveObj.transform.position.x > transform.position.x)
 					{
-						transform.Rotate(0,0,veloRot*Time.deltaTime);
+						transform.Rotate(0,0,veloRot*delayExec);
 					}
 		
 					else
 					{
-						transform.Rotate(0,0,-veloRot*Time.deltaTime);
+						transform.Rotate(0,0,-veloRot*delayExec);
 					}
 				}
 				
 				else if(delayGiro >= 5)
 				{
-					transform.Rotate(0,0,veloRot/2*Time.deltaTime);
+					transform.Rotate(0,0,veloRot/2*delayExec);
 				}
 			}
 		
@@ -566,32 +566,32 @@ public class Inimigo05IA : MonoBehaviour
 				{
 					if (naveObj.transform.position.x > transform.position.x)
 					{
-						transform.Rotate(0,0,-veloRot*Time.deltaTime);
+						transform.Rotate(0,0,-veloRot*delayExec);
 					}
 	
 					else
 					{
-						transform.Rotate(0,0,veloRot*Time.deltaTime);
+						transform.Rotate(0,0,veloRot*delayExec);
 					}
 				}
 				
 				else if(delayGiro >= 5)
 				{
-					transform.Rotate(0,0,veloRot/2*Time.deltaTime);
+					transform.Rotate(0,0,veloRot/2*delayExec);
 				}
 			}
 		}
 		
 		else
 		{
-			transform.Rotate(0,0,veloRot*Time.deltaTime);
+			transform.Rotate(0,0,veloRot*delayExec);
 		}
 		
 		// Speed creeps up by 0.1 per second while searching, up to 0.5, and eases back toward 0.2
 		// once a target is seen.
 		if(velocidade < 0.5f)
 		{
-			velocidade = velocidade + 0.1f*Time.deltaTime;
+			velocidade = velocidade + 0.1f*delayExec;
 		}
 		
 		if(alvo != null)
@@ -602,7 +602,7 @@ public class Inimigo05IA : MonoBehaviour
 			{
 				if(delay < 2f)
 				{
-					veloRot = veloRot + 250*Time.deltaTime;
+					veloRot = veloRot + 250*delayExec;
 				}
 				
 				else 
