@@ -56,7 +56,7 @@ public class Inimigo07IAMini : MonoBehaviour {
 
                 if (alvoPlaneta == false)
                 {
-                    transform.Translate(velocidade * Time.deltaTime, 0, 0);
+                    transform.Translate(velocidade * delayExec, 0, 0);
                 }
                 else if (distPlaneta <= 1)
                 {
@@ -79,7 +79,7 @@ public class Inimigo07IAMini : MonoBehaviour {
                 else
                 {
                     velocidade = 0.5f;
-                    transform.Translate(velocidade * Time.deltaTime, 0, 0);
+                    transform.Translate(velocidade * delayExec, 0, 0);
                 }
                 cano = canoObj.transform;
 
@@ -101,8 +101,8 @@ public class Inimigo07IAMini : MonoBehaviour {
 
     public virtual void Tempo()
     {
-        tempoAtivar += 1 * Time.deltaTime;
-        morte += 1 * Time.deltaTime;
+        tempoAtivar += 1 * delayExec;
+        morte += 1 * delayExec;
 
         // 20-second lifespan: after it, the ship explodes with damage wherever it is, whether or
         // not it is active.
@@ -118,7 +118,7 @@ public class Inimigo07IAMini : MonoBehaviour {
         {
             if (transform.localScale.x > 0)
             {
-                transform.localScale = transform.localScale - new Vector3(1 * Time.deltaTime, 1 * Time.deltaTime, 1 * Time.deltaTime);
+                transform.localScale = transform.localScale - new Vector3(1 * delayExec, 1 * delayExec, 1 * delayExec);
             }
 
             else
@@ -130,7 +130,7 @@ public class Inimigo07IAMini : MonoBehaviour {
 
         if (ativo == false)
         {
-            transform.Rotate(0, 0, 500 * Time.deltaTime);
+            transform.Rotate(0, 0, 500 * delayExec);
             hit = Physics2D.Raycast(cano.position, cano.right, 100);
 
             if (hit.collider != null)
@@ -184,10 +184,10 @@ public class Inimigo07IAMini : MonoBehaviour {
 
     public virtual void Desviar()
     {
-        transform.Rotate(0, 0, veloRot * Time.deltaTime);
+        transform.Rotate(0, 0, veloRot * delayExec);
         if (velocidade < 0.5f)
         {
-            velocidade = velocidade + 0.1f * Time.deltaTime;
+            velocidade = velocidade + 0.1f * delayExec;
         }
         if (!alvo) { alvo = GameObject.FindWithTag("Aeronave"); }
 
