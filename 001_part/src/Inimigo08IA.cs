@@ -91,7 +91,7 @@ public class Inimigo08IA : MonoBehaviour {
 
                 if (alvoPlaneta == false)
                 {
-                    transform.Translate(velocidade * Time.deltaTime, 0, 0);
+                    transform.Translate(velocidade * delayExec, 0, 0);
                 }
                 else if (distPlaneta <= 2)
                 {
@@ -109,7 +109,7 @@ public class Inimigo08IA : MonoBehaviour {
                 else
                 {
                     velocidade = 0.2f;
-                    transform.Translate(velocidade * Time.deltaTime, 0, 0);
+                    transform.Translate(velocidade * delayExec, 0, 0);
                 }
                 cano = canoObj.transform;
 
@@ -216,14 +216,14 @@ public class Inimigo08IA : MonoBehaviour {
 
     public virtual void Tempo()
     {
-        delay += 1 * Time.deltaTime;
-        delayGiro += 1 * Time.deltaTime;
-        tempoAtivar += 1 * Time.deltaTime;
+        delay += 1 * delayExec;
+        delayGiro += 1 * delayExec;
+        tempoAtivar += 1 * delayExec;
 
         // Silence and confusion each last 3 seconds from when they begin.
         if (silenciado == true)
         {
-            tempoSilenciado += 1 * Time.deltaTime;
+            tempoSilenciado += 1 * delayExec;
 
             if (tempoSilenciado >= 3)
             {
@@ -234,7 +234,7 @@ public class Inimigo08IA : MonoBehaviour {
 
         if (confuso == true)
         {          
-            tempoConfuso += 1 * Time.deltaTime;
+            tempoConfuso += 1 * delayExec;
 
             if (tempoConfuso >= 3)
             {
@@ -247,7 +247,7 @@ public class Inimigo08IA : MonoBehaviour {
         {
             if (transform.localScale.x > 0)
             {
-                transform.localScale = transform.localScale - new Vector3(1 * Time.deltaTime, 1 * Time.deltaTime, 1 * Time.deltaTime);
+                transform.localScale = transform.localScale - new Vector3(1 * delayExec, 1 * delayExec, 1 * delayExec);
             }
 
             else
@@ -259,7 +259,7 @@ public class Inimigo08IA : MonoBehaviour {
 
         if (ativo == false)
         {
-            transform.Rotate(0, 0, 500 * Time.deltaTime);
+            transform.Rotate(0, 0, 500 * delayExec);
             hit = Physics2D.Raycast(cano.position, cano.right, 100);
 
             if (hit.collider != null)
@@ -392,7 +392,7 @@ public class Inimigo08IA : MonoBehaviour {
                     alvoPlaneta = false; // Não defende planeta
                     if (velocidade > 0.2f) // Começa a reduzir velocidade
                     {
-                        velocidade = velocidade - 0.1f * Time.deltaTime;
+                        velocidade = velocidade - 0.1f * delayExec;
                     }
                 }
 
@@ -407,7 +407,7 @@ public class Inimigo08IA : MonoBehaviour {
                         PlanetaAlvo(); // Sinal de planeta alvo
                         if (velocidade > 0.2f) // Começa a reduzir velocidade
                         {
-                            velocidade = velocidade - 0.1f * Time.deltaTime; // Começa a reduzir velocidade
+                            velocidade = velocidade - 0.1f * delayExec; // Começa a reduzir velocidade
                         }
                     }
 
@@ -436,7 +436,7 @@ public class Inimigo08IA : MonoBehaviour {
                     alvoPlaneta = false; // Não defende planeta
                     if (velocidade > 0.2f) // Começa a reduzir velocidade
                     {
-                        velocidade = velocidade - 0.1f * Time.deltaTime;
+                        velocidade = velocidade - 0.1f * delayExec;
                     }
                 }
 
@@ -449,7 +449,7 @@ public class Inimigo08IA : MonoBehaviour {
                         PlanetaAlvo(); // Sinal de planeta alvo
                         if (velocidade > 0.2f) // Começa a reduzir velocidade
                         {
-                            velocidade = velocidade - 0.1f * Time.deltaTime; // Começa a reduzir velocidade
+                            velocidade = velocidade - 0.1f * delayExec; // Começa a reduzir velocidade
                         }
                     }
 
@@ -487,18 +487,18 @@ public class Inimigo08IA : MonoBehaviour {
                 {
                     if (naveObj.transform.position.x > transform.position.x)
                     {
-                        transform.Rotate(0, 0, veloRot * Time.deltaTime);
+                        transform.Rotate(0, 0, veloRot * delayExec);
                     }
 
                     else
                     {
-                        transform.Rotate(0, 0, -veloRot * Time.deltaTime);
+                        transform.Rotate(0, 0, -veloRot * delayExec);
                     }
                 }
 
                 else
                 {
-                    transform.Rotate(0, 0, veloRot/2 * Time.deltaTime);
+                    transform.Rotate(0, 0, veloRot/2 * delayExec);
                 }
                 
             }
@@ -508,31 +508,31 @@ public class Inimigo08IA : MonoBehaviour {
                 {
                     if (naveObj.transform.position.x > transform.position.x)
                     {
-                        transform.Rotate(0, 0, -veloRot * Time.deltaTime);
+                        transform.Rotate(0, 0, -veloRot * delayExec);
                     }
 
                     else
                     {
-                        transform.Rotate(0, 0, veloRot * Time.deltaTime);
+                        transform.Rotate(0, 0, veloRot * delayExec);
                     }
                     
                 }
 
                 else
                 {
-                    transform.Rotate(0, 0, veloRot/2 * Time.deltaTime);
+                    transform.Rotate(0, 0, veloRot/2 * delayExec);
                 }
             }
         }
 
         else
         {
-            transform.Rotate(0, 0, veloRot * Time.deltaTime);
+            transform.Rotate(0, 0, veloRot * delayExec);
         }
 
         if (velocidade < 0.5f)
         {
-            velocidade = velocidade + 0.1f * Time.deltaTime;
+            velocidade = velocidade + 0.1f * delayExec;
         }
 
         if (alvo)
@@ -543,7 +543,7 @@ public class Inimigo08IA : MonoBehaviour {
             {
                 if (delay < 2f)
                 {
-                    veloRot = veloRot + 250f * Time.deltaTime;
+                    veloRot = veloRot + 250f * delayExec;
                 }
 
                 else
