@@ -79,22 +79,22 @@ public class Inimigo08IAMini : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {	
-		// Work runs only once the accumulator reaches 0.01 s, but Time.deltaTime is still used
-		// inside, so motion scales with the last frame only, not with the whole accumulated time.
+		// Work runs only once the accumulator reaches 0.01 s, and the whole accumulated time is
+		// used inside as the step time.
 		delayExec += 1 * Time.deltaTime;
 		if (delayExec >= 0.01f){
 			Tempo(); // Delays e Tempo Gerais
 			BarraDeVida(); // Define a Vida
 			if (ativo){
 				if (!alvoPlaneta){
-					transform.Translate(velocidade*Time.deltaTime,0,0); // Move para a direita
+					transform.Translate(velocidade*delayExec,0,0); // Move para a direita
 				}
 				else { // alvoplaneta(true)
 					// Keeps moving until within 2 units of the planet, then stops and fires only
 					// while the ray still hits it.
 					if (distPlaneta>2){ // distPlaneta
 						velocidade = 0.5f;
-						transform.Translate(velocidade*Time.deltaTime,0,0); // Move para a direita	
+						transform.Translate(velocidade*delayExec,0,0); // Move para a direita	
 					}
 					else { // distPlaneta
 						if (hit.collider!=null && hit.collider.gameObject.tag=="Planeta") // Acertou planetao
@@ -162,16 +162,16 @@ public class Inimigo08IAMini : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// All timers advance by frame time only when the throttle lets Tempo run.
+	/// All timers advance by the accumulated step time only when the throttle lets Tempo run.
 	/// </summary>
 	public void Tempo(){ // Delays e Tempo Gerais
-		delay += 1 * Time.deltaTime;
-		delayGiro += 1 * Time.deltaTime;
-		tempoAtivar += 1 * Time.deltaTime;
+		delay += 1 * delayExec;
+		delayGiro += 1 * delayExec;
+		tempoAtivar += 1 * delayExec;
 
 		// Silence and confusion each last 3 s from when the flag was set.
 		if (silenciado){ // Nao Atira, Volta p/ atirar dps de X segundos
-			tempoSilenciado += 1 * Time.deltaTime;
+			tempoSilenciado += 1 * delayExec;
 			if (tempoSilenciado >= 3){
 				silenciado = false;
 				tempoSilenciado = 0;
@@ -179,7 +179,7 @@ public class Inimigo08IAMini : MonoBehaviour {
 		}
 		
 		if (confuso){ // Durante o efeito do outro inimigo, nao acerta aeronave nem planeta, tem os mesmos efeitos do planeta
-			tempoConfuso += 1 * Time.deltaTime;
+			tempoConfuso += 1 * delayExec;
 			if (tempoConfuso >= 3){ // Acaba o efeito dps de tanto tempo
 				confuso = false;
 				tempoConfuso = 0;
@@ -190,7 +190,7 @@ public class Inimigo08IAMini : MonoBehaviour {
         // no reward.
         if (sendoSugado){
             if (transform.localScale.x > 0){  
-                transform.localScale -= new Vector3(1*Time.deltaTime, 1*Time.deltaTime, 1*Time.deltaTime);
+                transform.localScale -= new Vector3(1*delayExec, 1*delayExec, 1*delayExec);
 	        }
 	        else{
 				Destroy (barraVida);
@@ -201,7 +201,7 @@ public class Inimigo08IAMini : MonoBehaviour {
 		// While idle it spins at 500 degrees/s; after 2 s it activates even if the ray saw
 		// nothing.
 		if (!ativo){ // Enquanto nao detectar algum objeto importante fica girando
-			transform.Rotate (0,0, 500*Time.deltaTime);
+			transform.Rotate (0,0, 500*delayExec);
 			hit = Physics2D.Raycast(cano.position, cano.right, 100f);
 			if (hit.collider!=null){
 				if (hit.collider.gameObject.tag == "Aeronave")
@@ -303,7 +303,7 @@ public class Inimigo08IAMini : MonoBehaviour {
 					Atirar ();
 					alvoPlaneta = false;
 					if(velocidade > 0.2f){ // Dimimui a velocidade enquanto persegue
-						velocidade -= (0.1f)*Time.deltaTime;
+						velocidade -= (0.1f)*delayExec;
 					}
 					
 				} else if (hit.collider.gameObject.tag == "Planeta"){ // Acertou o Planeta
@@ -312,7 +312,7 @@ public class Inimigo08IAMini : MonoBehaviour {
 						veloRot = 200;
 						PlanetaAlvo ();
 						if(velocidade > 0.2f){ // Dimimui a velocidade enquanto persegue
-							velocidade -= (0.1f)*Time.deltaTime;
+							velocidade -= (0.1f)*delayExec;
 						}
 					} else {
 						Desviar();
@@ -328,7 +328,7 @@ public class Inimigo08IAMini : MonoBehaviour {
 					Atirar ();
 					alvoPlaneta = false;
 					if(velocidade > 0.2f){ // Dimimui a velocidade enquanto persegue
-						velocidade -= (0.1f)*Time.deltaTime;
+						velocidade -= (0.1f)*delayExec;
 					}
 					
 				} else if (hit.collider.gameObject.tag == "Planeta"){ // Acertou o Planeta
@@ -337,7 +337,7 @@ public class Inimigo08IAMini : MonoBehaviour {
 						veloRot = 200;
 						PlanetaAlvo ();
 						if(velocidade > 0.2f){ // Dimimui a velocidade enquanto persegue
-							velocidade -= (0.1f)*Time.deltaTime;
+							velocidade -= (0.1f)*delayExec;
 						}
 					} else {
 						Desviar();
@@ -364,33 +364,33 @@ public class Inimigo08IAMini : MonoBehaviour {
 			if (naveObj.transform.position.y > transform.position.y){ // Acima da aeronave
 				if (delayGiro<5){
 					if (naveObj.transform.position.x > transform.position.x){ // Gira horario
-						transform.Rotate (0, 0, veloRot*Time.deltaTime);
+						transform.Rotate (0, 0, veloRot*delayExec);
 					} else { // Gira Anti-Horario
-						transform.Rotate (0, 0, -veloRot*Time.deltaTime);
+						transform.Rotate (0, 0, -veloRot*delayExec);
 					}
 				} else { // Depois de 5 girando assim, ele corrige
-					transform.Rotate (0, 0, veloRot/2*Time.deltaTime);
+					transform.Rotate (0, 0, veloRot/2*delayExec);
 				}
 				
 			} else { // Abaixo da aeronave
 				if (delayGiro<5){
 					if (naveObj.transform.position.x > transform.position.x){ // Gira horario
-						transform.Rotate (0, 0, -veloRot*Time.deltaTime);
+						transform.Rotate (0, 0, -veloRot*delayExec);
 					} else { // Gira Anti-Horario
-						transform.Rotate (0, 0, veloRot*Time.deltaTime);
+						transform.Rotate (0, 0, veloRot*delayExec);
 					}
 				} else { // Depois de 5 girando assim, ele corrige
-					transform.Rotate (0, 0, veloRot/2*Time.deltaTime);
+					transform.Rotate (0, 0, veloRot/2*delayExec);
 				}
 				
 			}
 		} else { // Caso n tenha nave
-			transform.Rotate (0, 0, veloRot*Time.deltaTime);
+			transform.Rotate (0, 0, veloRot*delayExec);
 		}
 		
 		// Slowly restores speed toward 0.5 after the chase slowed it to no less than 0.2.
 		if (velocidade < 0.5f){ // Aumenta a velocidade 
-			velocidade += (0.1f)*Time.deltaTime;
+			velocidade += (0.1f)*delayExec;
 		}
 		if (alvo!=null){
 			if (veloRot<1000){
@@ -399,7 +399,7 @@ public class Inimigo08IAMini : MonoBehaviour {
 				if (delay >= 2f){ // Retorna a velocidade normal dps de x segundos
 					veloRot = 25;
 				} else {
-					veloRot += (250f)*Time.deltaTime;
+					veloRot += (250f)*delayExec;
 				}
 			}
 		}
