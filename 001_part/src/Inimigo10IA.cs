@@ -114,7 +114,7 @@ public class Inimigo10IA : MonoBehaviour
             {
                 if (alvoPlaneta == false)
                 {
-                    transform.Translate(velocidade * Time.deltaTime, 0, 0);
+                    transform.Translate(velocidade * delayExec, 0, 0);
                 }
                 else
                 {
@@ -123,7 +123,7 @@ public class Inimigo10IA : MonoBehaviour
                     if (distPlaneta > 2)
                     {
                         velocidade = 0.2f;
-                        transform.Translate(velocidade * Time.deltaTime, 0, 0);
+                        transform.Translate(velocidade * delayExec, 0, 0);
                     }
                     else
                     {
@@ -215,8 +215,8 @@ public class Inimigo10IA : MonoBehaviour
         if (delayEspecial >= variavel)
         {
             // Swaps positions with a non-planet target closer than 4 units, then draws a new
-            // interval of 5 to 9 s. alvo must not be null here.
-            if (alvo.tag != "Planeta" && Vector2.Distance(transform.position, alvo.transform.position) < 4)
+            // interval of 5 to 9 s. A target cleared by confusion swaps nothing.
+            if (alvo != null && alvo.tag != "Planeta" && Vector2.Distance(transform.position, alvo.transform.position) < 4)
             {
                 posicDeTelep = alvo.transform.position;
                 alvo.transform.position = transform.position;
@@ -232,15 +232,15 @@ public class Inimigo10IA : MonoBehaviour
 
     public virtual void Tempo()
     {
-        delay += 1 * Time.deltaTime;
-        delayEspecial += 1 * Time.deltaTime;
-        delayGiro += 1 * Time.deltaTime;
-        tempoAtivar += 1 * Time.deltaTime;
+        delay += 1 * delayExec;
+        delayEspecial += 1 * delayExec;
+        delayGiro += 1 * delayExec;
+        tempoAtivar += 1 * delayExec;
 
         // Silence blocks shooting for 3 s, counted from when the Tiro3 hit sets it.
         if (silenciado == true)
         {
-            tempoSilenciado += 1 * Time.deltaTime;
+            tempoSilenciado += 1 * delayExec;
             if (tempoSilenciado >= 3)
             {
                 silenciado = false;
@@ -250,7 +250,7 @@ public class Inimigo10IA : MonoBehaviour
 
         if (confuso == true)
         {
-            tempoConfuso += 1 * Time.deltaTime;
+            tempoConfuso += 1 * delayExec;
             if (tempoConfuso >= 3)
             {
                 confuso = false;
@@ -261,7 +261,7 @@ public class Inimigo10IA : MonoBehaviour
 
         if (ativo == false)
         {
-            transform.Rotate(0, 0, 500 * Time.deltaTime);
+            transform.Rotate(0, 0, 500 * delayExec);
             hit = Physics2D.Raycast(cano.position, cano.right, 100);
             if (hit.collider != null)
             {
@@ -380,7 +380,7 @@ public class Inimigo10IA : MonoBehaviour
                     // Speed falls toward 0.2 while the target stays in view.
                     alvoPlaneta = false;
                     if (velocidade > 0.2f)
-                        velocidade = velocidade - 0.1f * Time.deltaTime;
+                        velocidade = velocidade - 0.1f * delayExec;
 
                 }
                 else if (hit.collider.gameObject.tag == "Planeta")
@@ -391,7 +391,7 @@ public class Inimigo10IA : MonoBehaviour
                         veloRot = 200;
                         PlanetaAlvo();
                         if (velocidade > 0.2f)
-                            velocidade = velocidade - 0.1f * Time.deltaTime;
+                            velocidade = velocidade - 0.1f * delayExec;
                     }
                     else
                     {
@@ -414,7 +414,7 @@ public class Inimigo10IA : MonoBehaviour
                     Atirar();
                     alvoPlaneta = false;
                     if (velocidade > 0.2f)
-                        velocidade = velocidade - 0.1f * Time.deltaTime;
+                        velocidade = velocidade - 0.1f * delayExec;
                 }
                 else if (hit.collider.gameObject.tag == "Planeta")
                 {
@@ -424,7 +424,7 @@ public class Inimigo10IA : MonoBehaviour
                         veloRot = 200;
                         PlanetaAlvo();
                         if (velocidade > 0.2f)
-                            velocidade = velocidade - 0.1f * Time.deltaTime;
+                            velocidade = velocidade - 0.1f * delayExec;
                     }
                     else
                     {
@@ -447,7 +447,7 @@ public class Inimigo10IA : MonoBehaviour
     {
         if (naveObj == null)
         {
-            transform.Rotate(0, 0, veloRot * Time.deltaTime);
+            transform.Rotate(0, 0, veloRot * delayExec);
         }
         else
         {
@@ -457,16 +457,16 @@ public class Inimigo10IA : MonoBehaviour
                 {
                     if (naveObj.transform.position.x > transform.position.x)
                     {
-                        transform.Rotate(0, 0, veloRot * Time.deltaTime);
+                        transform.Rotate(0, 0, veloRot * delayExec);
                     }
                     else
                     {
-                        transform.Rotate(0, 0, -veloRot * Time.deltaTime);
+                        transform.Rotate(0, 0, -veloRot * delayExec);
                     }
                 }
                 else
                 {
-                    transform.Rotate(0, 0, veloRot / 2 * Time.deltaTime);
+                    transform.Rotate(0, 0, veloRot / 2 * delayExec);
                 }
             }
             else
@@ -475,16 +475,16 @@ public class Inimigo10IA : MonoBehaviour
                 {
                     if (naveObj.transform.position.x > transform.position.x)
                     {
-                        transform.Rotate(0, 0, -veloRot * Time.deltaTime);
+                        transform.Rotate(0, 0, -veloRot * delayExec);
                     }
                     else
                     {
-                        transform.Rotate(0, 0, veloRot * Time.deltaTime);
+                        transform.Rotate(0, 0, veloRot * delayExec);
                     }
                 }
                 else
                 {
-                    transform.Rotate(0, 0, veloRot / 2 * Time.deltaTime);
+                    transform.Rotate(0, 0, veloRot / 2 * delayExec);
                 }
             }
         }
@@ -492,7 +492,7 @@ public class Inimigo10IA : MonoBehaviour
         // Turning away builds speed back up toward 0.5, at 0.1 per second.
         if (velocidade < 0.5f)
         {
-            velocidade = velocidade + 0.1f * Time.deltaTime;
+            velocidade = velocidade + 0.1f * delayExec;
         }
 
         if (alvo != null)
@@ -501,7 +501,7 @@ public class Inimigo10IA : MonoBehaviour
             {
                 // Here the turn-rate ramp depends on the shot timer, not delayGiro.
                 if (delay < 2f)
-                    veloRot += 250f * Time.deltaTime;
+                    veloRot += 250f * delayExec;
                 else
                     veloRot = 25;
             }
