@@ -70,7 +70,7 @@ public class Inimigo11IAIlusao : MonoBehaviour {
 		
 			
 		// This accumulates real time, and the logic below runs only once at least 0.01 s has built
-		// up. The timers inside still use the current frame's deltaTime.
+		// up. The timers and turning inside advance by the whole accumulated time.
 		delayExec+=1*Time.deltaTime;
 		//if que serve para diminuir o uso do update!
 		if(delayExec >= 0.01f)
@@ -178,11 +178,11 @@ public class Inimigo11IAIlusao : MonoBehaviour {
 	/// </summary>
 	public virtual void  Tempo (){
 		
-		delay+=1*Time.deltaTime;
-		delayGiro+=1*Time.deltaTime;
-		tempoAtivar+=1*Time.deltaTime;
+		delay+=1*delayExec;
+		delayGiro+=1*delayExec;
+		tempoAtivar+=1*delayExec;
 		
-		morrer+=1*Time.deltaTime;
+		morrer+=1*delayExec;
 		 
 		// Lifetime ends at 1.5 s whatever the health. This path spawns part2, while death by
 		// damage spawns part.
@@ -195,7 +195,7 @@ public class Inimigo11IAIlusao : MonoBehaviour {
 		
 		if(silenciado==true)
 		{
-			tempoSilenciado+=1*Time.deltaTime;
+			tempoSilenciado+=1*delayExec;
 			if(tempoSilenciado >= 3)
 			{
 				silenciado=false;
@@ -205,7 +205,7 @@ public class Inimigo11IAIlusao : MonoBehaviour {
 		
 		if(confuso==true)
 		{
-			tempoConfuso+=1*Time.deltaTime;
+			tempoConfuso+=1*delayExec;
 			if(tempoConfuso >= 3)
 			{
 				confuso=false;
@@ -217,7 +217,7 @@ public class Inimigo11IAIlusao : MonoBehaviour {
 		// hits a ship or a planet, or after 2 seconds in any case.
 		if(ativo==false)
 		{
-			transform.Rotate(0,0,500*Time.deltaTime);
+			transform.Rotate(0,0,500*delayExec);
 			hit=Physics2D.Raycast(cano.position,cano.right,100);
 			if(hit.collider != null)
 			{
@@ -345,7 +345,7 @@ public class Inimigo11IAIlusao : MonoBehaviour {
 							
 							if(velocidade > 0.2f)
 							{
-								velocidade-=0.1f*Time.deltaTime;
+								velocidade-=0.1f*delayExec;
 							}
 						   
 					}else if(hit.collider.gameObject.tag == "Planeta" )
@@ -358,7 +358,7 @@ public class Inimigo11IAIlusao : MonoBehaviour {
 							
 								if(velocidade > 0.2f)
 								{
-									velocidade-=0.1f*Time.deltaTime;
+									velocidade-=0.1f*delayExec;
 								}
 						}else{
 							Desviar();
@@ -377,7 +377,7 @@ public class Inimigo11IAIlusao : MonoBehaviour {
 						
 								if(velocidade > 0.2f)
 								{
-									velocidade-=0.1f*Time.deltaTime;
+									velocidade-=0.1f*delayExec;
 								}
 						   
 					}else if(hit.collider.gameObject.tag == "Planeta" )
@@ -391,7 +391,7 @@ public class Inimigo11IAIlusao : MonoBehaviour {
 							   
 								if(velocidade > 0.2f)
 								{
-									velocidade-=0.1f*Time.deltaTime;
+									velocidade-=0.1f*delayExec;
 								}
 						}else{
 							Desviar();
@@ -417,14 +417,14 @@ public class Inimigo11IAIlusao : MonoBehaviour {
 				{
 				  if(naveObj.transform.position.x <= transform.position.x)
 				  {
-					transform.Rotate(0,0,veloRot*Time.deltaTime);
+					transform.Rotate(0,0,veloRot*delayExec);
 					  
 				  }else{
-					transform.Rotate(0,0,-veloRot*Time.deltaTime);
+					transform.Rotate(0,0,-veloRot*delayExec);
 					  
 				  }
 				}else{
-					transform.Rotate(0,0,veloRot/2*Time.deltaTime);
+					transform.Rotate(0,0,veloRot/2*delayExec);
 				}
 			
 			}else{
@@ -432,24 +432,24 @@ public class Inimigo11IAIlusao : MonoBehaviour {
 				{
 				  if(naveObj.transform.position.x <= transform.position.x)
 				  {
-					transform.Rotate(0,0,-veloRot*Time.deltaTime);
+					transform.Rotate(0,0,-veloRot*delayExec);
 					  
 				  }else{
-					transform.Rotate(0,0,veloRot*Time.deltaTime);
+					transform.Rotate(0,0,veloRot*delayExec);
 					  
 				  }
 				}else{
-					transform.Rotate(0,0,veloRot/2*Time.deltaTime);
+					transform.Rotate(0,0,veloRot/2*delayExec);
 				}
 			}
 		}else{
-			transform.Rotate(0,0,veloRot*Time.deltaTime);
+			transform.Rotate(0,0,veloRot*delayExec);
 		
 		}//if da naveObj
 		
 		if(velocidade < 0.5f)
 		{
-			velocidade+=0.1f*Time.deltaTime;
+			velocidade+=0.1f*delayExec;
 		}
 		
 		
@@ -461,7 +461,7 @@ public class Inimigo11IAIlusao : MonoBehaviour {
 		   {   
 					  if(delay < 2f)
 					   {
-						   veloRot+=250*Time.deltaTime;
+						   veloRot+=250*delayExec;
 					   }else{
 							veloRot=25;
 						}
