@@ -101,12 +101,12 @@ public class Inimigo12IA : MonoBehaviour {
 			    {
 			    // Moves along its local x axis, which is also the barrel's ray direction, at a
 			    // cruise speed of 0.5.
-			    transform.Translate(velocidade * Time.deltaTime,0,0);	
+			    transform.Translate(velocidade * delayExec,0,0);	
 						velocidade=0.5f;	
 			    }else if(distPlaneta>2)
 			    {
 				 velocidade=0.2f; 
-				 transform.Translate(velocidade * Time.deltaTime,0,0);			        
+				 transform.Translate(velocidade * delayExec,0,0);			        
 			    }else if(hit.collider != null && hit.collider.gameObject.tag=="Planeta")
 			    {
 				    Atirar();
@@ -207,14 +207,14 @@ public class Inimigo12IA : MonoBehaviour {
 
 	public virtual void  Tempo (){
 		
-		delay+=1*Time.deltaTime;
-		delayEspecial+=1*Time.deltaTime;
-		delayGiro+=1*Time.deltaTime;
-		tempoAtivar+=1*Time.deltaTime;
+		delay+=1*delayExec;
+		delayEspecial+=1*delayExec;
+		delayGiro+=1*delayExec;
+		tempoAtivar+=1*delayExec;
 		
 		if(silenciado==true)
 		{
-			tempoSilenciado+=1*Time.deltaTime;
+			tempoSilenciado+=1*delayExec;
 			if(tempoSilenciado >= 3)
 			{
 				silenciado=false;
@@ -224,7 +224,7 @@ public class Inimigo12IA : MonoBehaviour {
 		
 		if(confuso==true)
 		{
-			tempoConfuso+=1*Time.deltaTime;
+			tempoConfuso+=1*delayExec;
 			if(tempoConfuso >= 3)
 			{
 				confuso=false;
@@ -234,7 +234,7 @@ public class Inimigo12IA : MonoBehaviour {
 		
 		if(ativo==false)
 		{
-			transform.Rotate(0,0,500*Time.deltaTime);
+			transform.Rotate(0,0,500*delayExec);
 			hit=Physics2D.Raycast(cano.position,cano.right,100);
 			if(hit.collider != null)
 			{
@@ -359,7 +359,7 @@ public class Inimigo12IA : MonoBehaviour {
 							// Speed rises slowly toward 0.7 while the ship stays in sight.
 							if(velocidade < 0.7f)
 							{
-								velocidade+=0.1f*Time.deltaTime;
+								velocidade+=0.1f*delayExec;
 							}
 						   
 					}else if(hit.collider.gameObject.tag == "Planeta" )
@@ -372,7 +372,7 @@ public class Inimigo12IA : MonoBehaviour {
 							
 								if(velocidade > 0.2f)
 								{
-									velocidade-=0.1f*Time.deltaTime;
+									velocidade-=0.1f*delayExec;
 								}
 						}else{
 							Desviar();
@@ -390,7 +390,7 @@ public class Inimigo12IA : MonoBehaviour {
 						alvoPlaneta=false;
 						if(velocidade < 0.7f)
 							{
-								velocidade+=0.1f*Time.deltaTime;
+								velocidade+=0.1f*delayExec;
 							}
 						   
 					}else if(hit.collider.gameObject.tag == "Planeta" )
@@ -404,7 +404,7 @@ public class Inimigo12IA : MonoBehaviour {
 							   
 								if(velocidade > 0.2f)
 								{
-									velocidade-=0.1f*Time.deltaTime;
+									velocidade-=0.1f*delayExec;
 								}
 						}else{
 							Desviar();
@@ -426,14 +426,14 @@ public class Inimigo12IA : MonoBehaviour {
 				{
 				  if(naveObj.transform.position.x <= transform.position.x)
 				  {
-					transform.Rotate(0,0,veloRot*Time.deltaTime);
+					transform.Rotate(0,0,veloRot*delayExec);
 					  
 				  }else{
-					transform.Rotate(0,0,-veloRot*Time.deltaTime);
+					transform.Rotate(0,0,-veloRot*delayExec);
 					  
 				  }
 				}else{
-					transform.Rotate(0,0,veloRot/2*Time.deltaTime);
+					transform.Rotate(0,0,veloRot/2*delayExec);
 				}
 			
 			}else{
@@ -441,24 +441,24 @@ public class Inimigo12IA : MonoBehaviour {
 				{
 				  if(naveObj.transform.position.x <= transform.position.x)
 				  {
-					transform.Rotate(0,0,-veloRot*Time.deltaTime);
+					transform.Rotate(0,0,-veloRot*delayExec);
 					  
 				  }else{
-					transform.Rotate(0,0,veloRot*Time.deltaTime);
+					transform.Rotate(0,0,veloRot*delayExec);
 					  
 				  }
 				}else{
-					transform.Rotate(0,0,veloRot/2*Time.deltaTime);
+					transform.Rotate(0,0,veloRot/2*delayExec);
 				}
 			}
 		}else{
-			transform.Rotate(0,0,veloRot*Time.deltaTime);
+			transform.Rotate(0,0,veloRot*delayExec);
 		
 		}//if da naveObj
 		
 		if(velocidade < 0.7f)
 		{
-			velocidade+=0.1f*Time.deltaTime;
+			velocidade+=0.1f*delayExec;
 		}
 		
 		
@@ -468,7 +468,7 @@ public class Inimigo12IA : MonoBehaviour {
 		   {   
 					  if(delay < 2f)
 					   {
-						   veloRot+=250*Time.deltaTime;
+						   veloRot+=250*delayExec;
 					   }else{
 							veloRot=25;
 						}
@@ -513,7 +513,7 @@ public class Inimigo12IA : MonoBehaviour {
 	public virtual void  Invisibilidade (){
 		if(invisibilidade == true)
 		{
-			invisibTempo+=1*Time.deltaTime;
+			invisibTempo+=1*delayExec;
 			if(invisibTempo>=3)
 			{
 				if(invisibSprite.color.a >= 1)
@@ -524,17 +524,17 @@ public class Inimigo12IA : MonoBehaviour {
 					// A new random wait is rolled for the next invisibility.
 					variavel=Random.Range(5,10);
 				}else{
-					float auxColisao=invisibSprite.color.a+2*Time.deltaTime;
+					float auxColisao=invisibSprite.color.a+2*delayExec;
 					Color auxEspelho=invisibSprite.color;
 					auxEspelho.a=auxColisao;
 					invisibSprite.color=auxEspelho;
 					
-					float auxColisaoRabo1=invisibSpriteRabo1.color.a+2*Time.deltaTime;
+					float auxColisaoRabo1=invisibSpriteRabo1.color.a+2*delayExec;
 			        Color  auxEspelhoRabo1=invisibSpriteRabo1.color;
 			        auxEspelhoRabo1.a=auxColisaoRabo1;
 			        invisibSpriteRabo1.color=auxEspelhoRabo1;
 			        
-					float auxColisaoRabo2=invisibSpriteRabo2.color.a+2*Time.deltaTime;
+					float auxColisaoRabo2=invisibSpriteRabo2.color.a+2*delayExec;
 			        Color  auxEspelhoRabo2=invisibSpriteRabo2.color;
 			        auxEspelhoRabo2.a=auxColisaoRabo2;
 			        invisibSpriteRabo2.color=auxEspelhoRabo2;
@@ -547,17 +547,17 @@ public class Inimigo12IA : MonoBehaviour {
 				barraVida.SetActive(false);
 				colisor.enabled=false;
 			}else{
-				float auxColisao=invisibSprite.color.a-2*Time.deltaTime;
+				float auxColisao=invisibSprite.color.a-2*delayExec;
 				Color auxEspelho=invisibSprite.color;
 				auxEspelho.a=auxColisao;
 				invisibSprite.color=auxEspelho;
 				
-				float auxColisaoRabo1=invisibSpriteRabo1.color.a-2*Time.deltaTime;
+				float auxColisaoRabo1=invisibSpriteRabo1.color.a-2*delayExec;
 				Color  auxEspelhoRabo1=invisibSpriteRabo1.color;
 				auxEspelhoRabo1.a=auxColisaoRabo1;
 				invisibSpriteRabo1.color=auxEspelhoRabo1;
 				
-				float auxColisaoRabo2=invisibSpriteRabo2.color.a-2*Time.deltaTime;
+				float auxColisaoRabo2=invisibSpriteRabo2.color.a-2*delayExec;
 				Color  auxEspelhoRabo2=invisibSpriteRabo2.color;
 				auxEspelhoRabo2.a=auxColisaoRabo2;
 				invisibSpriteRabo2.color=auxEspelhoRabo2;
