@@ -66,8 +66,8 @@ public class Inimigo13IA : MonoBehaviour {
     // Funcionamento continuo
     void Update()
     {
-        // All logic runs only once at least 0.01 s has accumulated, but movement inside still
-        // scales by this frame's deltaTime, not the accumulated time.
+        // All logic runs only once at least 0.01 s has accumulated; the timers, movement and
+        // turning inside scale by the accumulated time.
         delayExec += 1 * Time.deltaTime;
 
         if (delayExec >= 0.01f)
@@ -83,12 +83,12 @@ public class Inimigo13IA : MonoBehaviour {
                 // the planet.
                 if (alvoPlaneta == false)
                 {
-                    transform.Translate(velocidade* Time.deltaTime, 0, 0);
+                    transform.Translate(velocidade* delayExec, 0, 0);
                 }
                 else if (distPlaneta > 2)
                 {
                     velocidade = 0.2f;
-                    transform.Translate(velocidade*Time.deltaTime, 0, 0);
+                    transform.Translate(velocidade*delayExec, 0, 0);
                 }
                 else if (hit.collider != null) if (hit.collider.gameObject.tag == "Planeta") Atirar();
 
@@ -174,10 +174,10 @@ public class Inimigo13IA : MonoBehaviour {
     public virtual void Tempo()
     {
 
-        delay += 1 * Time.deltaTime;
-        delayGiro += 1 * Time.deltaTime;
-        tempoAtivar += 1 * Time.deltaTime;
-        tempoConfuso += 1 * Time.deltaTime;
+        delay += 1 * delayExec;
+        delayGiro += 1 * delayExec;
+        tempoAtivar += 1 * delayExec;
+        tempoConfuso += 1 * delayExec;
 
         // Confusion cycle: with tempoConfuso reset to 0 at 9 s, the ship is confused for 0–3 s and
         // normal for 3–9 s, a 9-second period.
@@ -193,7 +193,7 @@ public class Inimigo13IA : MonoBehaviour {
         // The barrier lasts 3 seconds from activation and then hides itself, resetting its timer.
         if (barreira.activeSelf == true)
         {
-            tempoBarreira += 1 * Time.deltaTime;
+            tempoBarreira += 1 * delayExec;
 
             if (tempoBarreira >= 3)
             {
@@ -205,7 +205,7 @@ public class Inimigo13IA : MonoBehaviour {
 
         if (silenciado == true)
         {
-            tempoSilenciado += 1 * Time.deltaTime;
+            tempoSilenciado += 1 * delayExec;
             if (tempoSilenciado >= 3)
             {
                 silenciado = false;
@@ -217,7 +217,7 @@ public class Inimigo13IA : MonoBehaviour {
         // sees the craft or planet, or after 2 seconds regardless.
         if (ativo == false)
         {
-            transform.Rotate(0, 0, 500 * Time.deltaTime);
+            transform.Rotate(0, 0, 500 * delayExec);
             hit = Physics2D.Raycast(cano.position, cano.right, 100);
 
             if (hit.collider != null)
@@ -301,7 +301,7 @@ public class Inimigo13IA : MonoBehaviour {
                             veloRot = 200;
                             PlanetaAlvo();
 
-                            if (velocidade > 0.2f) velocidade -= 0.1f * Time.deltaTime;
+                            if (velocidade > 0.2f) velocidade -= 0.1f * delayExec;
                         }
 
                         else Desviar();
@@ -332,7 +332,7 @@ public class Inimigo13IA : MonoBehaviour {
                             veloRot = 200;
                             PlanetaAlvo();
 
-                            if (velocidade > 0.2f) velocidade -= 0.1f * Time.deltaTime;
+                            if (velocidade > 0.2f) velocidade -= 0.1f * delayExec;
                         }
 
                         else Desviar();
@@ -357,26 +357,26 @@ public class Inimigo13IA : MonoBehaviour {
             {
                 if (delayGiro < 5)
                 {
-                    if (naveObj.transform.position.x <= transform.position.x) transform.Rotate(0, 0, veloRot * Time.deltaTime);
-                    else transform.Rotate(0, 0, -veloRot * Time.deltaTime);
+                    if (naveObj.transform.position.x <= transform.position.x) transform.Rotate(0, 0, veloRot * delayExec);
+                    else transform.Rotate(0, 0, -veloRot * delayExec);
                 }
                 else
-                    transform.Rotate(0, 0, veloRot/2 * Time.deltaTime);
+                    transform.Rotate(0, 0, veloRot/2 * delayExec);
 
             }
             else if (delayGiro < 5)
             {
-                if (naveObj.transform.position.x <= transform.position.x) transform.Rotate(0, 0, -veloRot * Time.deltaTime);
-                else transform.Rotate(0, 0, veloRot * Time.deltaTime);
+                if (naveObj.transform.position.x <= transform.position.x) transform.Rotate(0, 0, -veloRot * delayExec);
+                else transform.Rotate(0, 0, veloRot * delayExec);
             }
             else
-                transform.Rotate(0, 0, veloRot/2 * Time.deltaTime);
+                transform.Rotate(0, 0, veloRot/2 * delayExec);
         }
-        else transform.Rotate(0, 0, veloRot * Time.deltaTime);
+        else transform.Rotate(0, 0, veloRot * delayExec);
 
         // Accelerates by 0.1 per second up to 0.5 while steering.
         if (velocidade < 0.5f)
-            velocidade += 0.1f * Time.deltaTime;
+            velocidade += 0.1f * delayExec;
 
         if (alvo != null)
         {
@@ -384,7 +384,7 @@ public class Inimigo13IA : MonoBehaviour {
             // to 25 once delay reaches 2; it stops ramping at 1000.
             if (veloRot < 1000)
                 if (delay < 2.0f)
-                    veloRot += 250 * Time.deltaTime;
+                    veloRot += 250 * delayExec;
                 else veloRot = 25;
         }
 
