@@ -77,13 +77,13 @@ public class Inimigo14IA : MonoBehaviour {
                 // RaioVisao.
                 if (alvoPlaneta == false) 
                 {
-                    transform.Translate(velocidade* Time.deltaTime, 0, 0);
+                    transform.Translate(velocidade* delayExec, 0, 0);
                     velocidade = 0.5f;
                 }   
                 else if (distPlaneta > 2)
                 {
                     velocidade = 0.2f;
-                    transform.Translate(velocidade* Time.deltaTime, 0, 0);
+                    transform.Translate(velocidade* delayExec, 0, 0);
                 }
                 else if (hit.collider != null) if (hit.collider.gameObject.tag == "Planeta") Atirar();
 
@@ -161,14 +161,14 @@ public class Inimigo14IA : MonoBehaviour {
     public void Tempo()
     {
 
-        delay += 1 * Time.deltaTime;
-        delayGiro += 1 * Time.deltaTime;
-        tempoAtivar += 1 * Time.deltaTime;
+        delay += 1 * delayExec;
+        delayGiro += 1 * delayExec;
+        tempoAtivar += 1 * delayExec;
 
 
         if (silenciado == true)
         {
-            tempoSilenciado += 1 * Time.deltaTime;
+            tempoSilenciado += 1 * delayExec;
             if (tempoSilenciado >= 3)
             {
                 silenciado = false;
@@ -179,7 +179,7 @@ public class Inimigo14IA : MonoBehaviour {
         // Confusion, started by the confusion field (Tiro6), expires after 3 seconds.
         if (confuso == true)
         {
-            tempoConfuso += 1 * Time.deltaTime;
+            tempoConfuso += 1 * delayExec;
             if (tempoConfuso >= 3)
             {
                 confuso = false;
@@ -191,7 +191,7 @@ public class Inimigo14IA : MonoBehaviour {
         // planet, or after 2 seconds.
         if (ativo == false)
         {
-            transform.Rotate(0, 0, 500 * Time.deltaTime);
+            transform.Rotate(0, 0, 500 * delayExec);
             hit = Physics2D.Raycast(cano.position, cano.right, 100);
 
             if (hit.collider != null)
@@ -279,7 +279,7 @@ public class Inimigo14IA : MonoBehaviour {
 
                     alvoPlaneta = false;
                     // Gains 0.1 speed per second while the craft is in sight, up to 0.7.
-                    if (velocidade < 0.7f)velocidade += 0.1f* Time.deltaTime;
+                    if (velocidade < 0.7f)velocidade += 0.1f* delayExec;
                 }
 
                 else if (hit.collider.gameObject.tag == "Planeta")
@@ -290,7 +290,7 @@ public class Inimigo14IA : MonoBehaviour {
                             veloRot = 200;
                             PlanetaAlvo();
 
-                            if (velocidade > 0.2f) velocidade -= 0.1f * Time.deltaTime;
+                            if (velocidade > 0.2f) velocidade -= 0.1f * delayExec;
                         }
 
                         else Desviar();
@@ -310,7 +310,7 @@ public class Inimigo14IA : MonoBehaviour {
                     veloRot = 200;
                     Atirar();
                     alvoPlaneta = false;
-                    if (velocidade < 0.7f)velocidade += 0.1f* Time.deltaTime;
+                    if (velocidade < 0.7f)velocidade += 0.1f* delayExec;
                 }
 
                 else if (hit.collider.gameObject.tag == "Planeta")
@@ -321,7 +321,7 @@ public class Inimigo14IA : MonoBehaviour {
                             veloRot = 200;
                             PlanetaAlvo();
 
-                            if (velocidade > 0.2f) velocidade -= 0.1f * Time.deltaTime;
+                            if (velocidade > 0.2f) velocidade -= 0.1f * delayExec;
                         }
 
                         else Desviar();
@@ -346,25 +346,25 @@ public class Inimigo14IA : MonoBehaviour {
             {
                 if (delayGiro < 5)
                 {
-                    if (naveObj.transform.position.x <= transform.position.x) transform.Rotate(0, 0, veloRot * Time.deltaTime);
-                    else transform.Rotate(0, 0, -veloRot * Time.deltaTime);
+                    if (naveObj.transform.position.x <= transform.position.x) transform.Rotate(0, 0, veloRot * delayExec);
+                    else transform.Rotate(0, 0, -veloRot * delayExec);
                 }
                 else
-                    transform.Rotate(0, 0, veloRot/2 * Time.deltaTime);
+                    transform.Rotate(0, 0, veloRot/2 * delayExec);
 
             }
             else if (delayGiro < 5)
             {
-                if (naveObj.transform.position.x <= transform.position.x) transform.Rotate(0, 0, -veloRot * Time.deltaTime);
-                else transform.Rotate(0, 0, veloRot * Time.deltaTime);
+                if (naveObj.transform.position.x <= transform.position.x) transform.Rotate(0, 0, -veloRot * delayExec);
+                else transform.Rotate(0, 0, veloRot * delayExec);
             }
             else
-                transform.Rotate(0, 0, veloRot/2 * Time.deltaTime);
+                transform.Rotate(0, 0, veloRot/2 * delayExec);
         }
-        else transform.Rotate(0, 0, veloRot * Time.deltaTime);
+        else transform.Rotate(0, 0, veloRot * delayExec);
 
         if (velocidade < 0.7f)
-            velocidade += 0.1f * Time.deltaTime;
+            velocidade += 0.1f * delayExec;
 
         if (alvo != null)
         {
@@ -372,7 +372,7 @@ public class Inimigo14IA : MonoBehaviour {
             // by the 1000 check.
             if (veloRot < 1000)
                 if (delay < 2.0f)
-                    veloRot += 250 * Time.deltaTime;
+                    veloRot += 250 * delayExec;
                 else veloRot = 25;
         }
 
