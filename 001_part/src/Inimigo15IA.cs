@@ -94,12 +94,12 @@ public class Inimigo15IA : MonoBehaviour {
 
 			if (ativo == true) {
 				if(alvoPlaneta == false){
-					transform.Translate (velocidade * Time.deltaTime, 0, 0);
+					transform.Translate (velocidade * delayExec, 0, 0);
 				}
 				else{
 					if(distPlaneta > 2){
 						velocidade = 0.2f;
-						transform.Translate (velocidade * Time.deltaTime, 0, 0);
+						transform.Translate (velocidade * delayExec, 0, 0);
 					}
 					else{
 						// Within 2 units of the planet the unit stops and only fires while the
@@ -172,10 +172,10 @@ public class Inimigo15IA : MonoBehaviour {
 
 	public void Tempo()
 	{
-		delay = delay  + Time.deltaTime*1;
-		delayGiro = delayGiro  + Time.deltaTime*1;
-		tempoAtivar = tempoAtivar + Time.deltaTime * 1;
-		tempoConfuso = tempoConfuso + Time.deltaTime * 1;
+		delay = delay  + delayExec*1;
+		delayGiro = delayGiro  + delayExec*1;
+		tempoAtivar = tempoAtivar + delayExec * 1;
+		tempoConfuso = tempoConfuso + delayExec * 1;
 
 		// Confusion lasts 3 seconds and comes back every 9 seconds, because tempoConfuso keeps
 		// counting and is reset only at 9.
@@ -191,7 +191,7 @@ public class Inimigo15IA : MonoBehaviour {
 				}
 
 		if(silenciado == true){
-			tempoSilenciado = tempoSilenciado + Time.deltaTime*1;
+			tempoSilenciado = tempoSilenciado + delayExec*1;
 			if(tempoSilenciado >= 3){
 				silenciado = false;
 				tempoSilenciado = 0;
@@ -201,7 +201,7 @@ public class Inimigo15IA : MonoBehaviour {
 		// While inactive the unit spins at 500 degrees per second and wakes on seeing a ship or
 		// planet, or after 2 seconds with nothing in the ray.
 		if(ativo == false){
-			transform.Rotate (0,0, 500 * Time.deltaTime);
+			transform.Rotate (0,0, 500 * delayExec);
 			hit = Physics2D.Raycast(cano.position, cano.right , 100);
 			if (hit.collider != null) {
 				if(hit.collider.gameObject.tag == "Aeronave") ativo = true;
@@ -274,7 +274,7 @@ public class Inimigo15IA : MonoBehaviour {
 						veloRot = 200;
 						PlanetaAlvo ();
 						if(velocidade > 0.2f){
-							velocidade = velocidade - 0.1f*Time.deltaTime;
+							velocidade = velocidade - 0.1f*delayExec;
 						}
 					}
 										else Desviar();
@@ -303,7 +303,7 @@ public class Inimigo15IA : MonoBehaviour {
 						veloRot = 200;
 						PlanetaAlvo ();
 						if(velocidade > 0.2f){
-							velocidade = velocidade - 0.1f*Time.deltaTime;
+							velocidade = velocidade - 0.1f*delayExec;
 						}
 					}
 										else Desviar();
@@ -325,28 +325,28 @@ public class Inimigo15IA : MonoBehaviour {
 				// For the first 5 seconds of delayGiro it turns toward the ship's side, and after
 				// that it circles one way at half speed.
 				if(delayGiro < 5){
-					if(naveObj.transform.position.x > transform.position.x) transform.Rotate (0,0, veloRot*Time.deltaTime);
-					else transform.Rotate (0,0, -veloRot*Time.deltaTime);
+					if(naveObj.transform.position.x > transform.position.x) transform.Rotate (0,0, veloRot*delayExec);
+					else transform.Rotate (0,0, -veloRot*delayExec);
 				}
-				else transform.Rotate (0,0, veloRot/2*Time.deltaTime);
+				else transform.Rotate (0,0, veloRot/2*delayExec);
 			}
 			else{
 				if(delayGiro < 5){
-					if(naveObj.transform.position.x > transform.position.x) transform.Rotate (0,0, -veloRot*Time.deltaTime);
-					else transform.Rotate (0,0, veloRot*Time.deltaTime);
+					if(naveObj.transform.position.x > transform.position.x) transform.Rotate (0,0, -veloRot*delayExec);
+					else transform.Rotate (0,0, veloRot*delayExec);
 				}
-				else transform.Rotate (0,0, veloRot/2*Time.deltaTime);
+				else transform.Rotate (0,0, veloRot/2*delayExec);
 			}
 		} else{
-			transform.Rotate (0,0, veloRot*Time.deltaTime);
+			transform.Rotate (0,0, veloRot*delayExec);
 		}					
 		
 		if(velocidade < 0.5f){
-			velocidade = velocidade + 0.1f*Time.deltaTime;
+			velocidade = velocidade + 0.1f*delayExec;
 		}
 		if(alvo != null && veloRot < 1000){
 			// Turn rate builds up while waiting to fire and falls back to 25 once a shot is ready.
-			if(delay < 2) veloRot = veloRot + 250 * Time.deltaTime;
+			if(delay < 2) veloRot = veloRot + 250 * delayExec;
 			else veloRot = 25;
 		}
 		if(alvo == null){
