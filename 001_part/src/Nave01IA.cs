@@ -84,7 +84,7 @@ public class Nave01IA : MonoBehaviour {
 
 			if (ativo == true) {
 				
-				transform.Translate (velocidade * Time.deltaTime, 0, 0);
+				transform.Translate (velocidade * delayExec, 0, 0);
 				
 				cano = canoObj.transform;
 				
@@ -122,13 +122,13 @@ public class Nave01IA : MonoBehaviour {
 
 	public void Tempo()
 	{
-		delay = delay  + Time.deltaTime*1;
+		delay = delay  + delayExec*1;
 
-		tempoAtivar = tempoAtivar + Time.deltaTime * 1;
-		morrer = morrer + Time.deltaTime * 1;
+		tempoAtivar = tempoAtivar + delayExec * 1;
+		morrer = morrer + delayExec * 1;
 
 		if(silenciado == true){
-			tempoSilence = tempoSilence + Time.deltaTime*1;
+			tempoSilence = tempoSilence + delayExec*1;
 			if(tempoSilence >= 3){
 				silenciado = false;
 				tempoSilence = 0;
@@ -139,7 +139,7 @@ public class Nave01IA : MonoBehaviour {
 		// reaches 0, then it is removed without an effect.
 		if (sendoSugado == true) {
 			if(transform.localScale.x > 0){
-				transform.localScale = transform.localScale - new Vector3(1 * Time.deltaTime, 1 * Time.deltaTime, 1 * Time.deltaTime);
+				transform.localScale = transform.localScale - new Vector3(1 * delayExec, 1 * delayExec, 1 * delayExec);
 			} else {
 				Destroy (barraVida);
 				Destroy(gameObject);
@@ -154,7 +154,7 @@ public class Nave01IA : MonoBehaviour {
 
 
 		if(ativo == false){
-			transform.Rotate (0, 0, 500 * Time.deltaTime);
+			transform.Rotate (0, 0, 500 * delayExec);
 			hit = Physics2D.Raycast(cano.position, cano.right , 100);
 			if (hit.collider != null) {
 				// It wakes on seeing an Inimigo or Boss, or after 2 seconds with nothing in the
@@ -226,7 +226,7 @@ public class Nave01IA : MonoBehaviour {
 				// When a target is in sight, speed eases back toward 1, and in Desviar it grows
 				// toward 1.5.
 				if(velocidade > 1){
-					velocidade = velocidade - 0.1f*Time.deltaTime;
+					velocidade = velocidade - 0.1f*delayExec;
 				}
 			}
 			else Desviar();
@@ -239,13 +239,13 @@ public class Nave01IA : MonoBehaviour {
 	
 	public void Desviar()
 	{	
-		transform.Rotate (0,0, veloRot*Time.deltaTime);
+		transform.Rotate (0,0, veloRot*delayExec);
 		
 		if(velocidade < 1.5f){
-			velocidade = velocidade + 0.2f*Time.deltaTime;
+			velocidade = velocidade + 0.2f*delayExec;
 		}
 		if(alvo != null && veloRot < 500){
-			veloRot = veloRot + 250f * Time.deltaTime;
+			veloRot = veloRot + 250f * delayExec;
 		}
 		if(alvo == null){
 			alvo = GameObject.FindWithTag("Inimigo");
