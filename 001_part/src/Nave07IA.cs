@@ -108,11 +108,11 @@ public class Nave07IA : MonoBehaviour {
 
 	// Método de Tempo
 	public void Tempo() {
-		delay += 1 * Time.deltaTime;
-		tempoAtivar += 1 * Time.deltaTime;
+		delay += delayExec;
+		tempoAtivar += delayExec;
 		// Efeito do sistema Silenciador
 		if (silenciado) {
-			tempoSilence += 1 * Time.deltaTime;
+			tempoSilence += delayExec;
 			// Silence lasts 3 s, the same length as this ship's firing cooldown.
 			if (tempoSilence >= 3) {
 				silenciado = false;
@@ -124,7 +124,7 @@ public class Nave07IA : MonoBehaviour {
 			if (transform.localScale.x > 0) {
 				// Shrinks by 1 unit/s on every axis, so scale 1 vanishes in about 1 s. The flag is
 				// never cleared.
-				transform.localScale -= new Vector3 (1 * Time.deltaTime, 1 * Time.deltaTime, 1 * Time.deltaTime);
+				transform.localScale -= new Vector3 (delayExec, delayExec, delayExec);
 			} else {
 				Destroy (barraVida);
 				Destroy (gameObject);
@@ -133,7 +133,7 @@ public class Nave07IA : MonoBehaviour {
 		// Controle de tipo "mira" desenvolvido para não deixar a nave disparar até encontrar a nave do jogador ou a sua velocidade de rotação resetar 
 		if (!ativo) {
 			// Search spin is 500 deg/s, faster than the 200 deg/s of Desviar.
-			transform.Rotate (0, 0, 500 * Time.deltaTime);
+			transform.Rotate (0, 0, 500 * delayExec);
 			hit = Physics2D.Raycast (cano.position, cano.right, 100);
 			// Verifica se teve hit no RayCast
 			if (hit.collider != null) {
@@ -226,7 +226,7 @@ public class Nave07IA : MonoBehaviour {
 	// Método de Para o Raio Visão funcionar é necessário que a nave esteja se rotacionando   
 	public void Desviar() {
 		// Rotacionando no Z
-		transform.Rotate (0, 0, veloRot * Time.deltaTime);
+		transform.Rotate (0, 0, veloRot * delayExec);
 		// Procura pela Nave do Jogador, caso não ache ela não vai querer parar a rotação
 		if (!alvo) {
 			// A destroyed target compares as null in Unity, so the search repeats after it dies.
