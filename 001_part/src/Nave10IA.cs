@@ -60,7 +60,7 @@ public class Nave10IA : MonoBehaviour
             {
                 // Forward movement runs only once active, along the ship's local x axis, which is
                 // the same way the barrel ray points.
-                transform.Translate(velocidade * Time.deltaTime, 0, 0);
+                transform.Translate(velocidade * delayExec, 0, 0);
                 cano = canoObj.transform;
                 RaioVisao();
                 if (vida <= 0)
@@ -103,15 +103,15 @@ public class Nave10IA : MonoBehaviour
 
     public void Tempo()
     {
-        delay += 1 * Time.deltaTime;
-        tempoAtivar += 1 * Time.deltaTime;
+        delay += 1 * delayExec;
+        tempoAtivar += 1 * delayExec;
         // Lifetime limit: after 10 s from spawn the ship self-destructs with part2 whether it has
         // hit anything or not.
-        morrer += 1 * Time.deltaTime;
+        morrer += 1 * delayExec;
 
         if (silenciado)
         {
-            tempoSilence += 1 * Time.deltaTime;
+            tempoSilence += 1 * delayExec;
             if (tempoSilence >= 3)
             {
                 silenciado = false;
@@ -121,7 +121,7 @@ public class Nave10IA : MonoBehaviour
         if (sendoSugado)
         {
             if (transform.localScale.x > 0)
-                transform.localScale -= new Vector3(1 * Time.deltaTime, 1 * Time.deltaTime, 1 * Time.deltaTime);
+                transform.localScale -= new Vector3(1 * delayExec, 1 * delayExec, 1 * delayExec);
             else
             {
                 Destroy(barraVida);
@@ -136,7 +136,7 @@ public class Nave10IA : MonoBehaviour
         }
         if (!ativo)
         {
-            transform.Rotate(0, 0, 500 * Time.deltaTime);
+            transform.Rotate(0, 0, 500 * delayExec);
 
             // cano must be preset, because it is only assigned from canoObj once the ship is
             // active.
@@ -218,7 +218,7 @@ public class Nave10IA : MonoBehaviour
                 // This only applies above 1, which only Desviar can reach. Speed drifts down at
                 // 0.1/s toward 1.
                 if (velocidade > 1)
-                    velocidade -= 0.1f * Time.deltaTime;
+                    velocidade -= 0.1f * delayExec;
             }
             else
                 Desviar();
@@ -228,14 +228,14 @@ public class Nave10IA : MonoBehaviour
     }
     public void Desviar()
     {
-        transform.Rotate(0, 0, veloRot * Time.deltaTime);
+        transform.Rotate(0, 0, veloRot * delayExec);
         // While searching, speed climbs 0.2/s, topping out just past 1.5.
         if (velocidade < 1.5f)
-            velocidade += 0.2f * Time.deltaTime;
+            velocidade += 0.2f * delayExec;
         // Turn rate grows 250 deg/s each second up to about 500, but only while a target exists.
         // With alvo null it stays at its current rate.
         if (alvo && veloRot < 500)
-            veloRot += 50 * 5 * Time.deltaTime;
+            veloRot += 50 * 5 * delayExec;
         if (!alvo)
             alvo = GameObject.FindWithTag("Inimigo");
     }
