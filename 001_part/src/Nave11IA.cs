@@ -87,9 +87,8 @@ public class Nave11IA : MonoBehaviour {
 	 // Update is called once per frame
 	public virtual void Update () {
 		delayExec += 1*Time.deltaTime;
-		// delayExec accumulates deltaTime but the other timers add only the current frame's
-		// deltaTime, so skipped frames are lost. Timers run slower than real time when frames are
-		// shorter than 0.01 s.
+		// delayExec accumulates deltaTime and the timers, shrink and turns below use the
+		// accumulated delayExec, so skipped frames are kept and they follow real time.
 		if(delayExec >= 0.01f){ //O if está aqui para evitar que o Update execute tantas vezes, ajudando na otimização do código
 				Tempo ();
 				BarraDeVida ();
@@ -177,16 +176,16 @@ public class Nave11IA : MonoBehaviour {
 		// Normal and special timers are exclusive: while preparing only delayEspecial advances, so
 		// normal fire is frozen during a charge.
 		if (preparando == false || (preparando == false)) {
-			cooldown = cooldown+(1*Time.deltaTime);
-			delay = delay+(1*Time.deltaTime);
+			cooldown = cooldown+(1*delayExec);
+			delay = delay+(1*delayExec);
 		} else {
-			delayEspecial = delayEspecial+(1*Time.deltaTime);
+			delayEspecial = delayEspecial+(1*delayExec);
 		}
-		tempoAtivar = tempoAtivar+(1*Time.deltaTime);
+		tempoAtivar = tempoAtivar+(1*delayExec);
 
 		//tempo para ter a silence
 		if(silenciado == true){
-			tempoSilence = tempoSilence+(1*Time.deltaTime);
+			tempoSilence = tempoSilence+(1*delayExec);
 			// A silence lasts 3 s of accumulated Tempo time, after which the next Tiro3 hit can
 			// silence again.
 			if(tempoSilence >= 3){
@@ -199,7 +198,7 @@ public class Nave11IA : MonoBehaviour {
 			if(transform.localScale.x > 0){
 				// Shrinks 1 unit per second on every axis. From scale 1 that is about one second
 				// before the ship and its bar are destroyed, with no death particle.
-				transform.localScale = transform.localScale - new Vector3(1*Time.deltaTime, 1*Time.deltaTime, 1*Time.deltaTime);
+				transform.localScale = transform.localScale - new Vector3(1*delayExec, 1*delayExec, 1*delayExec);
 			} else {
 				Destroy(barraVida);
 				Destroy(gameObject);
@@ -208,7 +207,7 @@ public class Nave11IA : MonoBehaviour {
 
 
 		if(ativo == false){
-			transform.Rotate(0,0,500*Time.deltaTime); //rotaciona enquanto estar desativada, o que é legal, pois sempre que ela for ativada ela irá olhar para frente. Assim posso considerer isso como se fô a rotaçãpo resetada
+			transform.Rotate(0,0,500*delayExec); //rotaciona enquanto estar desativada, o que é legal, pois sempre que ela for ativada ela irá olhar para frente. Assim posso considerer isso como se fô a rotaçãpo resetada
 		//detecta para ativar a nave, tempoAtiva é o tempo maximo que ela vai ficar desativada esperando inimigos chegarem perto para ela saber para onde atirar
 		//aqui ela soh vahi procurar se tem algum inimigo perto, depois de realizar isso ela apenas começa a treta
 		hit = Physics2D.Raycast(cano.position, cano.right, 100);
@@ -304,7 +303,7 @@ public class Nave11IA : MonoBehaviour {
 
 	//Caso não detecte o inimigo ele apenas fica rotacionando sobre o proprio eixo
 	public virtual void Desviar(){
-		transform.Rotate (0, 0, veloRot * Time.deltaTime);
+		transform.Rotate (0, 0, veloRot * delayExec);
 		//confere se o alvo esta morto e caso nao tenha como ele fica procurando outro inimigo vivo
 		//isso evita ficar apenas procurando na nave que detectou, mesmo quando nao tenha mais inimigos na cena
 		if(!alvo){
