@@ -85,8 +85,7 @@ public class Nave12IA : MonoBehaviour {
 	 // Update is called once per frame
 	public virtual void Update () {
 		delayExec += 1*Time.deltaTime;
-		// Timers add only the frame that passes this gate, so frames under 0.01 s make all timers
-		// run slower than real time.
+		// Timers add all the time accumulated in delayExec since the last pass of this gate.
 		if(delayExec >= 0.01f){ //O if está aqui para evitar que o Update execute tantas vezes, ajudando na otimização do código
 				Tempo ();
 				BarraDeVida ();
@@ -170,16 +169,16 @@ public class Nave12IA : MonoBehaviour {
 	public virtual void Tempo(){
 		// Both sides of the condition are identical, so this is simply "not preparing".
 		if (preparando == false || (preparando == false)) {
-			cooldown = cooldown+(1*Time.deltaTime);
-			delay = delay+(1*Time.deltaTime);
+			cooldown = cooldown+(1*delayExec);
+			delay = delay+(1*delayExec);
 		} else {
-			delayEspecial = delayEspecial+(1*Time.deltaTime);
+			delayEspecial = delayEspecial+(1*delayExec);
 		}
-		tempoAtivar = tempoAtivar+(1*Time.deltaTime);
+		tempoAtivar = tempoAtivar+(1*delayExec);
 
 		//tempo para ter a silence
 		if(silenciado == true){
-			tempoSilence = tempoSilence+(1*Time.deltaTime);
+			tempoSilence = tempoSilence+(1*delayExec);
 			if(tempoSilence >= 3){
 				silenciado = false;
 				tempoSilence = 0;
@@ -190,7 +189,7 @@ public class Nave12IA : MonoBehaviour {
 			// Shrinks 1 unit per second per axis, then destroys ship and bar with no death
 			// particle.
 			if(transform.localScale.x > 0){
-				transform.localScale = transform.localScale - new Vector3(1*Time.deltaTime, 1*Time.deltaTime, 1*Time.deltaTime);
+				transform.localScale = transform.localScale - new Vector3(1*delayExec, 1*delayExec, 1*delayExec);
 			} else {
 				Destroy(barraVida);
 				Destroy(gameObject);
@@ -199,7 +198,7 @@ public class Nave12IA : MonoBehaviour {
 
 
 		if(ativo == false){
-			transform.Rotate(0,0,500*Time.deltaTime); //rotaciona enquanto estar desativada, o que é legal, pois sempre que ela for ativada ela irá olhar para frente. Assim posso considerer isso como se fô a rotaçãpo resetada
+			transform.Rotate(0,0,500*delayExec); //rotaciona enquanto estar desativada, o que é legal, pois sempre que ela for ativada ela irá olhar para frente. Assim posso considerer isso como se fô a rotaçãpo resetada
 		//detecta para ativar a nave, tempoAtiva é o tempo maximo que ela vai ficar desativada esperando inimigos chegarem perto para ela saber para onde atirar
 		//aqui ela soh vahi procurar se tem algum inimigo perto, depois de realizar isso ela apenas começa a treta
 		hit = Physics2D.Raycast(cano.position, cano.right, 100);
@@ -292,7 +291,7 @@ public class Nave12IA : MonoBehaviour {
 
 	//Caso não detecte o inimigo ele apenas fica rotacionando sobre o proprio eixo
 	public virtual void Desviar(){
-		transform.Rotate (0, 0, veloRot * Time.deltaTime);
+		transform.Rotate (0, 0, veloRot * delayExec);
 		//confere se o alvo esta morto e caso nao tenha como ele fica procurando outro inimigo vivo
 		//isso evita ficar apenas procurando na nave que detectou, mesmo quando nao tenha mais inimigos na cena
 		if(!alvo){
