@@ -69,8 +69,7 @@ public class Nave13IA : MonoBehaviour {
 	 // Update is called once per frame
 	public virtual void Update () {
 		delayExec += 1*Time.deltaTime;
-		// Timers only add the frame passing this gate; short frames are dropped, slowing every
-		// timer.
+		// Timers add the time accumulated since the last pass through this gate.
 		if(delayExec >= 0.01f){ //O if está aqui para evitar que o Update execute tantas vezes, ajudando na otimização do código
 				Tempo ();
 				BarraDeVida ();
@@ -103,12 +102,12 @@ public class Nave13IA : MonoBehaviour {
 	public virtual void Tempo(){
 		// delay grows even while inactive, so the first shot after activation can fire
 		// immediately.
-		delay = delay+(1*Time.deltaTime);
-		tempoAtivar = tempoAtivar+(1*Time.deltaTime);
+		delay = delay+(1*delayExec);
+		tempoAtivar = tempoAtivar+(1*delayExec);
 
 		//tempo para ter a silence
 		if(silenciado == true){
-			tempoSilence = tempoSilence+(1*Time.deltaTime);
+			tempoSilence = tempoSilence+(1*delayExec);
 			if(tempoSilence >= 3){
 				silenciado = false;
 				tempoSilence = 0;
@@ -119,7 +118,7 @@ public class Nave13IA : MonoBehaviour {
 			// At 1 unit per second a scale-1 ship disappears after about a second, skipping the
 			// death particle.
 			if(transform.localScale.x > 0){
-				transform.localScale = transform.localScale - new Vector3(1*Time.deltaTime, 1*Time.deltaTime, 1*Time.deltaTime);
+				transform.localScale = transform.localScale - new Vector3(1*delayExec, 1*delayExec, 1*delayExec);
 			} else {
 				Destroy(barraVida);
 				Destroy(gameObject);
@@ -128,7 +127,7 @@ public class Nave13IA : MonoBehaviour {
 
 
 		if(ativo == false){
-			transform.Rotate(0,0,500*Time.deltaTime); //rotaciona enquanto estar desativada, o que é legal, pois sempre que ela for ativada ela irá olhar para frente. Assim posso considerer isso como se fô a rotaçãpo resetada
+			transform.Rotate(0,0,500*delayExec); //rotaciona enquanto estar desativada, o que é legal, pois sempre que ela for ativada ela irá olhar para frente. Assim posso considerer isso como se fô a rotaçãpo resetada
 		//detecta para ativar a nave, tempoAtiva é o tempo maximo que ela vai ficar desativada esperando inimigos chegarem perto para ela saber para onde atirar
 		//aqui ela soh vahi procurar se tem algum inimigo perto, depois de realizar isso ela apenas começa a treta
 		hit = Physics2D.Raycast(cano.position, cano.right, 100);
@@ -220,7 +219,7 @@ public class Nave13IA : MonoBehaviour {
 
 	//Caso não detecte o inimigo ele apenas fica rotacionando sobre o proprio eixo
 	public virtual void Desviar(){
-		transform.Rotate (0, 0, veloRot * Time.deltaTime);
+		transform.Rotate (0, 0, veloRot * delayExec);
 		//confere se o alvo esta morto e caso nao tenha como ele fica procurando outro inimigo vivo
 		//isso evita ficar apenas procurando na nave que detectou, mesmo quando nao tenha mais inimigos na cena
 		if(!alvo){
