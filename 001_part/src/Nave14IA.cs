@@ -131,9 +131,11 @@ public class Nave14IA : MonoBehaviour
 		if(delay >= 0.2f && delayEspecial >= 10){
 			if(!silenciado){
 				if(delayEspecial < 15){
-					ultimoInativo.transform.position = cano1.transform.position;
-					ultimoInativo.transform.rotation = cano1.transform.rotation;
-					ultimoInativo.SetActive(true);
+					if(ultimoInativo != null && ultimoInativo.activeSelf == false){
+						ultimoInativo.transform.position = cano1.transform.position;
+						ultimoInativo.transform.rotation = cano1.transform.rotation;
+						ultimoInativo.SetActive(true);
+					}
 					for(int x = 0; x < listaTiros.Length; x++){
 						if(listaTiros[x].activeSelf == false){
 							ultimoInativo = listaTiros[x];
@@ -142,9 +144,11 @@ public class Nave14IA : MonoBehaviour
 							}
 						}
 					}
-					ultimoInativo.transform.position = cano2.transform.position;
-					ultimoInativo.transform.rotation = cano2.transform.rotation;
-					ultimoInativo.SetActive(true);
+					if(ultimoInativo != null && ultimoInativo.activeSelf == false){
+						ultimoInativo.transform.position = cano2.transform.position;
+						ultimoInativo.transform.rotation = cano2.transform.rotation;
+						ultimoInativo.SetActive(true);
+					}
 					for(int y = 0; y < listaTiros.Length; y++){
 						if(listaTiros[y].activeSelf == false){
 							ultimoInativo = listaTiros[y];
@@ -153,9 +157,11 @@ public class Nave14IA : MonoBehaviour
 							}
 						}
 					}
-					ultimoInativo.transform.position = cano3.transform.position;
-					ultimoInativo.transform.rotation = cano3.transform.rotation;
-					ultimoInativo.SetActive(true);
+					if(ultimoInativo != null && ultimoInativo.activeSelf == false){
+						ultimoInativo.transform.position = cano3.transform.position;
+						ultimoInativo.transform.rotation = cano3.transform.rotation;
+						ultimoInativo.SetActive(true);
+					}
 				}
 			}
 		    delay = 0;
@@ -169,11 +175,11 @@ public class Nave14IA : MonoBehaviour
 	//TEMPORIZADOR
 	public void Tempo()
 	{
-		delay += 1 * Time.deltaTime;
-		delayEspecial += 1 * Time.deltaTime;
-		tempoAtivar += 1 * Time.deltaTime;
+		delay += 1 * delayExec;
+		delayEspecial += 1 * delayExec;
+		tempoAtivar += 1 * delayExec;
 		if(silenciado){
-			tempoSilence += 1 * Time.deltaTime;
+			tempoSilence += 1 * delayExec;
 			// Silence lasts 3 s from the hit that caused it.
 			if(tempoSilence >= 3){
 				silenciado = false;
@@ -184,7 +190,7 @@ public class Nave14IA : MonoBehaviour
 			// Shrinks by 1 unit per second on every axis; at scale 1 the ship is gone in about one
 			// second.
 			if(transform.localScale.x > 0){
-				transform.localScale = transform.localScale - new Vector3(1 * Time.deltaTime,1 * Time.deltaTime,1 * Time.deltaTime);
+				transform.localScale = transform.localScale - new Vector3(1 * delayExec,1 * delayExec,1 * delayExec);
 			} else {
 				Destroy(barraVida);
 				Destroy(gameObject);
@@ -193,7 +199,7 @@ public class Nave14IA : MonoBehaviour
 		// While inactive it spins at 500°/s looking for a target; a ray that hits nothing for 2 s
 		// activates it anyway.
 		if(ativo == false){
-			transform.Rotate(0, 0, 500 * Time.deltaTime);
+			transform.Rotate(0, 0, 500 * delayExec);
 			hit = Physics2D.Raycast(cano2.position, cano2.right, 100);
 			if(hit.collider != null){
 				if(hit.collider.gameObject.tag == "Inimigo" || hit.collider.gameObject.tag == "Boss"){
@@ -279,7 +285,7 @@ public class Nave14IA : MonoBehaviour
 	
 	//DESVIAR
 	public void Desviar(){
-		transform.Rotate(0, 0, veloRot * Time.deltaTime);
+		transform.Rotate(0, 0, veloRot * delayExec);
 		if(!alvo){
 			alvo = GameObject.FindWithTag("Inimigo");
 		}
