@@ -16,15 +16,18 @@ public class Tiro03 : UnityEngine.MonoBehaviour
 	public virtual void Start () {
 	
 	}
+	public virtual void OnEnable () {
+		delay = 0;
+	}
 	public virtual void Update () {
     Tempo();
 
-        // The move runs only once delayExec reaches 0.01 s, but still uses this frame's deltaTime,
-        // so frames in between add no distance.
+        // The move runs only once delayExec reaches 0.01 s, and covers all the time accumulated
+        // since the last move.
         delayExec += 1 * UnityEngine.Time.deltaTime;
         if (delayExec >= 0.01f)
         {
-            transform.Translate(10 * UnityEngine.Time.deltaTime, 0, 0);
+            transform.Translate(10 * delayExec, 0, 0);
             delayExec = 0;
         }
     }
