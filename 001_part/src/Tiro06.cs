@@ -16,6 +16,9 @@ public class Tiro06 : UnityEngine.MonoBehaviour
 	public virtual void Start () {
 	
 	}
+	public virtual void OnEnable () {
+		delay = 0;
+	}
 	public virtual void Update () {
     Tempo();
 
@@ -24,7 +27,7 @@ public class Tiro06 : UnityEngine.MonoBehaviour
         delayExec += 1 * UnityEngine.Time.deltaTime;
         if (delayExec >= 0.01f)
         {
-            transform.Translate(10 * UnityEngine.Time.deltaTime, 0, 0);
+            transform.Translate(10 * delayExec, 0, 0);
             delayExec = 0;
         }
     }
@@ -33,8 +36,7 @@ public class Tiro06 : UnityEngine.MonoBehaviour
         vida += 1 * UnityEngine.Time.deltaTime;
         delay += 1 * UnityEngine.Time.deltaTime;
 
-        // delay is never reset here, so a reused shot keeps its grace period used up from earlier
-        // flights.
+        // delay is reset in OnEnable, so a reused shot gets its grace period again.
         if (vida >= 1.5f) //tempou vida
         {
             vida = 0;
