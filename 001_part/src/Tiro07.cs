@@ -16,14 +16,17 @@ public class Tiro07 : UnityEngine.MonoBehaviour
 	public virtual void Start () {
 	
 	}
+	public virtual void OnEnable () {
+		delay = 0;
+	}
 	public virtual void Update () {
     Tempo();
 
         delayExec += 1 * UnityEngine.Time.deltaTime;
         if (delayExec >= 0.01f)
         {
-            // Distance per step is 7 × deltaTime, so over 1.5 s it covers about 10.5 units.
-            transform.Translate(7 * UnityEngine.Time.deltaTime, 0, 0);
+            // Distance per step is 7 × accumulated time, so over 1.5 s it covers about 10.5 units.
+            transform.Translate(7 * delayExec, 0, 0);
             delayExec = 0;
         }
     }
