@@ -16,13 +16,16 @@ public class Tiro08 : UnityEngine.MonoBehaviour
 	public virtual void Start () {
 	
 	}
+	public virtual void OnEnable () {
+		delay = 0;
+	}
 	public virtual void Update () {
     Tempo();
 
         delayExec += 1 * UnityEngine.Time.deltaTime;
         if (delayExec >= 0.01f)
         {
-            transform.Translate(7 * UnityEngine.Time.deltaTime, 0, 0);
+            transform.Translate(7 * delayExec, 0, 0);
             delayExec = 0;
         }
     }
