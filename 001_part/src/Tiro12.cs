@@ -23,7 +23,7 @@ public class Tiro12 : UnityEngine.MonoBehaviour
         if (delayExec >= 0.01f)
         {
             // About 7 units per second, giving roughly 17.5 units of range before expiry.
-            transform.Translate(7 * UnityEngine.Time.deltaTime, 0, 0);
+            transform.Translate(7 * delayExec, 0, 0);
             delayExec = 0;
         }
     }
@@ -36,6 +36,7 @@ public class Tiro12 : UnityEngine.MonoBehaviour
         if (vida >= 2.5f) //tempou vida
         {
             vida = 0;
+            delay = 0;
             gameObject.SetActive(false);
         }
     }
@@ -51,6 +52,7 @@ public class Tiro12 : UnityEngine.MonoBehaviour
         {
             UnityEngine.Object.Instantiate(part, coll.transform.position, transform.rotation);
             vida = 0;
+            delay = 0;
             gameObject.SetActive(false);
         }
         if (coll.gameObject.tag == "Barreira2" && delay >= 0.02f)
