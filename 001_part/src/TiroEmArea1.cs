@@ -17,12 +17,12 @@ public class TiroEmArea1 : MonoBehaviour
     void Update()
     {
         Tempo();
-        // The move fires only once at least 0.01 s has built up, but the step still uses the
-        // current frame's deltaTime, so time spent below the threshold adds no distance.
+        // The move fires only once at least 0.01 s has built up, and the step uses all of the
+        // time built up, so time spent below the threshold still adds distance.
         delayExec += 1 * Time.deltaTime;
         if (delayExec >= 0.01f)
         {
-            transform.Translate(10 * Time.deltaTime, 0, 0);
+            transform.Translate(10 * delayExec, 0, 0);
             delayExec = 0;
         }
     }
@@ -35,6 +35,7 @@ public class TiroEmArea1 : MonoBehaviour
         if (vida >= 1.5f)
         {
             vida = 0;
+            delay = 0;
             this.gameObject.SetActive(false);
         }
     }
@@ -47,6 +48,7 @@ public class TiroEmArea1 : MonoBehaviour
             Instantiate(part, transform.position, transform.rotation);
             Instantiate(dano, transform.position, transform.rotation);
             vida = 0;
+            delay = 0;
             this.gameObject.SetActive(false);
         }
         // Clones named "Inimigo7Mini(Clone)" are passed through; the check matches Unity's default
@@ -56,6 +58,7 @@ public class TiroEmArea1 : MonoBehaviour
             Instantiate(part, transform.position, transform.rotation);
             Instantiate(dano, transform.position, transform.rotation);
             vida = 0;
+            delay = 0;
             this.gameObject.SetActive(false);
         }
         if (coll.gameObject.tag == "Boss" && delay >= 0.02f)
@@ -63,6 +66,7 @@ public class TiroEmArea1 : MonoBehaviour
             Instantiate(part, transform.position, transform.rotation);
             Instantiate(dano, transform.position, transform.rotation);
             vida = 0;
+            delay = 0;
             this.gameObject.SetActive(false);
         }
         if (coll.gameObject.tag == "Planeta" && delay >= 0.02f)
@@ -70,6 +74,7 @@ public class TiroEmArea1 : MonoBehaviour
             Instantiate(part, transform.position, transform.rotation);
             Instantiate(dano, transform.position, transform.rotation);
             vida = 0;
+            delay = 0;
             this.gameObject.SetActive(false);
         }
         if (coll.gameObject.tag == "BarreiraInimiga" && delay >= 0.02f)
@@ -77,6 +82,7 @@ public class TiroEmArea1 : MonoBehaviour
             Instantiate(part, transform.position, transform.rotation);
             Instantiate(dano, transform.position, transform.rotation);
             vida = 0;
+            delay = 0;
             this.gameObject.SetActive(false);
         }
         // Touching this barrier restarts the grace window, so the shot cannot hit anything for
