@@ -18,11 +18,11 @@ public class TiroEmArea2 : MonoBehaviour
     {
         Tempo();
         delayExec += 1 * Time.deltaTime;
-        // Movement happens only on frames where 0.01 s has accumulated, using the current
-        // deltaTime.
+        // Movement happens only on frames where 0.01 s has accumulated, using the accumulated
+        // time.
         if (delayExec >= 0.01f)
         {
-            transform.Translate(10 * Time.deltaTime, 0, 0);
+            transform.Translate(10 * delayExec, 0, 0);
             delayExec = 0;
         }
     }
@@ -35,6 +35,7 @@ public class TiroEmArea2 : MonoBehaviour
         if (vida >= 1.5f)
         {
             vida = 0;
+            delay = 0;
             this.gameObject.SetActive(false);
         }
     }
@@ -46,6 +47,7 @@ public class TiroEmArea2 : MonoBehaviour
             Instantiate(part, transform.position, transform.rotation);
             Instantiate(dano, transform.position, transform.rotation);
             vida = 0;
+            delay = 0;
             this.gameObject.SetActive(false);
         }
         // The clone named "Inimigo7Mini(Clone)" never stops this shot.
@@ -54,6 +56,7 @@ public class TiroEmArea2 : MonoBehaviour
             Instantiate(part, transform.position, transform.rotation);
             Instantiate(dano, transform.position, transform.rotation);
             vida = 0;
+            delay = 0;
             this.gameObject.SetActive(false);
         }
         if (coll.gameObject.tag == "Planeta" && delay >= 0.02f)
@@ -61,6 +64,7 @@ public class TiroEmArea2 : MonoBehaviour
             Instantiate(part, transform.position, transform.rotation);
             Instantiate(dano, transform.position, transform.rotation);
             vida = 0;
+            delay = 0;
             this.gameObject.SetActive(false);
         }
         if (coll.gameObject.tag == "Barreira" && delay >= 0.02f)
@@ -68,6 +72,7 @@ public class TiroEmArea2 : MonoBehaviour
             Instantiate(part, transform.position, transform.rotation);
             Instantiate(dano, transform.position, transform.rotation);
             vida = 0;
+            delay = 0;
             this.gameObject.SetActive(false);
         }
     }
