@@ -14,14 +14,19 @@ public class TiroEmArea3 : MonoBehaviour
 
     }
 
+    void OnEnable()
+    {
+        delay = 0;
+    }
+
     void Update()
     {
         Tempo();
         delayExec += 1 * Time.deltaTime;
-        // Movement is applied only once 0.01 s has accumulated, using that frame's deltaTime.
+        // Movement is applied only once 0.01 s has accumulated, using all the accumulated time.
         if (delayExec >= 0.01f)
         {
-            transform.Translate(10 * Time.deltaTime, 0, 0);
+            transform.Translate(10 * delayExec, 0, 0);
             delayExec = 0;
         }
     }
