@@ -573,10 +573,9 @@ public class Fase21 : MonoBehaviour
 					if (!pause)
 					{
 						GUI.DrawTexture(new Rect(Screen.width-(Screen.width/12), (Screen.height/2)-(Screen.height/2.3f), Screen.width/12, Screen.height/18), botaoPause);
-						// Escape is read in several buttons within the same GUI pass. With the
-						// menu open one press can toggle pause, start the exit, and hide the menu
-						// together.
-						if (GUI.Button(new Rect(Screen.width-(Screen.width/12), (Screen.height/2)-(Screen.height/2.3f), Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+						// Escape is read in several buttons within the same GUI pass. The first
+						// button that reads it takes it for the frame, so one press acts once.
+						if (GUI.Button(new Rect(Screen.width-(Screen.width/12), (Screen.height/2)-(Screen.height/2.3f), Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 						{
 							// timeScale 0 stops the Time.deltaTime-based timers, but OnGUI keeps
 							// running, so the menu stays usable.
@@ -587,20 +586,20 @@ public class Fase21 : MonoBehaviour
 					else
 					{
 						GUI.DrawTexture(new Rect(Screen.width-(Screen.width/12), (Screen.height/2)-(Screen.height/2.3f), Screen.width/12, Screen.height/18), proximaFase);
-						if (GUI.Button(new Rect(Screen.width-(Screen.width/12), (Screen.height/2)-(Screen.height/2.3f), Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+						if (GUI.Button(new Rect(Screen.width-(Screen.width/12), (Screen.height/2)-(Screen.height/2.3f), Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 						{
 							Time.timeScale = 1;
 							pause = false;
 						}
 					}
 					GUI.DrawTexture(new Rect(Screen.width-(Screen.width/12), (Screen.height/2)-(Screen.height/2.7f), Screen.width/12, Screen.height/18), sairDaFase);
-					if (GUI.Button(new Rect(Screen.width-(Screen.width/12), (Screen.height/2)-(Screen.height/2.7f), Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if (GUI.Button(new Rect(Screen.width-(Screen.width/12), (Screen.height/2)-(Screen.height/2.7f), Screen.width/12, Screen.height/18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 					{
 						fades.fadeIn = true;
 						StartCoroutine(BotaoSairFase());
 					}
 					GUI.DrawTexture(new Rect(Screen.width-(Screen.width/12), (Screen.height/2)-(Screen.height/3.27f), Screen.width/12, Screen.height/26), esconderMenu);
-					if (GUI.Button(new Rect(Screen.width-(Screen.width/12), (Screen.height/2)-(Screen.height/3.27f), Screen.width/12, Screen.height/26), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if (GUI.Button(new Rect(Screen.width-(Screen.width/12), (Screen.height/2)-(Screen.height/3.27f), Screen.width/12, Screen.height/26), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 						menuOn = false;
 				}
 				else
@@ -610,7 +609,7 @@ public class Fase21 : MonoBehaviour
 					GUI.DrawTexture(new Rect(Screen.width-(Screen.width/12), 0, Screen.width/12, Screen.height/26), mostrarMenu);
 					GUI.DrawTexture(new Rect(Screen.width-(Screen.width/12), 0, 1, Screen.height/26), bordasBrncVert);
 					GUI.DrawTexture(new Rect(Screen.width-(Screen.width/12), Screen.height/26, Screen.width/12, 1), bordasBrncHor);
-					if (GUI.Button(new Rect(Screen.width-(Screen.width/12), 0, Screen.width/12, Screen.height/26), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+					if (GUI.Button(new Rect(Screen.width-(Screen.width/12), 0, Screen.width/12, Screen.height/26), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 						menuOn = true;
 				}
 			}
@@ -681,7 +680,7 @@ public class Fase21 : MonoBehaviour
 				StartCoroutine(BotaoJogarNovamente());
 			}
 			GUI.DrawTexture(new Rect((Screen.width/2)+(Screen.width/8.7f), (Screen.height/2)+(Screen.height/9), Screen.width/15, Screen.height/25), sairDaFase);
-			if (GUI.Button(new Rect((Screen.width/2)+(Screen.width/10), (Screen.height/2)+(Screen.height/9), Screen.width/10, Screen.height/25), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+			if (GUI.Button(new Rect((Screen.width/2)+(Screen.width/10), (Screen.height/2)+(Screen.height/9), Screen.width/10, Screen.height/25), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 			{
 				fades.fadeIn = true;
 				StartCoroutine(BotaoSairFase());
@@ -781,6 +780,18 @@ public class Fase21 : MonoBehaviour
 		}
 	}
 
+	private int quadroEscape = -1;
+
+	private bool EscapePressionado()
+	{
+		if (Input.GetKeyDown(KeyCode.Escape) && quadroEscape != Time.frameCount)
+		{
+			quadroEscape = Time.frameCount;
+			return true;
+		}
+		return false;
+	}
+
 	// BOTAO SAIR
 	public IEnumerator BotaoSairFase()
 	{
@@ -813,6 +824,7 @@ public class Fase21 : MonoBehaviour
 		}
 		else
 		{
+			Time.timeScale = 1;
 			yield return new WaitForSeconds(fades.tempoFade);
 			Application.LoadLevel("Mundo 1");
 		}
@@ -845,6 +857,7 @@ public class Fase21 : MonoBehaviour
 		}
 		else
 		{
+			Time.timeScale = 1;
 			yield return new WaitForSeconds(fades.tempoFade);
 			Application.LoadLevel("Fase 21");
 		}
@@ -882,7 +895,7 @@ public class Fase21 : MonoBehaviour
 	/// </summary>
 	public void OferecerAnuncio()
 	{
-		if (!perdeu && !viuAnuncio)
+		if (!perdeu && !viuAnuncio && !ganhou)
 		{
 			tempoVerificar += 1 * Time.deltaTime;
 			tempoTolerancia += 1 * Time.deltaTime;
