@@ -114,6 +114,39 @@ public class FasesRamosTests
 	}
 
 	[Fact]
+	public void FromThePausedMenuRetryAndQuitStillLoadTheirLevel()
+	{
+		foreach (int n in Todas)
+			foreach (var (botao, pedida) in new[] { ("jogarNovamente", "Fase " + n), ("sairDaFase", "Mundo 1") })
+			{
+				Comecar(n);
+				Cena.Clicar("mostrarMenu");
+				Motor.Quadro();
+				Cena.Clicar("botaoPause");
+				Cena.Clicar(botao);
+				Assert.True(pedida == Cena.FaseSaida(), $"Fase {n} {botao}");
+			}
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
+	public void EachEscapeDoesOneThingOpensTheMenuPausesResumesAndNeverLeaves()
+	{
+		foreach (int n in Todas)
+		{
+			Fades fades = Cena.FaseCampo<Fades>(Comecar(n), "fades");
+			foreach (var (pausado, botao) in new[] { (false, "botaoPause"), (true, "proximaFase"), (false, "botaoPause") })
+			{
+				Motor.Tecla(KeyCode.Escape);
+				Motor.Quadro();
+				Motor.Quadro();
+				Assert.True(pausado == (Time.timeScale == 0) && Cena.Desenhou(botao) && !fades.fadeIn, $"Fase {n}: paused {Time.timeScale == 0}, {botao} drawn {Cena.Desenhou(botao)}, fading {fades.fadeIn}");
+			}
+		}
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
 	public void WithFewCoinsAndNoShipForTwoSecondsTheAdOfferPausesTheLevel()
 	{
 		foreach (int n in Todas)
