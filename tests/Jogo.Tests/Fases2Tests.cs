@@ -45,4 +45,25 @@ public class Fases2Tests
 	[Fact] public void Fase18AchievementNeedsSpecialShotsOtherThanPower1() => Conquista(18, "TiroEspecial", "Poder1", "Poder2", 13);
 	[Fact] public void Fase22AchievementNeedsSpecialShotsThatAreNoPower() => Conquista(22, "TiroEspecial", "Poder3", "Tiro10_1", 14);
 	[Fact] public void Fase25AchievementNeedsShipsOtherThanNave13() => Conquista(25, "Aeronave", "Nave13", "Nave12", 15);
+
+	/// <summary>Won with two objects put on the field as the waves begin, found in this order: the first (the forbidden
+	/// one, or in Fase 3 the ship the achievement asks for) decides the achievement, whatever the second is.</summary>
+	[Theory]
+	[InlineData(2, "Aeronave", "Nave1", "Nave10", 2, false)]
+	[InlineData(3, "Aeronave", "Nave4", "Nave1", 3, true)]
+	[InlineData(5, "Aeronave", "Nave1", "Nave5", 5, false)]
+	[InlineData(12, "Aeronave", "Nave12", "Nave1", 12, false)]
+	[InlineData(18, "TiroEspecial", "Poder1", "Poder2", 13, false)]
+	[InlineData(22, "TiroEspecial", "Poder3", "Tiro10_1", 14, false)]
+	[InlineData(25, "Aeronave", "Nave13", "Nave12", 15, false)]
+	public void TheFirstObjectFoundDecidesTheAchievementWhenAnotherFollows(int n, string tag, string primeiro, string segundo, int numero, bool liberada)
+	{
+		MonoBehaviour fase = Cena.Fase(n);
+		Cena.FaseIniciar(fase);
+		foreach (string nome in new[] { primeiro, segundo }) UnityEngine.Object.Instantiate(Cena.Prefab(nome, tag));
+		Cena.FaseVencer(fase);
+		Assert.Equal(liberada ? "Liberada" : "", PlayerPrefs.GetString("Conquista" + numero.ToString("00")));
+		Assert.Equal(liberada ? numero : 0, PlayerPrefs.GetInt("Conquistas"));
+		Assert.Empty(Motor.Erros);
+	}
 }

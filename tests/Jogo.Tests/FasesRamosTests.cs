@@ -163,6 +163,21 @@ public class FasesRamosTests
 		Assert.Empty(Motor.Erros);
 	}
 
+	[Fact]
+	public void AfterTheWinFewCoinsAndNoShipOpenNoAdOverTheScore()
+	{
+		foreach (int n in Todas)
+		{
+			MonoBehaviour fase = Comecar(n);
+			Cena.FaseLevas(fase);
+			Cena.FaseCampo<InterfaceScript>(fase, "interfaceScript").dinheiroAtual = 30;
+			Assert.True(Cena.Ate(() => Cena.FaseCampo<bool>(fase, "mostrarPontos"), 4), "Fase " + n);
+			Motor.Rodar(3);
+			Assert.True(Time.timeScale == 1 && !Cena.FaseCampo<bool>(fase, "mensagemAnuncio"), "Fase " + n);
+		}
+		Assert.Empty(Motor.Erros);
+	}
+
 	/// <summary>Wins level N after the given ships (plain "Aeronave" prefabs, or the prefab given) have been on the field.</summary>
 	static void VencerCom(int n, params System.Func<GameObject>[] naves)
 	{
