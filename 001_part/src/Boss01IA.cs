@@ -106,7 +106,7 @@ public class Boss01IA : MonoBehaviour
 		
 		// Moves down in local space, so the facing set at spawn decides the real direction; it
 		// stops within 5 units of the target.
-		if(distPlaneta > 5)transform.Translate(0 ,-0.1f * Time.deltaTime ,0);
+		if(distPlaneta > 5)transform.Translate(0 ,-0.1f * delayExec ,0);
 	}
 	public virtual void BarraDeVida()
 	{

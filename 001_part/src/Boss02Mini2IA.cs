@@ -76,7 +76,7 @@ public class Boss02Mini2IA : MonoBehaviour
 		distPlaneta = Vector2.Distance(posiInim, posiPlanet);
 		
 		// Moves along local +x until within 3 units of the target.
-		if(distPlaneta > 3)transform.Translate(0.1f * Time.deltaTime ,0 ,  0);
+		if(distPlaneta > 3)transform.Translate(0.1f * delayExec ,0 ,  0);
 	}
 	
 	public virtual void BarraDeVida()

@@ -86,7 +86,7 @@ public class Boss04IA : MonoBehaviour
 		distPlaneta = Vector2.Distance(posiInim, posiPlanet);
 		
 		// Moves down in local space until within 5 units of the target.
-		if(distPlaneta > 5)transform.Translate(0 ,-0.1f * Time.deltaTime ,0);
+		if(distPlaneta > 5)transform.Translate(0 ,-0.1f * delayExec ,0);
 	}
 	public virtual void BarraDeVida()
 	{

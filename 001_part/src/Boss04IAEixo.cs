@@ -93,12 +93,12 @@ public class Boss04IAEixo : MonoBehaviour {
 	public virtual void Tempo(){
 		//Verificar a visão para ativação
 
-		delayEspecial += Time.deltaTime * 1 ;
-		tempoAtivar += Time.deltaTime * 1 ;
+		delayEspecial += delayExec * 1 ;
+		tempoAtivar += delayExec * 1 ;
 
 		if (ativo == false) {						
 
-			transform.Rotate (0, 0, 200 * Time.deltaTime);
+			transform.Rotate (0, 0, 200 * delayExec);
 
 			hit = Physics2D.Raycast (cano.position, cano.right, 100);
 
@@ -143,12 +143,12 @@ public class Boss04IAEixo : MonoBehaviour {
 	public virtual void Desviar(){
 		// Constant spin. Speed grows 0.1/s up to 0.5, and veloRot grows 100/s up to 500 once a
 		// target exists.
-		transform.Rotate (0, 0, veloRot * Time.deltaTime);
+		transform.Rotate (0, 0, veloRot * delayExec);
 		if (velocidade < 0.5f)
-			velocidade += 0.1f * Time.deltaTime;
+			velocidade += 0.1f * delayExec;
 		if (alvo) {
 			if (veloRot < 500) {
-				veloRot += 100f * Time.deltaTime;
+				veloRot += 100f * delayExec;
 			}
 		}
 

@@ -133,7 +133,7 @@ public class Boss05IA : MonoBehaviour {
 		distPlaneta = Vector2.Distance(posiInim,posiPlanet);	
 		// Moves down its local y axis at 0.1 units/s until within 5 units of alvo.
 		if (distPlaneta > 5)
-			transform.Translate(0,-0.1f * Time.deltaTime , 0);
+			transform.Translate(0,-0.1f * delayExec , 0);
 		
 	}
 

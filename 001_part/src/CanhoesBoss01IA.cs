@@ -119,15 +119,15 @@ public class CanhoesBoss01IA : MonoBehaviour {
 	public virtual void Tempo(){
 		//Verificar a visão para ativação
 
-		delay += Time.deltaTime * 1 ;
-		delayTiro2 += Time.deltaTime * 1 ;
-		tempoAtivar += Time.deltaTime * 1 ;
+		delay += delayExec * 1 ;
+		delayTiro2 += delayExec * 1 ;
+		tempoAtivar += delayExec * 1 ;
 
 		if (ativo == false) {						
 
 			// Until active, it spins 200 deg/s. It activates on seeing the ship or planet, or
 			// after 2 s with no ray hit.
-			transform.Rotate (0, 0, 200 * Time.deltaTime);
+			transform.Rotate (0, 0, 200 * delayExec);
 
 			hit = Physics2D.Raycast (cano.position, cano.right, 100);
 
@@ -163,12 +163,12 @@ public class CanhoesBoss01IA : MonoBehaviour {
 	}
 
 	public virtual void Desviar(){
-		transform.Rotate (0, 0, veloRot * Time.deltaTime);
+		transform.Rotate (0, 0, veloRot * delayExec);
 		if (velocidade < 0.5f)
-			velocidade += 0.1f * Time.deltaTime;
+			velocidade += 0.1f * delayExec;
 		if (alvo) {
 			if (veloRot < 500) {
-					veloRot += 100f * Time.deltaTime;
+					veloRot += 100f * delayExec;
 			}
 		}
 

@@ -79,7 +79,7 @@ public class Inimigo03IA : MonoBehaviour
 	public virtual void Update()
 	{
 		// The body runs only once delayExec reaches 0.01 s, and then the counter resets. Movement
-		// and timers inside still use only the current frame's Time.deltaTime.
+		// and timers inside use the whole delayExec built up since the last run.
 		delayExec += 1f * Time.deltaTime;
 		if (!(delayExec < 0.01f))
 		{
@@ -91,12 +91,12 @@ public class Inimigo03IA : MonoBehaviour
 				// a lock it keeps flying at 0.2 until within 1 unit of alvo.
 				if (!alvoPlaneta)
 				{
-					transform.Translate(velocidade * Time.deltaTime, 0f, 0f);
+					transform.Translate(velocidade * delayExec, 0f, 0f);
 				}
 				else if (!(distPlaneta <= 1f))
 				{
 					velocidade = 0.2f;
-					transform.Translate(velocidade * Time.deltaTime, 0f, 0f);
+					transform.Translate(velocidade * delayExec, 0f, 0f);
 				}
 				else if (hit.collider != null)
 				{
@@ -139,10 +139,10 @@ public class Inimigo03IA : MonoBehaviour
 	/// </summary>
 	public virtual void Tempo()
 	{
-		tempoAtivar += 1f * Time.deltaTime;
+		tempoAtivar += 1f * delayExec;
 		if (!ativo)
 		{
-			transform.Rotate(0f, 0f, 500f * Time.deltaTime);
+			transform.Rotate(0f, 0f, 500f * delayExec);
 			hit = Physics2D.Raycast(cano.position, cano.right, 100f);
 			if (hit.collider != null)
 			{
@@ -238,10 +238,10 @@ public class Inimigo03IA : MonoBehaviour
 	/// </summary>
 	public virtual void Desviar()
 	{
-		transform.Rotate(0f, 0f, veloRot * Time.deltaTime);
+		transform.Rotate(0f, 0f, veloRot * delayExec);
 		if (!(velocidade >= 0.5f))
 		{
-			velocidade += 0.1f * Time.deltaTime;
+			velocidade += 0.1f * delayExec;
 		}
 		if (!alvo)
 		{

@@ -128,12 +128,12 @@ public class Inimigo04IA : MonoBehaviour
 			{
 				if (!alvoPlaneta)
 				{
-					transform.Translate(velocidade * Time.deltaTime, 0f, 0f);
+					transform.Translate(velocidade * delayExec, 0f, 0f);
 				}
 				else if (!(distPlaneta <= 2f))
 				{
 					velocidade = 0.2f;
-					transform.Translate(velocidade * Time.deltaTime, 0f, 0f);
+					transform.Translate(velocidade * delayExec, 0f, 0f);
 				}
 				else if (hit.collider != null)
 				{
@@ -219,13 +219,13 @@ public class Inimigo04IA : MonoBehaviour
 	}
 	public virtual void Tempo()
 	{
-		delay += 1f * Time.deltaTime;
-		delayGiro += 1f * Time.deltaTime;
-		tempoAtivar += 1f * Time.deltaTime;
+		delay += 1f * delayExec;
+		delayGiro += 1f * delayExec;
+		tempoAtivar += 1f * delayExec;
 		// Silence and confusion each wear off after 3 s.
 		if (silenciado)
 		{
-			tempoSilenciado += 1f * Time.deltaTime;
+			tempoSilenciado += 1f * delayExec;
 			if (!(tempoSilenciado < 3f))
 			{
 				silenciado = false;
@@ -234,7 +234,7 @@ public class Inimigo04IA : MonoBehaviour
 		}
 		if (confuso)
 		{
-			tempoConfuso += 1f * Time.deltaTime;
+			tempoConfuso += 1f * delayExec;
 			if (!(tempoConfuso < 3f))
 			{
 				confuso = false;
@@ -244,11 +244,11 @@ public class Inimigo04IA : MonoBehaviour
 		// The special-shot timer only advances while the enemy is not locked on the planet.
 		if (!alvoPlaneta)
 		{
-			delayEspecial += 1f * Time.deltaTime;
+			delayEspecial += 1f * delayExec;
 		}
 		if (!ativo)
 		{
-			transform.Rotate(0f, 0f, 500f * Time.deltaTime);
+			transform.Rotate(0f, 0f, 500f * delayExec);
 			hit = Physics2D.Raycast(cano.position, cano.right, 100f);
 			if (hit.collider != null)
 			{
@@ -340,7 +340,7 @@ public class Inimigo04IA : MonoBehaviour
 					alvoPlaneta = false;
 					if (!(velocidade <= 0.2f))
 					{
-						velocidade -= 0.1f * Time.deltaTime;
+						velocidade -= 0.1f * delayExec;
 					}
 				}
 				else if (hit.collider.gameObject.tag == "Planeta")
@@ -352,7 +352,7 @@ public class Inimigo04IA : MonoBehaviour
 						PlanetaAlvo();
 						if (!(velocidade <= 0.2f))
 						{
-							velocidade -= 0.1f * Time.deltaTime;
+							velocidade -= 0.1f * delayExec;
 						}
 					}
 					else
@@ -374,7 +374,7 @@ public class Inimigo04IA : MonoBehaviour
 				alvoPlaneta = false;
 				if (!(velocidade <= 0.2f))
 				{
-					velocidade -= 0.1f * Time.deltaTime;
+					velocidade -= 0.1f * delayExec;
 				}
 			}
 			else if (hit.collider.gameObject.tag == "Planeta")
@@ -386,7 +386,7 @@ public class Inimigo04IA : MonoBehaviour
 					PlanetaAlvo();
 					if (!(velocidade <= 0.2f))
 					{
-						velocidade -= 0.1f * Time.deltaTime;
+						velocidade -= 0.1f * delayExec;
 					}
 				}
 				else
@@ -417,41 +417,41 @@ public class Inimigo04IA : MonoBehaviour
 				{
 					if (naveObj.transform.position.x <= transform.position.x)
 					{
-						transform.Rotate(0f, 0f, veloRot * Time.deltaTime);
+						transform.Rotate(0f, 0f, veloRot * delayExec);
 					}
 					else
 					{
-						transform.Rotate(0f, 0f, -veloRot * Time.deltaTime);
+						transform.Rotate(0f, 0f, -veloRot * delayExec);
 					}
 				}
 				else
 				{
-					transform.Rotate(0f, 0f, veloRot / 2f * Time.deltaTime);
+					transform.Rotate(0f, 0f, veloRot / 2f * delayExec);
 				}
 			}
 			else if (!(delayGiro >= 5f))
 			{
 				if (naveObj.transform.position.x <= transform.position.x)
 				{
-					transform.Rotate(0f, 0f, -veloRot * Time.deltaTime);
+					transform.Rotate(0f, 0f, -veloRot * delayExec);
 				}
 				else
 				{
-					transform.Rotate(0f, 0f, veloRot * Time.deltaTime);
+					transform.Rotate(0f, 0f, veloRot * delayExec);
 				}
 			}
 			else
 			{
-				transform.Rotate(0f, 0f, veloRot / 2f * Time.deltaTime);
+				transform.Rotate(0f, 0f, veloRot / 2f * delayExec);
 			}
 		}
 		else
 		{
-			transform.Rotate(0f, 0f, veloRot * Time.deltaTime);
+			transform.Rotate(0f, 0f, veloRot * delayExec);
 		}
 		if (!(velocidade >= 0.5f))
 		{
-			velocidade += 0.1f * Time.deltaTime;
+			velocidade += 0.1f * delayExec;
 		}
 		// The turn rate grows by 250 per second, up to 1000, while shots keep coming within 2 s.
 		// Once delay reaches 2, it drops back to 25.
@@ -459,7 +459,7 @@ public class Inimigo04IA : MonoBehaviour
 		{
 			if (!(delay >= 2f))
 			{
-				veloRot += 250f * Time.deltaTime;
+				veloRot += 250f * delayExec;
 			}
 			else
 			{

@@ -145,7 +145,7 @@ public class Inimigo06IA : MonoBehaviour
 			
 				if(alvoPlaneta == false)		
 				{
-					transform.Translate(velocidade*Time.deltaTime, 0, 0);
+					transform.Translate(velocidade*delayExec, 0, 0);
 				}
 			
 				// CASO FOR PLANETA
@@ -167,11 +167,11 @@ public class Inimigo06IA : MonoBehaviour
 							if(delayGiro >= 2)
 							{
 								velocidade = 0.2f;
-								transform.Translate(velocidade*Time.deltaTime, 0, 0);
+								transform.Translate(velocidade*delayExec, 0, 0);
 							}
 							
 							else
-								transform.Translate(velocidade*Time.deltaTime, 0, 0);
+								transform.Translate(velocidade*delayExec, 0, 0);
 						}
 					
 						else
@@ -203,11 +203,11 @@ public class Inimigo06IA : MonoBehaviour
 							if(delayGiro >= 2)
 							{
 								velocidade = 0.2f;
-								transform.Translate(velocidade*Time.deltaTime, 0, 0);
+								transform.Translate(velocidade*delayExec, 0, 0);
 							}
 							
 							else
-								transform.Translate(velocidade*Time.deltaTime, 0, 0);
+								transform.Translate(velocidade*delayExec, 0, 0);
 						}
 					
 						else
@@ -312,15 +312,15 @@ public class Inimigo06IA : MonoBehaviour
 
 	public void Tempo ()
 	{
-		delayGiro = delayGiro + 1*Time.deltaTime;
+		delayGiro = delayGiro + 1*delayExec;
 		
-		delayEngolir = delayEngolir + 1*Time.deltaTime;
+		delayEngolir = delayEngolir + 1*delayExec;
 		
-		tempoAtivar = tempoAtivar + 1*Time.deltaTime;
+		tempoAtivar = tempoAtivar + 1*delayExec;
 		
 		if(confuso == true)
 		{
-			tempoConfuso = tempoConfuso + 1*Time.deltaTime;
+			tempoConfuso = tempoConfuso + 1*delayExec;
 			
 			if(tempoConfuso >= 3)
 			{
@@ -333,7 +333,7 @@ public class Inimigo06IA : MonoBehaviour
 		{
 			// VAI CIRCULAR A NAVE ATÉ ENCONTRAR
 
-			transform.Rotate(0,0,500*Time.deltaTime);
+			transform.Rotate(0,0,500*delayExec);
 
 			hit = Physics2D.Raycast(cano.position, cano.right,100);
 
@@ -496,18 +496,18 @@ public class Inimigo06IA : MonoBehaviour
 		
 					if (naveObj.transform.position.x > transform.position.x)
 					{
-						transform.Rotate(0,0,veloRot*Time.deltaTime);
+						transform.Rotate(0,0,veloRot*delayExec);
 					}
 		
 					else
 					{
-						transform.Rotate(0,0,-veloRot*Time.deltaTime);
+						transform.Rotate(0,0,-veloRot*delayExec);
 					}
 				}
 				
 				else if(delayGiro >= 5)
 				{
-					transform.Rotate(0,0,veloRot/2*Time.deltaTime);
+					transform.Rotate(0,0,veloRot/2*delayExec);
 				}
 			}
 		
@@ -517,25 +517,25 @@ public class Inimigo06IA : MonoBehaviour
 				{
 					if (naveObj.transform.position.x > transform.position.x)
 					{
-						transform.Rotate(0,0,-veloRot*Time.deltaTime);
+						transform.Rotate(0,0,-veloRot*delayExec);
 					}
 	
 					else
 					{
-						transform.Rotate(0,0,veloRot*Time.deltaTime);
+						transform.Rotate(0,0,veloRot*delayExec);
 					}
 				}
 				
 				else if(delayGiro >= 5)
 				{
-					transform.Rotate(0,0,veloRot/2*Time.deltaTime);
+					transform.Rotate(0,0,veloRot/2*delayExec);
 				}
 			}
 		}
 		
 		else
 		{
-			transform.Rotate(0,0,veloRot*Time.deltaTime);
+			transform.Rotate(0,0,veloRot*delayExec);
 		}
 		
 		if(alvo != null)
@@ -544,7 +544,7 @@ public class Inimigo06IA : MonoBehaviour
 			{
 				if(delayGiro < 2f)
 				{
-					veloRot = veloRot + 250*Time.deltaTime;
+					veloRot = veloRot + 250*delayExec;
 				}
 				
 				else 

@@ -62,8 +62,8 @@ public class Inimigo07IA : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Logic runs only once this accumulates 0.01 s; on frames shorter than that, all movement
-        // and timers pause for that frame.
+        // Logic runs only once this accumulates 0.01 s; movement and timers then advance by all
+        // of the accumulated time.
         delayExec += 1 * Time.deltaTime;
 
         if (delayExec >= 0.01f)
@@ -77,7 +77,7 @@ public class Inimigo07IA : MonoBehaviour {
 
                 if (alvoPlaneta == false)
                 {
-                    transform.Translate(velocidade * Time.deltaTime, 0, 0);
+                    transform.Translate(velocidade * delayExec, 0, 0);
                 }
                 else if (distPlaneta <= 1.5f)
                 {
@@ -98,7 +98,7 @@ public class Inimigo07IA : MonoBehaviour {
                 else
                 {
                     velocidade = 0.2f;
-                    transform.Translate(velocidade * Time.deltaTime, 0, 0);
+                    transform.Translate(velocidade * delayExec, 0, 0);
                 }
                 // The muzzle is refreshed here, but Tempo casts from cano while inactive, so cano
                 // must already be assigned before the first frame.
@@ -118,7 +118,7 @@ public class Inimigo07IA : MonoBehaviour {
                 }
                 
             }
-            // Resetting to zero, not subtracting 0.01, discards any excess time.
+            // The whole accumulated time was used above, so the counter starts again from zero.
             delayExec = 0;
         }
         
@@ -130,8 +130,8 @@ public class Inimigo07IA : MonoBehaviour {
     /// </summary>
     public virtual void Tempo()
     {
-        tempoAtivar += 1 * Time.deltaTime;
-        delay += 1 * Time.deltaTime;
+        tempoAtivar += 1 * delayExec;
+        delay += 1 * delayExec;
 
         if (sendoSugado == true)
         {
@@ -139,7 +139,7 @@ public class Inimigo07IA : MonoBehaviour {
             // second.
             if (transform.localScale.x > 0)
             {
-                transform.localScale = transform.localScale - new Vector3 (1 * Time.deltaTime, 1 * Time.deltaTime, 1 * Time.deltaTime);
+                transform.localScale = transform.localScale - new Vector3 (1 * delayExec, 1 * delayExec, 1 * delayExec);
             }
 
             else
@@ -151,7 +151,7 @@ public class Inimigo07IA : MonoBehaviour {
 
         if (ativo == false)
         {
-            transform.Rotate(0, 0, 500 * Time.deltaTime);
+            transform.Rotate(0, 0, 500 * delayExec);
             hit = Physics2D.Raycast(cano.position, cano.right, 100);
 
             if (hit.collider != null)
@@ -283,10 +283,10 @@ public class Inimigo07IA : MonoBehaviour {
     /// </summary>
     public virtual void Desviar()
     {
-        transform.Rotate(0, 0, veloRot * Time.deltaTime);
+        transform.Rotate(0, 0, veloRot * delayExec);
         if (velocidade < 0.5f)
         {
-            velocidade = velocidade + 0.1f * Time.deltaTime;
+            velocidade = velocidade + 0.1f * delayExec;
         }
         if (!alvo) { alvo = GameObject.FindWithTag("Planeta"); }
         

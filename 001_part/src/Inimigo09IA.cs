@@ -83,7 +83,7 @@ public class Inimigo09IA : MonoBehaviour {
 			BarraDeVida(); // Barra da Vida
 			if (ativo){
 				if (!alvoPlaneta){
-					transform.Translate(velocidade*Time.deltaTime,0,0); // Move para a direita
+					transform.Translate(velocidade*delayExec,0,0); // Move para a direita
 				}
 				else { // alvoplaneta(true)
 					if (naveObj==null){ // Caso n tenha alvo
@@ -93,7 +93,7 @@ public class Inimigo09IA : MonoBehaviour {
 							if (delayGiro >= 2){
 								velocidade = 0.2f;
 							}
-							transform.Translate(velocidade*Time.deltaTime,0,0); // Move para a direita	
+							transform.Translate(velocidade*delayExec,0,0); // Move para a direita	
 						}
 						else { // distPlaneta
 							if (hit.collider!=null && hit.collider.gameObject.tag == "Planeta") // Acertou planeta
@@ -112,7 +112,7 @@ public class Inimigo09IA : MonoBehaviour {
 							if (delayGiro >= 2){
 								velocidade = 0.2f;
 							}
-							transform.Translate(velocidade*Time.deltaTime,0,0); // Move para a direita	
+							transform.Translate(velocidade*delayExec,0,0); // Move para a direita	
 						}
 						else { // distNave
 							if (hit.collider!=null){ // Acertou algo
@@ -163,13 +163,13 @@ public class Inimigo09IA : MonoBehaviour {
 	}
 
 	public void Tempo(){ // Outros Delays
-		delay += 1 * Time.deltaTime;
-		delayGiro += 1 * Time.deltaTime;
-		delayBuraco += 1 * Time.deltaTime;
-		tempoAtivar += 1 * Time.deltaTime;
+		delay += 1 * delayExec;
+		delayGiro += 1 * delayExec;
+		delayBuraco += 1 * delayExec;
+		tempoAtivar += 1 * delayExec;
 		
 		if (confuso){ // Durante o efeito do outro inimigo, nao acerta aeronave nem planeta, tem os mesmos efeitos do planeta
-			tempoConfuso += 1 * Time.deltaTime;
+			tempoConfuso += 1 * delayExec;
 			if (tempoConfuso >= 3){ // Acaba dps de tanto tempo
 				confuso = false;
 				tempoConfuso = 0;
@@ -178,7 +178,7 @@ public class Inimigo09IA : MonoBehaviour {
 
         if (sendoSugado){
             if (transform.localScale.x > 0){  
-                transform.localScale -= new Vector3(1*Time.deltaTime, 1*Time.deltaTime, 1*Time.deltaTime);
+                transform.localScale -= new Vector3(1*delayExec, 1*delayExec, 1*delayExec);
 	        }
 	        else{
 	            Destroy (barraVida);
@@ -187,7 +187,7 @@ public class Inimigo09IA : MonoBehaviour {
         }
         
 		if (!ativo){ // Enquanto nao detectar algum objeto importante fica girando
-			transform.Rotate (0,0, 500*Time.deltaTime);
+			transform.Rotate (0,0, 500*delayExec);
 			hit = Physics2D.Raycast(cano.position, cano.right, 100f);
 			if (hit.collider!=null){
 				if (hit.collider.gameObject.tag == "Aeronave")
@@ -328,28 +328,28 @@ public class Inimigo09IA : MonoBehaviour {
 			if (naveObj.transform.position.y > transform.position.y){ // Acima da aeronave
 				if (delayGiro<5){
 					if (naveObj.transform.position.x > transform.position.x){ // Gira horario
-						transform.Rotate (0, 0, veloRot*Time.deltaTime);
+						transform.Rotate (0, 0, veloRot*delayExec);
 					} else { // Gira Anti-Horario
-						transform.Rotate (0, 0, -veloRot*Time.deltaTime);
+						transform.Rotate (0, 0, -veloRot*delayExec);
 					}
 				} else { // Depois de 5 girando assim, ele corrige
-					transform.Rotate (0, 0, veloRot/2*Time.deltaTime);
+					transform.Rotate (0, 0, veloRot/2*delayExec);
 				}
 				
 			} else { // Abaixo da aeronave
 				if (delayGiro<5){
 					if (naveObj.transform.position.x > transform.position.x){ // Gira horario
-						transform.Rotate (0, 0, -veloRot*Time.deltaTime);
+						transform.Rotate (0, 0, -veloRot*delayExec);
 					} else { // Gira Anti-Horario
-						transform.Rotate (0, 0, veloRot*Time.deltaTime);
+						transform.Rotate (0, 0, veloRot*delayExec);
 					}
 				} else { // Depois de 5 girando assim, ele corrige
-					transform.Rotate (0, 0, veloRot/2*Time.deltaTime);
+					transform.Rotate (0, 0, veloRot/2*delayExec);
 				}
 				
 			}
 		} else { // Caso n tenha nave
-			transform.Rotate (0, 0, veloRot*Time.deltaTime);
+			transform.Rotate (0, 0, veloRot*delayExec);
 		}
 
 		if (alvo!=null){
@@ -359,7 +359,7 @@ public class Inimigo09IA : MonoBehaviour {
 					veloRot = 25;
 					velocidade = 0.7f;
 				} else {
-					veloRot += (250f)*Time.deltaTime;
+					veloRot += (250f)*delayExec;
 				}
 			}
 		}

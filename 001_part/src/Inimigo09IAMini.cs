@@ -94,8 +94,8 @@ public class Inimigo09IAMini : MonoBehaviour
     // Update is called once per frame
     public virtual void Update()
 	{
-        // The body runs only once at least 0.01 s has built up, then resets. Timers inside still
-        // add a single frame's deltaTime, so a skipped frame's time is lost to them.
+        // The body runs only once at least 0.01 s has built up, then resets. Timers inside add
+        // all of the built-up time, so a skipped frame's time is not lost to them.
         delayExec += 1 * Time.deltaTime;
 
         if (delayExec >= 0.01f)
@@ -107,7 +107,7 @@ public class Inimigo09IAMini : MonoBehaviour
             {
                 if (alvoPlaneta == false)
                 {
-                    transform.Translate(velocidade * Time.deltaTime, 0, 0);
+                    transform.Translate(velocidade * delayExec, 0, 0);
                 }
                 else
                 {
@@ -119,11 +119,11 @@ public class Inimigo09IAMini : MonoBehaviour
                             {
 
                                 velocidade = 0.5f;
-                                transform.Translate(velocidade * Time.deltaTime, 0, 0);
+                                transform.Translate(velocidade * delayExec, 0, 0);
                             }
                             else
                             {
-                                transform.Translate(velocidade * Time.deltaTime, 0, 0);
+                                transform.Translate(velocidade * delayExec, 0, 0);
                             }
                         }
                         else
@@ -147,11 +147,11 @@ public class Inimigo09IAMini : MonoBehaviour
                             {
 
                                 velocidade = 0.5f;
-                                transform.Translate(velocidade * Time.deltaTime, 0, 0);
+                                transform.Translate(velocidade * delayExec, 0, 0);
                             }
                             else
                             {
-                                transform.Translate(velocidade * Time.deltaTime, 0, 0);
+                                transform.Translate(velocidade * delayExec, 0, 0);
                             }
                         }
                         else
@@ -228,14 +228,14 @@ public class Inimigo09IAMini : MonoBehaviour
     /// </summary>
     public virtual void Tempo()
     {
-        delay += 1 * Time.deltaTime;
-        delayGiro += 1 * Time.deltaTime;
-        delayBuraco += 1 * Time.deltaTime;
-        tempoAtivar += 1 * Time.deltaTime;
+        delay += 1 * delayExec;
+        delayGiro += 1 * delayExec;
+        delayBuraco += 1 * delayExec;
+        tempoAtivar += 1 * delayExec;
 
         if (confuso == true)
         {
-            tempoConfuso += 1 * Time.deltaTime;
+            tempoConfuso += 1 * delayExec;
             if (tempoConfuso >= 3)
             {
                 confuso = false;
@@ -248,7 +248,7 @@ public class Inimigo09IAMini : MonoBehaviour
             // A black hole shrinks the enemy by 1 unit of scale a second. At scale 1 it is gone
             // after about 1 s.
             if (transform.localScale.x > 0)
-                transform.localScale = transform.localScale - new Vector3(1 * Time.deltaTime, 1 * Time.deltaTime, 1 * Time.deltaTime);
+                transform.localScale = transform.localScale - new Vector3(1 * delayExec, 1 * delayExec, 1 * delayExec);
             else
             {
                 Destroy(barraVida);
@@ -258,7 +258,7 @@ public class Inimigo09IAMini : MonoBehaviour
 
         if (ativo == false)
         {
-            transform.Rotate(0, 0, 500 * Time.deltaTime);
+            transform.Rotate(0, 0, 500 * delayExec);
             hit = Physics2D.Raycast(cano.position, cano.right, 100);
             if (hit.collider != null)
             {
@@ -444,7 +444,7 @@ public class Inimigo09IAMini : MonoBehaviour
     {
         if (naveObj == null)
         {
-            transform.Rotate(0, 0, veloRot * Time.deltaTime);
+            transform.Rotate(0, 0, veloRot * delayExec);
         }
         else
         {
@@ -454,16 +454,16 @@ public class Inimigo09IAMini : MonoBehaviour
                 {
                     if (naveObj.transform.position.x > transform.position.x)
                     {
-                        transform.Rotate(0, 0, veloRot * Time.deltaTime);
+                        transform.Rotate(0, 0, veloRot * delayExec);
                     }
                     else
                     {
-                        transform.Rotate(0, 0, -veloRot * Time.deltaTime);
+                        transform.Rotate(0, 0, -veloRot * delayExec);
                     }
                 }
                 else
                 {
-                    transform.Rotate(0, 0, veloRot / 2 * Time.deltaTime);
+                    transform.Rotate(0, 0, veloRot / 2 * delayExec);
                 }
             }
             else
@@ -472,16 +472,16 @@ public class Inimigo09IAMini : MonoBehaviour
                 {
                     if (naveObj.transform.position.x > transform.position.x)
                     {
-                        transform.Rotate(0, 0, -veloRot * Time.deltaTime);
+                        transform.Rotate(0, 0, -veloRot * delayExec);
                     }
                     else
                     {
-                        transform.Rotate(0, 0, veloRot * Time.deltaTime);
+                        transform.Rotate(0, 0, veloRot * delayExec);
                     }
                 }
                 else
                 {
-                    transform.Rotate(0, 0, veloRot / 2 * Time.deltaTime);
+                    transform.Rotate(0, 0, veloRot / 2 * delayExec);
                 }
             }
         }
@@ -493,7 +493,7 @@ public class Inimigo09IAMini : MonoBehaviour
             if (veloRot < 1000)
             {
                 if (delayGiro < 2f)
-                    veloRot += 250f * Time.deltaTime;
+                    veloRot += 250f * delayExec;
                 else
                 {
                     veloRot = 25;

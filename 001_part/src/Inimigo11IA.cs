@@ -80,8 +80,8 @@ using System;
 		public virtual void  Update()
 		{
 			// Logic runs only once at least 0.01 s has built up. On a frame where it doesn't, the
-			// enemy neither moves nor counts down its timers. The frame's own deltaTime still
-			// scales each step taken.
+			// enemy neither moves nor counts down its timers. Each step taken is scaled by all
+			// the time built up since the last one.
 			delayExec += 1 * UnityEngine.Time.deltaTime;
 			if (delayExec >= 0.01f)
 			{
@@ -94,7 +94,7 @@ using System;
 						// The move uses the speed left over from the frame before, and only then
 						// is the speed set to 0.5. So the first step after a planet approach or a
 						// turn still goes at the older speed.
-						transform.Translate(velocidade * UnityEngine.Time.deltaTime, 0, 0);
+						transform.Translate(velocidade * delayExec, 0, 0);
 						velocidade = 0.5f;
 					}
 					else
@@ -104,7 +104,7 @@ using System;
 						if (distPlaneta > 2)
 						{
 							velocidade = 0.2f;
-							transform.Translate(velocidade * UnityEngine.Time.deltaTime, 0, 0);
+							transform.Translate(velocidade * delayExec, 0, 0);
 						}
 						else
 						{
@@ -194,17 +194,17 @@ using System;
 		}
 		
 		/// <summary>
-		/// Advances every timer by frame time and expires the status effects.
+		/// Advances every timer by the built-up time and expires the status effects.
 		/// </summary>
 		public virtual  void Tempo()
 		{
-			delay += 1 * UnityEngine.Time.deltaTime;
-			delayEspecial += 1 * UnityEngine.Time.deltaTime;
-			delayGiro += 1 * UnityEngine.Time.deltaTime;
-			tempoAtivar += 1 * UnityEngine.Time.deltaTime;
+			delay += 1 * delayExec;
+			delayEspecial += 1 * delayExec;
+			delayGiro += 1 * delayExec;
+			tempoAtivar += 1 * delayExec;
 			if (this.silenciado)
 			{
-				tempoSilenciado += 1 * UnityEngine.Time.deltaTime;
+				tempoSilenciado += 1 * delayExec;
 				// Silence lasts 3 seconds, then clears and resets its counter.
 				if (tempoSilenciado >= 3)
 				{
@@ -214,7 +214,7 @@ using System;
 			}
 			if (this.confuso)
 			{
-				tempoConfuso += 1 * UnityEngine.Time.deltaTime;
+				tempoConfuso += 1 * delayExec;
 				// Confusion likewise ends after 3 seconds.
 				if (tempoConfuso >= 3)
 				{
@@ -226,7 +226,7 @@ using System;
 			// along the muzzle.
 			if (!this.ativo)
 			{
-				transform.Rotate(0, 0, 500 * UnityEngine.Time.deltaTime);
+				transform.Rotate(0, 0, 500 * delayExec);
 				this.hit = UnityEngine.Physics2D.Raycast(cano.position, cano.right, 100);
 				if (this.hit.collider != null)
 				{
@@ -625,16 +625,16 @@ using System;
 					{
 						if (this.naveObj.transform.position.x <= this.transform.position.x)
 						{
-							transform.Rotate(0, 0, veloRot * UnityEngine.Time.deltaTime);
+							transform.Rotate(0, 0, veloRot * delayExec);
 						}
 						else
 						{
-							transform.Rotate(0, 0, -veloRot * UnityEngine.Time.deltaTime);
+							transform.Rotate(0, 0, -veloRot * delayExec);
 						}
 					}
 					else
 					{
-						transform.Rotate(0, 0, veloRot / 2 * UnityEngine.Time.deltaTime);
+						transform.Rotate(0, 0, veloRot / 2 * delayExec);
 					}
 				}
 				else
@@ -643,27 +643,27 @@ using System;
 					{
 						if (this.naveObj.transform.position.x <= this.transform.position.x)
 						{
-							transform.Rotate(0, 0, -veloRot * UnityEngine.Time.deltaTime);
+							transform.Rotate(0, 0, -veloRot * delayExec);
 						}
 						else
 						{
-							transform.Rotate(0, 0, veloRot * UnityEngine.Time.deltaTime);
+							transform.Rotate(0, 0, veloRot * delayExec);
 						}
 					}
 					else
 					{
-						transform.Rotate(0, 0, veloRot / 2 * UnityEngine.Time.deltaTime);
+						transform.Rotate(0, 0, veloRot / 2 * delayExec);
 					}
 				}
 			}
 			else
 			{
-				transform.Rotate(0, 0, veloRot * UnityEngine.Time.deltaTime);
+				transform.Rotate(0, 0, veloRot * delayExec);
 			}
 			if (velocidade < 0.5f)
 			{
 				// Speed recovers at 0.1 per second up to 0.5.
-				velocidade += 0.1f * UnityEngine.Time.deltaTime;
+				velocidade += 0.1f * delayExec;
 			}
 			if ((bool) alvo)
 			{
@@ -674,7 +674,7 @@ using System;
 					// snaps back to 25.
 					if (delay < 2f)
 					{
-						veloRot += 250f * UnityEngine.Time.deltaTime;
+						veloRot += 250f * delayExec;
 					}
 					else
 					{

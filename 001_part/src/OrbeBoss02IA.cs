@@ -110,14 +110,14 @@ public class OrbeBoss02IA : MonoBehaviour {
 	
 	public void Tempo()
 	{
-		delay = delay  + Time.deltaTime*1;
-		delayTiro2 = delayTiro2  + Time.deltaTime*1;
+		delay = delay  + delayExec*1;
+		delayTiro2 = delayTiro2  + delayExec*1;
 		
-		tempoAtivar = tempoAtivar + Time.deltaTime * 1;
+		tempoAtivar = tempoAtivar + delayExec * 1;
 		
 		// The unit wakes on seeing a ship or planet, or after 2 seconds with nothing in the ray.
 		if(ativo == false){
-			transform.Rotate (0,0, 200 * Time.deltaTime);
+			transform.Rotate (0,0, 200 * delayExec);
 			hit = Physics2D.Raycast(cano.position, cano.right , 100);
 			if (hit.collider != null) {
 				if(hit.collider.gameObject.tag == "Aeronave") ativo = true;
@@ -163,15 +163,15 @@ public class OrbeBoss02IA : MonoBehaviour {
 	public void Desviar()
 	{	
 						
-		transform.Rotate (0,0, veloRot*Time.deltaTime);
+		transform.Rotate (0,0, veloRot*delayExec);
 				
 		
 		if(velocidade < 0.5f){
-			velocidade = velocidade + 0.1f*Time.deltaTime;
+			velocidade = velocidade + 0.1f*delayExec;
 		}
 		// Turn rate rises by 100 degrees per second up to 500 while a target is set.
 		if(alvo != null && veloRot < 500){
-			veloRot = veloRot + 100f * Time.deltaTime;
+			veloRot = veloRot + 100f * delayExec;
 		}
 		if(alvo == null){
 			alvo = GameObject.FindWithTag("Planeta");

@@ -24,7 +24,7 @@ public class TentaculosBoss3IA : MonoBehaviour {
 					gameObject.SetActive(false);
 			}
 			
-			cooldown += 1*Time.deltaTime;
+			cooldown += 1*delayExec;
 			// It spawns one filho at the cano every second, even during the tick in which it dies.
 			if(cooldown >= 1f){
 					Instantiate(filho, cano.transform.position, cano.transform.rotation);
