@@ -120,7 +120,7 @@ public class Nave02IA : MonoBehaviour
 			this.BarraDeVida();
 			if (this.ativo)
 			{
-				base.transform.Translate(this.velocidade * Time.deltaTime, 0, 0);
+				base.transform.Translate(this.velocidade * this.delayExec, 0, 0);
 				// The barrel transforms are read again each tick from their GameObjects, so the
 				// cached references follow the current objects.
 				this.cano1 = this.cano1Obj.transform;
@@ -191,12 +191,12 @@ public class Nave02IA : MonoBehaviour
 	/// </summary>
 	public virtual void Tempo()
 	{
-		this.delay += 1 * Time.deltaTime;
-		this.tempoAtivar += 1 * Time.deltaTime;
-		this.morrer += 1 * Time.deltaTime;
+		this.delay += 1 * this.delayExec;
+		this.tempoAtivar += 1 * this.delayExec;
+		this.morrer += 1 * this.delayExec;
 		if (this.silenciado == true)
 		{
-			this.tempoSilence += 1 * Time.deltaTime;
+			this.tempoSilence += 1 * this.delayExec;
 			// Silence lasts 3 s from the first tick it is set.
 			if ((double) this.tempoSilence >= 3)
 			{
@@ -209,7 +209,7 @@ public class Nave02IA : MonoBehaviour
 			// Shrinks by 1 unit per second on every axis. From scale 1 the ship disappears after
 			// about one second.
 			if ((double)base.transform.localScale.x > 0)
-				base.transform.localScale = base.transform.localScale - new Vector3(1 * Time.deltaTime, 1 * Time.deltaTime, 1 * Time.deltaTime);
+				base.transform.localScale = base.transform.localScale - new Vector3(1 * this.delayExec, 1 * this.delayExec, 1 * this.delayExec);
 			else
 			{
 				UnityEngine.Object.Destroy(this.barraVida);
@@ -227,7 +227,7 @@ public class Nave02IA : MonoBehaviour
 		// activates on sighting an enemy, or after 2 s when the ray hits nothing.
 		if (this.ativo == false)
 		{
-			base.transform.Rotate(0, 0, 500 * Time.deltaTime);
+			base.transform.Rotate(0, 0, 500 * this.delayExec);
 			this.hit = Physics2D.Raycast((Vector2) this.canoCentro.position, (Vector2) this.canoCentro.right, 100);
 			if ((UnityEngine.Object) this.hit.collider != (UnityEngine.Object) null)
 			{
@@ -304,7 +304,7 @@ public class Nave02IA : MonoBehaviour
 				this.Atirar();
 				if ((double) this.velocidade <= 1)
 					return;
-				this.velocidade -= 0.1f * Time.deltaTime;
+				this.velocidade -= 0.1f * this.delayExec;
 			}
 			else
 				this.Desviar();
@@ -319,11 +319,11 @@ public class Nave02IA : MonoBehaviour
 	/// </summary>
 	public virtual void Desviar()
 	{
-		base.transform.Rotate(0, 0, this.veloRot * Time.deltaTime);
+		base.transform.Rotate(0, 0, this.veloRot * this.delayExec);
 		if ((double) this.velocidade < 1.5)
-			this.velocidade += 0.2f * Time.deltaTime;
+			this.velocidade += 0.2f * this.delayExec;
 		if ((bool) (UnityEngine.Object) this.alvo && (double) this.veloRot < 500)
-			this.veloRot += 250f * Time.deltaTime;
+			this.veloRot += 250f * this.delayExec;
 		if (!((UnityEngine.Object) this.alvo == (UnityEngine.Object) null))
 			return;
 		this.alvo = GameObject.FindWithTag("Inimigo");

@@ -149,11 +149,11 @@ public class Nave03IA : MonoBehaviour
 
 	public virtual void Tempo()
 	{
-		this.delay += 1 * Time.deltaTime;
-		this.tempoAtivar += 1 * Time.deltaTime;
+		this.delay += 1 * this.delayExec;
+		this.tempoAtivar += 1 * this.delayExec;
 		if (this.silenciado == true)
 		{
-			this.tempoSilence += 1 * Time.deltaTime;
+			this.tempoSilence += 1 * this.delayExec;
 			if ((double) this.tempoSilence >= 3)
 			{
 				this.silenciado = false;
@@ -165,7 +165,7 @@ public class Nave03IA : MonoBehaviour
 			// Shrinks by 1 unit per second on every axis until scale x reaches zero, then the ship
 			// and its health bar are destroyed.
 			if ((double)base.transform.localScale.x > 0)
-				base.transform.localScale = base.transform.localScale - new Vector3(1 * Time.deltaTime, 1 * Time.deltaTime, 1 * Time.deltaTime);
+				base.transform.localScale = base.transform.localScale - new Vector3(1 * this.delayExec, 1 * this.delayExec, 1 * this.delayExec);
 			else
 			{
 				UnityEngine.Object.Destroy(this.barraVida);
@@ -176,7 +176,7 @@ public class Nave03IA : MonoBehaviour
 		// with the ray hitting nothing.
 		if (this.ativo == false)
 		{
-			base.transform.Rotate(0, 0, 500 * Time.deltaTime);
+			base.transform.Rotate(0, 0, 500 * this.delayExec);
 			this.hit = Physics2D.Raycast((Vector2) this.cano.position, (Vector2) this.cano.right, 100);
 			if ((UnityEngine.Object) this.hit.collider != (UnityEngine.Object) null)
 			{
@@ -256,7 +256,7 @@ public class Nave03IA : MonoBehaviour
 
 	public virtual void Desviar()
 	{
-		base.transform.Rotate(0, 0, this.veloRot * Time.deltaTime);
+		base.transform.Rotate(0, 0, this.veloRot * this.delayExec);
 		if (!((UnityEngine.Object) this.alvo == (UnityEngine.Object) null))
 			return;
 		this.alvo = GameObject.FindWithTag("Inimigo");

@@ -96,12 +96,12 @@ public class Nave04IA : MonoBehaviour
 	/// </summary>
 	public virtual void Tempo()
 	{
-		this.tempoBarr += 1 * Time.deltaTime;
-		this.tempoAtivar += 1 * Time.deltaTime;
+		this.tempoBarr += 1 * this.delayExec;
+		this.tempoAtivar += 1 * this.delayExec;
 		if (this.sendoSugado == true)
 		{
 			if ((double)base.transform.localScale.x > 0)
-				base.transform.localScale = base.transform.localScale - new Vector3(1 * Time.deltaTime, 1 * Time.deltaTime, 1 * Time.deltaTime);
+				base.transform.localScale = base.transform.localScale - new Vector3(1 * this.delayExec, 1 * this.delayExec, 1 * this.delayExec);
 			else
 			{
 				UnityEngine.Object.Destroy(this.barraVida);
@@ -112,7 +112,7 @@ public class Nave04IA : MonoBehaviour
 		// with the ray hitting nothing.
 		if (this.ativo == false)
 		{
-			base.transform.Rotate(0, 0, 500 * Time.deltaTime);
+			base.transform.Rotate(0, 0, 500 * this.delayExec);
 			this.hit = Physics2D.Raycast((Vector2) this.cano.position, (Vector2) this.cano.right, 100);
 			if ((UnityEngine.Object) this.hit.collider != (UnityEngine.Object) null)
 			{
@@ -182,7 +182,7 @@ public class Nave04IA : MonoBehaviour
 		// view.
 		if ((double) this.tempoBarr < 1)
 			return;
-		base.transform.Rotate(0, 0, this.veloRot * Time.deltaTime);
+		base.transform.Rotate(0, 0, this.veloRot * this.delayExec);
 		// The barrier drops only when the remembered target has been destroyed.
 		if ((bool) (UnityEngine.Object) this.alvo)
 			return;

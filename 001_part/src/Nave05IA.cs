@@ -108,11 +108,11 @@ public class Nave05IA : MonoBehaviour {
 
 	// Método de Tempo
 	public void Tempo() {
-		delay += 1 * Time.deltaTime;
-		tempoAtivar += 1 * Time.deltaTime;
+		delay += 1 * delayExec;
+		tempoAtivar += 1 * delayExec;
 		// Efeito do sistema Silenciador
 		if (silenciado) {
-			tempoSilence += 1 * Time.deltaTime;
+			tempoSilence += 1 * delayExec;
 			// Silence lasts 3 s of time counted here, then the counter restarts for the next hit.
 			if (tempoSilence >= 3) {
 				silenciado = false;
@@ -124,7 +124,7 @@ public class Nave05IA : MonoBehaviour {
 			if (transform.localScale.x > 0) {
 				// Shrinks by 1 unit/s on all axes, so a scale 1 ship is gone after about 1 s.
 				// sendoSugado is never cleared, so the pull cannot be escaped.
-				transform.localScale -= new Vector3 (1 * Time.deltaTime, 1 * Time.deltaTime, 1 * Time.deltaTime);
+				transform.localScale -= new Vector3 (1 * delayExec, 1 * delayExec, 1 * delayExec);
 			} else {
 				Destroy (barraVida);
 				Destroy (gameObject);
@@ -133,7 +133,7 @@ public class Nave05IA : MonoBehaviour {
 		// Controle de tipo "mira" desenvolvido para não deixar a nave disparar até encontrar a nave do jogador ou a sua velocidade de rotação resetar 
 		if (!ativo) {
 			// Spins at 500 deg/s while searching, faster than the 200 deg/s of Desviar.
-			transform.Rotate (0, 0, 500 * Time.deltaTime);
+			transform.Rotate (0, 0, 500 * delayExec);
 			hit = Physics2D.Raycast (cano.position, cano.right, 100);
 			// Verifica se teve hit no RayCast
 			if (hit.collider != null) {
@@ -226,7 +226,7 @@ public class Nave05IA : MonoBehaviour {
 	// Método de Para o Raio Visão funcionar é necessário que a nave esteja se rotacionando   
 	public void Desviar() {
 		// Rotacionando no Z
-		transform.Rotate (0, 0, veloRot * Time.deltaTime);
+		transform.Rotate (0, 0, veloRot * delayExec);
 		// Procura pela Nave do Jogador, caso não ache ela não vai querer parar a rotação
 		if (!alvo) {
 			// Unity's overloaded null test also treats a destroyed target as missing, so a new

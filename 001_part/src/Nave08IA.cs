@@ -46,8 +46,8 @@ public class Nave08IA : MonoBehaviour
 
     void Update()
     {
-        // Logic runs at most once per 0.01 s of accumulated time. Inside a tick, Time.deltaTime is
-        // still the last frame's value, not the time elapsed since the previous tick.
+        // Logic runs at most once per 0.01 s of accumulated time. Inside a tick, timers and turns
+        // advance by delayExec, the time elapsed since the previous tick.
         delayExec += 1 * Time.deltaTime;
         if (delayExec >= 0.01f)
         {
@@ -73,8 +73,8 @@ public class Nave08IA : MonoBehaviour
 
     public void Tempo()
     {
-        tempoBarr += 1 * Time.deltaTime;
-        tempoAtivar += 1 * Time.deltaTime;
+        tempoBarr += 1 * delayExec;
+        tempoAtivar += 1 * delayExec;
         // An object Unity has destroyed is replaced by a real null, so later '!= null' checks see
         // it as gone.
         if (!barreira)
@@ -85,7 +85,7 @@ public class Nave08IA : MonoBehaviour
             // Shrinks about 1 unit of scale per second. From scale 1 the ship disappears after
             // roughly 1 s of the 0.01 s ticks, and then no debris is spawned.
             if (transform.localScale.x > 0)
-                transform.localScale -= new Vector3(1 * Time.deltaTime, 1 * Time.deltaTime, 1 * Time.deltaTime);
+                transform.localScale -= new Vector3(1 * delayExec, 1 * delayExec, 1 * delayExec);
             else
             {
                 Destroy(barraVida);
@@ -94,7 +94,7 @@ public class Nave08IA : MonoBehaviour
         }
         if (!ativo)
         {
-            transform.Rotate(0, 0, 500 * Time.deltaTime);
+            transform.Rotate(0, 0, 500 * delayExec);
 
             // cano is only assigned from canoObj once the ship is active, so before that it must
             // already be set on the component.
@@ -180,7 +180,7 @@ public class Nave08IA : MonoBehaviour
         // turning.
         if (tempoBarr >= 1)
         {
-            transform.Rotate(0, 0, veloRot * Time.deltaTime);
+            transform.Rotate(0, 0, veloRot * delayExec);
             if (!alvo)
             {
                 if (barreira != null)

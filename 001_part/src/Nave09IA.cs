@@ -46,7 +46,7 @@ public class Nave09IA : MonoBehaviour
 
     void Update()
     {
-        // Logic runs at most once per 0.01 s. deltaTime inside the tick is the last frame's value.
+        // Logic runs at most once per 0.01 s. Inside the tick, timers advance by delayExec.
         delayExec += 1 * Time.deltaTime;
         if (delayExec >= 0.01f)
         {
@@ -82,13 +82,13 @@ public class Nave09IA : MonoBehaviour
 
     public void Tempo()
     {
-        delay += 1 * Time.deltaTime;
-        tempoAtivar += 1 * Time.deltaTime;
+        delay += 1 * delayExec;
+        tempoAtivar += 1 * delayExec;
 
         if(silenciado)
         {
             // Silence lasts 3 s of tick time and then clears by itself.
-            tempoSilence += 1 * Time.deltaTime;
+            tempoSilence += 1 * delayExec;
             if(tempoSilence >= 3)
             {
                 silenciado = false;
@@ -98,7 +98,7 @@ public class Nave09IA : MonoBehaviour
         if (sendoSugado)
         {
             if (transform.localScale.x > 0)
-                transform.localScale -= new Vector3(1 * Time.deltaTime, 1 * Time.deltaTime, 1 * Time.deltaTime);
+                transform.localScale -= new Vector3(1 * delayExec, 1 * delayExec, 1 * delayExec);
             else
             {
                 Destroy(barraVida);
@@ -107,7 +107,7 @@ public class Nave09IA : MonoBehaviour
         }
         if (!ativo)
         {
-            transform.Rotate(0, 0, 500 * Time.deltaTime);
+            transform.Rotate(0, 0, 500 * delayExec);
 
             // cano must be set on the component, because Update only assigns it once the ship is
             // active.
@@ -196,7 +196,7 @@ public class Nave09IA : MonoBehaviour
     }
     public void Desviar()
     {
-        transform.Rotate(0, 0, veloRot * Time.deltaTime);
+        transform.Rotate(0, 0, veloRot * delayExec);
         // Only a tag lookup on a missing target. The ship's aim still comes solely from its own
         // rotation.
         if(!alvo)

@@ -22,7 +22,7 @@ public class Tiro09 : UnityEngine.MonoBehaviour
         delayExec += 1 * UnityEngine.Time.deltaTime;
         if (delayExec >= 0.01f)
         {
-            transform.Translate(7 * UnityEngine.Time.deltaTime, 0, 0);
+            transform.Translate(7 * delayExec, 0, 0);
             delayExec = 0;
         }
     }

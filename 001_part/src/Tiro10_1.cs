@@ -29,7 +29,7 @@ public class Tiro10_1 : UnityEngine.MonoBehaviour
         if (delayExec >= 0.01f)
         {
             // Motion is along local x, so the spawner's rotation decides the flight direction.
-            transform.Translate(7 * UnityEngine.Time.deltaTime, 0, 0);
+            transform.Translate(7 * delayExec, 0, 0);
             delayExec = 0;
         }
     }

@@ -19,12 +19,11 @@ public class Tiro10_2 : UnityEngine.MonoBehaviour
 	public virtual void Update () {
     Tempo();
 
-        // delayExec resets to zero, not by subtracting 0.01, so leftover time beyond the threshold
-        // is discarded.
+        // Each move covers all the time built up in delayExec, which then resets to zero.
         delayExec += 1 * UnityEngine.Time.deltaTime;
         if (delayExec >= 0.01f)
         {
-            transform.Translate(7 * UnityEngine.Time.deltaTime, 0, 0);
+            transform.Translate(7 * delayExec, 0, 0);
             delayExec = 0;
         }
     }

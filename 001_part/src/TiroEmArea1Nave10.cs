@@ -20,9 +20,9 @@ public class TiroEmArea1Nave10 : MonoBehaviour
         delayExec += 1 * Time.deltaTime;
         if (delayExec >= 0.01f)
         {
-            // Moves only on frames where at least 0.01 s has built up, using that frame's
-            // deltaTime, so skipped time is lost.
-            transform.Translate(2 * Time.deltaTime, 0, 0);
+            // Moves only on frames where at least 0.01 s has built up, using all the time built
+            // up.
+            transform.Translate(2 * delayExec, 0, 0);
             delayExec = 0;
         }
     }
