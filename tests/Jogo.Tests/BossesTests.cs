@@ -154,6 +154,31 @@ public class BossesTests
 	}
 
 	[Fact]
+	public void At144FpsBoss03ClosesInItsTentaclesSpawnAndComeBackInRealTime()
+	{
+		Cena.Nova();
+		Planeta1 planeta = Cena.Planeta();
+		Boss03IA corpo = Cena.BossCorpo<Boss03IA>(planeta.gameObject, 0.8f);
+		TentaculosBoss3IA[] t = new[] { -1.3f, 0, 1.3f }.Select(x => Cena.BossParte<TentaculosBoss3IA>(corpo, x, x == 0 ? -1.3f : -0.4f, raio: 0.3f)).ToArray();
+		(corpo.tentac1, corpo.tentac2, corpo.tentac3) = (t[0].gameObject, t[1].gameObject, t[2].gameObject);
+		(corpo.tentac1Script, corpo.tentac2Script, corpo.tentac3Script) = (t[0], t[1], t[2]);
+		Boss03IA boss = Cena.BossNaCena(corpo, 5.3f);
+		t = new[] { boss.tentac1Script, boss.tentac2Script, boss.tentac3Script };
+		float Rodar144(float segundos) { float y = boss.transform.position.y; for (int i = 0; i < segundos * 144; i++) Motor.Quadro(1 / 144f); return y - boss.transform.position.y; }
+
+		// A step runs every other frame here; each still counts the whole time since the last one: the body
+		// comes down 0.1 a second, each tentacle spawns a minion a second, and downed ones are back in 10 s.
+		Assert.Equal(0.102f, Rodar144(1.02f), 0.005f);
+		Assert.Equal(3, Cena.Nomeados("TentaculosBoss3IA.filho(Clone)").Length);
+		foreach (TentaculosBoss3IA tentaculo in t) Cena.BossAtingir(tentaculo.transform.position, "TiroElite1");
+		Assert.Equal(0.98f, Rodar144(9.8f), 0.01f);
+		Assert.True(t.All(x => !x.gameObject.activeSelf), "tentacles down");
+		Rodar144(0.3f);
+		Assert.True(t.All(x => x.gameObject.activeSelf && x.vida == 100), "tentacles back");
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
 	public void Boss04sHeadsRoamAndFireItsAxisFiresItsSpecialShotAtThePlanetAndItsDeathTakesTheHeads()
 	{
 		Cena.Nova();

@@ -306,6 +306,28 @@ public class Inimigos2Tests
 		Assert.Empty(Motor.Erros);
 	}
 
+	/// <summary>At 144 fps, frames are shorter than the enemies' 0.01 s step, so a step runs every other
+	/// frame: it still keeps real time. With nothing in sight it wakes at 2 s, then gains 0.1 speed a second
+	/// and turns at 25°/s as it flies.</summary>
+	[Fact]
+	public void At144FpsAnEnemyWakesTurnsAndSpeedsUpInRealTime()
+	{
+		Cena.Nova();
+		Cena.Interface();
+		Inimigo13IA inimigo = Cena.Inimigo2<Inimigo13IA>("Inimigo13", 0, 0, Cena.Tiro<Tiro13>("Tiro13", Cena.CamadaTirosInimigos));
+		int quadros = 0;
+		for (; !inimigo.ativo && quadros < 144 * 5; quadros++) Motor.Quadro(1 / 144f);
+		Assert.InRange(quadros / 144f, 1.98f, 2.03f);
+
+		float angulo = Angulo(inimigo.transform);
+		Vector3 antes = inimigo.transform.position;
+		for (int i = 0; i < 144 * 2; i++) Motor.Quadro(1 / 144f);
+		Assert.Equal(50, (Angulo(inimigo.transform) - angulo + 540) % 360 - 180, 1);
+		Assert.Equal(0.4f, inimigo.velocidade, 0.01f);
+		Assert.InRange(Vector2.Distance(antes, inimigo.transform.position), 0.55f, 0.6f);
+		Assert.Empty(Motor.Erros);
+	}
+
 	[Theory]
 	[InlineData(typeof(Tiro09), "BarreiraInimiga", "Barreira", 0)]
 	[InlineData(typeof(Tiro10_1), "Inimigo", "Barreira2", 1)]

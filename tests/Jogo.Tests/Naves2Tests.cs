@@ -44,6 +44,18 @@ public class Naves2Tests
 		Assert.Empty(Motor.Erros);
 	}
 
+	[Fact]
+	public void ShotsKeepTheirSpeedAt144Fps()
+	{
+		Cena.Nova();
+		var tiros = new[] { (Cena.Tiro<Tiro01>("Tiro1"), 10f), (Cena.Tiro<Tiro03>("Tiro3"), 10f), (Cena.Tiro<Tiro07>("Tiro7"), 7f), (Cena.Tiro<TiroEmArea2>("TiroEmArea"), 10f) };
+		GameObject[] voando = new GameObject[tiros.Length];
+		for (int i = 0; i < tiros.Length; i++) voando[i] = Disparar(tiros[i].Item1, 0, 2 * i, 0);
+		Cena.NavesRodar(1, 144);
+		for (int i = 0; i < tiros.Length; i++) Assert.Equal(tiros[i].Item2, voando[i].transform.position.x, 0.15f);
+		Assert.Empty(Motor.Erros);
+	}
+
 	static readonly string[] Danos = { "Tiro1", "Tiro2", "Tiro4", "Tiro7", "Tiro8", "Tiro10", "TiroEmArea", "DanoExplosaoInimigo" };
 
 	[Fact]
