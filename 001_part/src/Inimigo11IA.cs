@@ -267,7 +267,7 @@ using System;
 				// The teleport leaves an effect and a decoy at the old spot. It picks one of two
 				// anchors with equal odds, marks the arrival, and sets the next threshold to 1 or
 				// 2 seconds.
-				if (delayEspecial >= variavel && alvo.tag != "Planeta")
+				if (delayEspecial >= variavel && alvo != null && alvo.tag != "Planeta")
 				{
 					UnityEngine.Object.Instantiate(telep, transform.position, transform.rotation);
 					UnityEngine.Object.Instantiate(ilusao, transform.position, transform.rotation);
@@ -292,7 +292,7 @@ using System;
 			{
 				vida -= 1;
 				delayGiro = 0;
-				if (delayEspecial >= variavel && alvo.tag != "Planeta")
+				if (delayEspecial >= variavel && alvo != null && alvo.tag != "Planeta")
 				{
 					UnityEngine.Object.Instantiate(telep, transform.position, transform.rotation);
 					UnityEngine.Object.Instantiate(ilusao, transform.position, transform.rotation);
@@ -316,7 +316,7 @@ using System;
 			if (coll.gameObject.tag == "Tiro4")
 			{
 				vida -= 2;
-				if (delayEspecial >= variavel && alvo.tag != "Planeta")
+				if (delayEspecial >= variavel && alvo != null && alvo.tag != "Planeta")
 				{
 					UnityEngine.Object.Instantiate(telep, transform.position, transform.rotation);
 					UnityEngine.Object.Instantiate(ilusao, transform.position, transform.rotation);
@@ -340,7 +340,7 @@ using System;
 			if (coll.gameObject.tag == "Tiro7")
 			{
 				vida -= 3;
-				if (delayEspecial >= variavel && alvo.tag != "Planeta")
+				if (delayEspecial >= variavel && alvo != null && alvo.tag != "Planeta")
 				{
 					UnityEngine.Object.Instantiate(telep, transform.position, transform.rotation);
 					UnityEngine.Object.Instantiate(ilusao, transform.position, transform.rotation);
@@ -364,7 +364,7 @@ using System;
 			if (coll.gameObject.tag == "Tiro10")
 			{
 				vida -= 3;
-				if (delayEspecial >= variavel && alvo.tag != "Planeta")
+				if (delayEspecial >= variavel && alvo != null && alvo.tag != "Planeta")
 				{
 					UnityEngine.Object.Instantiate(telep, transform.position, transform.rotation);
 					UnityEngine.Object.Instantiate(ilusao, transform.position, transform.rotation);
@@ -389,7 +389,7 @@ using System;
 			{
 				vida -= 3;
 				delayGiro = 0;
-				if (delayEspecial >= variavel && alvo.tag != "Planeta")
+				if (delayEspecial >= variavel && alvo != null && alvo.tag != "Planeta")
 				{
 					UnityEngine.Object.Instantiate(telep, transform.position, transform.rotation);
 					UnityEngine.Object.Instantiate(ilusao, transform.position, transform.rotation);
@@ -413,7 +413,7 @@ using System;
 			if (coll.gameObject.tag == "TiroEmArea2")
 			{
 				vida -= 5;
-				if (delayEspecial >= variavel && alvo.tag != "Planeta")
+				if (delayEspecial >= variavel && alvo != null && alvo.tag != "Planeta")
 				{
 					UnityEngine.Object.Instantiate(telep, transform.position, transform.rotation);
 					UnityEngine.Object.Instantiate(ilusao, transform.position, transform.rotation);
@@ -437,7 +437,7 @@ using System;
 			if (coll.gameObject.tag == "DanoExplosaoNave10")
 			{
 				vida -= 50;
-				if (delayEspecial >= variavel && alvo.tag != "Planeta")
+				if (delayEspecial >= variavel && alvo != null && alvo.tag != "Planeta")
 				{
 					UnityEngine.Object.Instantiate(telep, transform.position, transform.rotation);
 					UnityEngine.Object.Instantiate(ilusao, transform.position, transform.rotation);
@@ -479,7 +479,7 @@ using System;
 			if (coll.gameObject.tag == "Tiro8")
 			{
 				vida -= 5;
-				if (delayEspecial >= variavel && alvo.tag != "Planeta")
+				if (delayEspecial >= variavel && alvo != null && alvo.tag != "Planeta")
 				{
 					UnityEngine.Object.Instantiate(telep, transform.position, transform.rotation);
 					UnityEngine.Object.Instantiate(ilusao, transform.position, transform.rotation);
@@ -503,7 +503,7 @@ using System;
 			if (coll.gameObject.tag == "Tiro9")
 			{
 				vida -= 5;
-				if (delayEspecial >= variavel && alvo.tag != "Planeta")
+				if (delayEspecial >= variavel && alvo != null && alvo.tag != "Planeta")
 				{
 					UnityEngine.Object.Instantiate(telep, transform.position, transform.rotation);
 					UnityEngine.Object.Instantiate(ilusao, transform.position, transform.rotation);
