@@ -16,6 +16,9 @@ public class Tiro09 : UnityEngine.MonoBehaviour
 	public virtual void Start () {
 	
 	}
+	public virtual void OnEnable () {
+		delay = 0;
+	}
 	public virtual void Update () {
     Tempo();
 
