@@ -77,6 +77,23 @@ public class InimigosTests
 	}
 
 	[Fact]
+	public void Inimigo10ConfusedWhileFiringAtThePlanetStillLooksAroundAndCanDie()
+	{
+		Cena.Nova();
+		Cena.Interface();
+		Planeta1 planeta = Cena.Planeta(0, 0, 0.5f);
+		Inimigo10IA ini = Cena.Inimigo2<Inimigo10IA>("Inimigo10", 2.6f, 0, Cena.Tiro<Tiro10_1>("Tiro10", Cena.CamadaTirosInimigos), 3, null, "telep");
+		Motor.Rodar(10); // past its first swap time (5 to 9 s), parked at the planet and firing at it
+		Assert.True(ini.alvoPlaneta && planeta.vida < 100);
+		Cena.Lote1Golpe(ini, "Tiro6");
+		Assert.True(ini.confuso);
+		Assert.Same(planeta.gameObject, ini.alvo);
+		Cena.Lote1Golpe(ini, "TiroElite1");
+		Assert.True(ini == null);
+		Assert.Empty(Motor.Erros);
+	}
+
+	[Fact]
 	public void WithNoShipItClosesOnThePlanetToTwoUnitsAndFiresAtIt()
 	{
 		Cena.Nova();
@@ -462,5 +479,36 @@ public class InimigosTests
 		Motor.Rodar(0.2f);
 		Assert.False(tiro.activeSelf);
 		Assert.Equal(0, (float)Campo(tiro.GetComponent(tipo), "vida"));
+	}
+
+	/// <summary>Back from the pool after a whole flight, a shot again ignores what it overlaps at spawn
+	/// (the shooter's own body) for its first 0.02 s.</summary>
+	[Theory]
+	[InlineData(typeof(Tiro01))]
+	[InlineData(typeof(Tiro02))]
+	[InlineData(typeof(Tiro03))]
+	[InlineData(typeof(Tiro06))]
+	[InlineData(typeof(Tiro07))]
+	[InlineData(typeof(Tiro08))]
+	[InlineData(typeof(Tiro09))]
+	[InlineData(typeof(Tiro10_1))]
+	[InlineData(typeof(Tiro10_2))]
+	[InlineData(typeof(Tiro12))]
+	[InlineData(typeof(Tiro13))]
+	[InlineData(typeof(TiroEmArea1))]
+	[InlineData(typeof(TiroEmArea2))]
+	[InlineData(typeof(TiroEmArea3))]
+	public void AReusedShotAgainIgnoresWhatItOverlapsAtSpawn(Type tipo)
+	{
+		Cena.Nova();
+		GameObject tiro = UnityEngine.Object.Instantiate(TiroDe(tipo, "TiroX"), new Vector3(50, 50, 0), Quaternion.identity);
+		tiro.SetActive(true);
+		Motor.Rodar(3);
+		Assert.False(tiro.activeSelf);
+		Cena.Corpo(Cena.Objeto("Planeta", "Planeta"), 0.2f);
+		tiro.transform.position = Vector3.zero;
+		tiro.SetActive(true);
+		Motor.Quadro();
+		Assert.Empty(Cena.Nomeados("part(Clone)"));
 	}
 }

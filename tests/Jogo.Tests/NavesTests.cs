@@ -249,4 +249,20 @@ public class NavesTests
 		Assert.InRange(Cena.NavesContar("Impacto") - simples, 60, 75);
 		Assert.Empty(Motor.Erros);
 	}
+
+	[Fact]
+	public void Nave14BurstNeverPullsBackAShotStillInFlight()
+	{
+		Nova();
+		Cena.NavesAlvo(3, 0).layer = Cena.CamadaNaves; // seen by the ray, passed through by the shots
+		Nave14IA nave = Cena.Nave<Nave14IA>(0, 0, Giro, tiros: 6);
+		Motor.Rodar(10);
+		for (int i = 0; i < 45; i++)
+		{
+			Motor.Quadro();
+			foreach (GameObject t in nave.listaTiros.Where(t => t.activeSelf))
+				Assert.InRange(t.transform.position.x - 10 * t.GetComponent<Tiro01>().vida, 0.3f, 0.5f);
+		}
+		Assert.Empty(Motor.Erros);
+	}
 }
