@@ -1,4 +1,4 @@
-// Issue 4: the rewarded ad's handshake (the level writes "MostrarAd" = 1, IniciarAds shows the ad and
+// The rewarded ad's handshake (the level writes "MostrarAd" = 1, IniciarAds shows the ad and
 // writes 2, the level pays once), run in every level since each holds its own copy of the offer.
 using System.Linq;
 using System.Text.RegularExpressions;

@@ -1,4 +1,4 @@
-// Builders for the strategy screen, the in-level bar and placing ships by touch (issue 6).
+// Builders for the strategy screen, the in-level bar and placing ships by touch.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Builders for the menu screens, the tutorials and the small effects (issue 5), as their scenes hold them.
+// Builders for the menu screens, the tutorials and the small effects, as their scenes hold them.
 using System.Linq;
 using System.Reflection;
 using UnityEngine;

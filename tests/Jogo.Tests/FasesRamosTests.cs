@@ -1,4 +1,4 @@
-// Issue 7's branches, each run across the 25 levels (every level holds its own copy of the rules).
+// The levels' shared branches, each run across the 25 levels (every level holds its own copy of the rules).
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Issue 7, levels 1-12: each level played from "Iniciar!" to the score box and out.
+// Levels 1-12: each level played from "Iniciar!" to the score box and out.
 using System.Linq;
 using UnityEngine;
 using Xunit;
