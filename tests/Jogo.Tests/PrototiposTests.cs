@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The prototype craft in C_digosSuper.cs (Inimigo01Exp, Inimigo02Exp, Nave01Exp, Nave02Exp):
+/// <summary>The prototype craft in CodigosSuper.cs (Inimigo01Exp, Inimigo02Exp, Nave01Exp, Nave02Exp):
 /// each spins until its ray sees its target, then fires a new shot from every barrel.</summary>
 public class PrototiposTests
 {
