@@ -146,11 +146,11 @@ public class Nave02IA : MonoBehaviour
 	/// </summary>
 	public virtual void Atirar()
 	{
-		if ((double) this.delay >= 0.2)
+		if (this.delay >= 0.2)
 		{
 			// ultimoInativo is null on the first call, so the first eligible call only primes it
 			// through the scan at the end and fires nothing.
-			if (this.silenciado == false && (UnityEngine.Object) this.ultimoInativo != (UnityEngine.Object) null && this.ultimoInativo.activeSelf == false)
+			if (this.silenciado == false && this.ultimoInativo != null && this.ultimoInativo.activeSelf == false)
 			{
 				this.ultimoInativo.transform.position = ((Component) this.cano1).transform.position;
 				this.ultimoInativo.transform.rotation = ((Component) this.cano1).transform.rotation;
@@ -198,7 +198,7 @@ public class Nave02IA : MonoBehaviour
 		{
 			this.tempoSilence += 1 * this.delayExec;
 			// Silence lasts 3 s from the first tick it is set.
-			if ((double) this.tempoSilence >= 3)
+			if (this.tempoSilence >= 3)
 			{
 				this.silenciado = false;
 				this.tempoSilence = 0;
@@ -208,7 +208,7 @@ public class Nave02IA : MonoBehaviour
 		{
 			// Shrinks by 1 unit per second on every axis. From scale 1 the ship disappears after
 			// about one second.
-			if ((double)base.transform.localScale.x > 0)
+			if (base.transform.localScale.x > 0)
 				base.transform.localScale = base.transform.localScale - new Vector3(1 * this.delayExec, 1 * this.delayExec, 1 * this.delayExec);
 			else
 			{
@@ -217,7 +217,7 @@ public class Nave02IA : MonoBehaviour
 			}
 		}
 		// The lifetime limit is 5 s counted from spawn, whatever the ship is doing.
-		if ((double) this.morrer >= 5)
+		if (this.morrer >= 5)
 		{
 			UnityEngine.Object.Destroy(this.barraVida);
 			UnityEngine.Object.Instantiate(this.part2, base.transform.position, Quaternion.identity);
@@ -228,13 +228,13 @@ public class Nave02IA : MonoBehaviour
 		if (this.ativo == false)
 		{
 			base.transform.Rotate(0, 0, 500 * this.delayExec);
-			this.hit = Physics2D.Raycast((Vector2) this.canoCentro.position, (Vector2) this.canoCentro.right, 100);
-			if ((UnityEngine.Object) this.hit.collider != (UnityEngine.Object) null)
+			this.hit = Physics2D.Raycast(this.canoCentro.position, this.canoCentro.right, 100);
+			if (this.hit.collider != null)
 			{
 				if (this.hit.collider.gameObject.tag == "Inimigo" || this.hit.collider.gameObject.tag == "Boss")
 					this.ativo = true;
 			}
-			else if ((double) this.tempoAtivar >= 2.0)
+			else if (this.tempoAtivar >= 2.0)
 				this.ativo = true;
 		}
 	}
@@ -294,15 +294,15 @@ public class Nave02IA : MonoBehaviour
 	/// </summary>
 	public virtual void RaioVisao()
 	{
-		this.hit = Physics2D.Raycast((Vector2) this.canoCentro.position, (Vector2) this.canoCentro.right, 100);
-		if ((UnityEngine.Object) this.hit.collider != (UnityEngine.Object) null)
+		this.hit = Physics2D.Raycast(this.canoCentro.position, this.canoCentro.right, 100);
+		if (this.hit.collider != null)
 		{
 			if (this.hit.collider.gameObject.tag == "Inimigo" || this.hit.collider.gameObject.tag == "Boss")
 			{
 				this.alvo = this.hit.collider.gameObject;
 				this.veloRot = 50;
 				this.Atirar();
-				if ((double) this.velocidade <= 1)
+				if (this.velocidade <= 1)
 					return;
 				this.velocidade -= 0.1f * this.delayExec;
 			}
@@ -320,11 +320,11 @@ public class Nave02IA : MonoBehaviour
 	public virtual void Desviar()
 	{
 		base.transform.Rotate(0, 0, this.veloRot * this.delayExec);
-		if ((double) this.velocidade < 1.5)
+		if (this.velocidade < 1.5)
 			this.velocidade += 0.2f * this.delayExec;
-		if ((bool) (UnityEngine.Object) this.alvo && (double) this.veloRot < 500)
+		if (this.alvo && this.veloRot < 500)
 			this.veloRot += 250f * this.delayExec;
-		if (!((UnityEngine.Object) this.alvo == (UnityEngine.Object) null))
+		if (this.alvo != null)
 			return;
 		this.alvo = GameObject.FindWithTag("Inimigo");
 	}
@@ -335,13 +335,13 @@ public class Nave02IA : MonoBehaviour
 	/// </summary>
 	public virtual void BarraDeVida()
 	{
-		if ((double) this.vidaMax == 0.0)
+		if (this.vidaMax == 0.0)
 		{
-			this.vidaMax = (float) this.vida;
+			this.vidaMax = this.vida;
 		}
 		else
 		{
-			this.vidaAtu = (float) this.vida;
+			this.vidaAtu = this.vida;
 			this.barra.transform.localScale = new Vector3(this.vidaAtu / this.vidaMax, 1, 1);
 			this.barraVida.transform.position = base.transform.position + (Vector3) new Vector2(-0.25f, 0.5f);
 		}

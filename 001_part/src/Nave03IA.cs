@@ -123,10 +123,10 @@ public class Nave03IA : MonoBehaviour
 	/// </summary>
 	public virtual void Atirar()
 	{
-		if ((double) this.delay >= 1)
+		if (this.delay >= 1)
 		{
 			// ultimoInativo is null until the first scan below, so the first call fires nothing.
-			if (this.silenciado == false && (UnityEngine.Object) this.ultimoInativo != (UnityEngine.Object) null && this.ultimoInativo.activeSelf == false)
+			if (this.silenciado == false && this.ultimoInativo != null && this.ultimoInativo.activeSelf == false)
 			{
 				this.ultimoInativo.transform.position = ((Component) this.cano).transform.position;
 				this.ultimoInativo.transform.rotation = ((Component) this.cano).transform.rotation;
@@ -154,7 +154,7 @@ public class Nave03IA : MonoBehaviour
 		if (this.silenciado == true)
 		{
 			this.tempoSilence += 1 * this.delayExec;
-			if ((double) this.tempoSilence >= 3)
+			if (this.tempoSilence >= 3)
 			{
 				this.silenciado = false;
 				this.tempoSilence = 0;
@@ -164,7 +164,7 @@ public class Nave03IA : MonoBehaviour
 		{
 			// Shrinks by 1 unit per second on every axis until scale x reaches zero, then the ship
 			// and its health bar are destroyed.
-			if ((double)base.transform.localScale.x > 0)
+			if (base.transform.localScale.x > 0)
 				base.transform.localScale = base.transform.localScale - new Vector3(1 * this.delayExec, 1 * this.delayExec, 1 * this.delayExec);
 			else
 			{
@@ -177,13 +177,13 @@ public class Nave03IA : MonoBehaviour
 		if (this.ativo == false)
 		{
 			base.transform.Rotate(0, 0, 500 * this.delayExec);
-			this.hit = Physics2D.Raycast((Vector2) this.cano.position, (Vector2) this.cano.right, 100);
-			if ((UnityEngine.Object) this.hit.collider != (UnityEngine.Object) null)
+			this.hit = Physics2D.Raycast(this.cano.position, this.cano.right, 100);
+			if (this.hit.collider != null)
 			{
 				if (this.hit.collider.gameObject.tag == "Inimigo" || this.hit.collider.gameObject.tag == "Boss")
 					this.ativo = true;
 			}
-			else if ((double) this.tempoAtivar >= 2.0)
+			else if (this.tempoAtivar >= 2.0)
 				this.ativo = true;
 		}
 	}
@@ -239,8 +239,8 @@ public class Nave03IA : MonoBehaviour
 	/// </summary>
 	public virtual void RaioVisao()
 	{
-		this.hit = Physics2D.Raycast((Vector2) this.cano.position, (Vector2) this.cano.right, 100);
-		if ((UnityEngine.Object) this.hit.collider != (UnityEngine.Object) null)
+		this.hit = Physics2D.Raycast(this.cano.position, this.cano.right, 100);
+		if (this.hit.collider != null)
 		{
 			if (this.hit.collider.gameObject.tag == "Inimigo" || this.hit.collider.gameObject.tag == "Boss")
 			{
@@ -257,7 +257,7 @@ public class Nave03IA : MonoBehaviour
 	public virtual void Desviar()
 	{
 		base.transform.Rotate(0, 0, this.veloRot * this.delayExec);
-		if (!((UnityEngine.Object) this.alvo == (UnityEngine.Object) null))
+		if (this.alvo != null)
 			return;
 		this.alvo = GameObject.FindWithTag("Inimigo");
 	}
@@ -268,13 +268,13 @@ public class Nave03IA : MonoBehaviour
 	/// </summary>
 	public virtual void BarraDeVida()
 	{
-		if ((double) this.vidaMax == 0.0)
+		if (this.vidaMax == 0.0)
 		{
-			this.vidaMax = (float) this.vida;
+			this.vidaMax = this.vida;
 		}
 		else
 		{
-			this.vidaAtu = (float) this.vida;
+			this.vidaAtu = this.vida;
 			this.barra.transform.localScale = new Vector3(this.vidaAtu / this.vidaMax, 1, 1);
 			this.barraVida.transform.position = base.transform.position + (Vector3) new Vector2(-0.25f, 0.5f);
 		}

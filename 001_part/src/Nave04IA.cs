@@ -100,7 +100,7 @@ public class Nave04IA : MonoBehaviour
 		this.tempoAtivar += 1 * this.delayExec;
 		if (this.sendoSugado == true)
 		{
-			if ((double)base.transform.localScale.x > 0)
+			if (base.transform.localScale.x > 0)
 				base.transform.localScale = base.transform.localScale - new Vector3(1 * this.delayExec, 1 * this.delayExec, 1 * this.delayExec);
 			else
 			{
@@ -113,13 +113,13 @@ public class Nave04IA : MonoBehaviour
 		if (this.ativo == false)
 		{
 			base.transform.Rotate(0, 0, 500 * this.delayExec);
-			this.hit = Physics2D.Raycast((Vector2) this.cano.position, (Vector2) this.cano.right, 100);
-			if ((UnityEngine.Object) this.hit.collider != (UnityEngine.Object) null)
+			this.hit = Physics2D.Raycast(this.cano.position, this.cano.right, 100);
+			if (this.hit.collider != null)
 			{
 				if (this.hit.collider.gameObject.tag == "Inimigo" || this.hit.collider.gameObject.tag == "Boss")
 					this.ativo = true;
 			}
-			else if ((double) this.tempoAtivar >= 2.0)
+			else if (this.tempoAtivar >= 2.0)
 				this.ativo = true;
 		}
 	}
@@ -157,15 +157,15 @@ public class Nave04IA : MonoBehaviour
 
 	public virtual void RaioVisao()
 	{
-		this.hit = Physics2D.Raycast((Vector2) this.cano.position, (Vector2) this.cano.right, 100);
-		if ((UnityEngine.Object) this.hit.collider != (UnityEngine.Object) null)
+		this.hit = Physics2D.Raycast(this.cano.position, this.cano.right, 100);
+		if (this.hit.collider != null)
 		{
 			if (this.hit.collider.gameObject.tag == "Inimigo" || this.hit.collider.gameObject.tag == "Boss")
 			{
 				// Seeing an enemy raises the barrier and resets tempoBarr, so the ship stays
 				// facing that way for at least 1 s after losing sight.
 				this.alvo = this.hit.collider.gameObject;
-				if ((UnityEngine.Object) this.barreira != (UnityEngine.Object) null)
+				if (this.barreira != null)
 					this.barreira.SetActive(true);
 				this.tempoBarr = 0;
 			}
@@ -180,13 +180,13 @@ public class Nave04IA : MonoBehaviour
 	{
 		// Turning and lowering the barrier both wait until 1 s has passed without an enemy in
 		// view.
-		if ((double) this.tempoBarr < 1)
+		if (this.tempoBarr < 1)
 			return;
 		base.transform.Rotate(0, 0, this.veloRot * this.delayExec);
 		// The barrier drops only when the remembered target has been destroyed.
-		if ((bool) (UnityEngine.Object) this.alvo)
+		if (this.alvo)
 			return;
-		if ((UnityEngine.Object) this.barreira != (UnityEngine.Object) null)
+		if (this.barreira != null)
 			this.barreira.SetActive(false);
 		this.alvo = GameObject.FindWithTag("Inimigo");
 	}
@@ -197,13 +197,13 @@ public class Nave04IA : MonoBehaviour
 	/// </summary>
 	public virtual void BarraDeVida()
 	{
-		if ((double) this.vidaMax == 0.0)
+		if (this.vidaMax == 0.0)
 		{
-			this.vidaMax = (float) this.vida;
+			this.vidaMax = this.vida;
 		}
 		else
 		{
-			this.vidaAtu = (float) this.vida;
+			this.vidaAtu = this.vida;
 			this.barra.transform.localScale = new Vector3(this.vidaAtu / this.vidaMax, 1, 1);
 			this.barraVida.transform.position = base.transform.position + (Vector3) new Vector2(-0.25f, 0.5f);
 		}
