@@ -396,37 +396,37 @@ public class Fase6 : MonoBehaviour
 		{
 			if (comecou)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 2.1f, (float)Screen.height / 2f - (float)Screen.height / 2.1f, Screen.width / 6, Screen.height / 21), iconFundos);
-				GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 4.2f, (float)Screen.height / 2f - (float)Screen.height / 2.1f, Screen.width / 6, Screen.height / 21), iconFundos);
-				GUI.DrawTexture(new Rect((float)Screen.width / 2f, (float)Screen.height / 2f - (float)Screen.height / 2.1f, Screen.width / 6, Screen.height / 21), iconFundos);
-				GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 2.1f, (float)Screen.height / 2f - (float)Screen.height / 2.1f, Screen.width / 15, Screen.height / 21), iconPlaneta, ScaleMode.ScaleToFit);
-				GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 4.2f, (float)Screen.height / 2f - (float)Screen.height / 2.1f, Screen.width / 15, Screen.height / 21), interfaceScript.moeda, ScaleMode.ScaleToFit);
-				GUI.DrawTexture(new Rect((float)Screen.width / 2f, (float)Screen.height / 2f - (float)Screen.height / 2.1f, Screen.width / 15, Screen.height / 21), iconLevas, ScaleMode.ScaleToFit);
-				GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 2.1f, (float)Screen.height / 2f - (float)Screen.height / 2.1f, Screen.width / 15, Screen.height / 21), iconPlaneta, ScaleMode.ScaleToFit);
-				GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 4.2f, (float)Screen.height / 2f - (float)Screen.height / 2.1f, Screen.width / 15, Screen.height / 21), interfaceScript.moeda, ScaleMode.ScaleToFit);
-				GUI.DrawTexture(new Rect((float)Screen.width / 2f, (float)Screen.height / 2f - (float)Screen.height / 2.1f, Screen.width / 15, Screen.height / 21), iconLevas, ScaleMode.ScaleToFit);
-				GUI.Label(new Rect((float)Screen.width / 2f - (float)Screen.width / 2.1f + (float)Screen.width / 13.9f, (float)Screen.height / 2f - (float)Screen.height / 2.1f, Screen.width / 6, Screen.height / 21), string.Empty + planeta1Script.vida, interfaceScript.estiloMSG2);
-				GUI.Label(new Rect((float)Screen.width / 2f - (float)Screen.width / 4.2f + (float)Screen.width / 13.9f, (float)Screen.height / 2f - (float)Screen.height / 2.1f, Screen.width / 6, Screen.height / 21), string.Empty + interfaceScript.dinheiroAtual, interfaceScript.estiloMSG2);
+				GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 2.1f, Screen.height / 2f - Screen.height / 2.1f, Screen.width / 6, Screen.height / 21), iconFundos);
+				GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 4.2f, Screen.height / 2f - Screen.height / 2.1f, Screen.width / 6, Screen.height / 21), iconFundos);
+				GUI.DrawTexture(new Rect(Screen.width / 2f, Screen.height / 2f - Screen.height / 2.1f, Screen.width / 6, Screen.height / 21), iconFundos);
+				GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 2.1f, Screen.height / 2f - Screen.height / 2.1f, Screen.width / 15, Screen.height / 21), iconPlaneta, ScaleMode.ScaleToFit);
+				GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 4.2f, Screen.height / 2f - Screen.height / 2.1f, Screen.width / 15, Screen.height / 21), interfaceScript.moeda, ScaleMode.ScaleToFit);
+				GUI.DrawTexture(new Rect(Screen.width / 2f, Screen.height / 2f - Screen.height / 2.1f, Screen.width / 15, Screen.height / 21), iconLevas, ScaleMode.ScaleToFit);
+				GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 2.1f, Screen.height / 2f - Screen.height / 2.1f, Screen.width / 15, Screen.height / 21), iconPlaneta, ScaleMode.ScaleToFit);
+				GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 4.2f, Screen.height / 2f - Screen.height / 2.1f, Screen.width / 15, Screen.height / 21), interfaceScript.moeda, ScaleMode.ScaleToFit);
+				GUI.DrawTexture(new Rect(Screen.width / 2f, Screen.height / 2f - Screen.height / 2.1f, Screen.width / 15, Screen.height / 21), iconLevas, ScaleMode.ScaleToFit);
+				GUI.Label(new Rect(Screen.width / 2f - Screen.width / 2.1f + Screen.width / 13.9f, Screen.height / 2f - Screen.height / 2.1f, Screen.width / 6, Screen.height / 21), string.Empty + planeta1Script.vida, interfaceScript.estiloMSG2);
+				GUI.Label(new Rect(Screen.width / 2f - Screen.width / 4.2f + Screen.width / 13.9f, Screen.height / 2f - Screen.height / 2.1f, Screen.width / 6, Screen.height / 21), string.Empty + interfaceScript.dinheiroAtual, interfaceScript.estiloMSG2);
 				// Shows the count of waves spawned so far, not waves cleared, out of the five in
 				// this level.
-				GUI.Label(new Rect((float)Screen.width / 2f + (float)Screen.width / 13.9f, (float)Screen.height / 2f - (float)Screen.height / 2.1f, Screen.width / 6, Screen.height / 21), string.Empty + levas + "/5", interfaceScript.estiloMSG2);
+				GUI.Label(new Rect(Screen.width / 2f + Screen.width / 13.9f, Screen.height / 2f - Screen.height / 2.1f, Screen.width / 6, Screen.height / 21), string.Empty + levas + "/5", interfaceScript.estiloMSG2);
 				if (menuOn)
 				{
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, 0f, Screen.width / 12, Screen.height / 18), fundoLevas);
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, 0f, 1f, Screen.height / 18), bordasBrncVert);
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 18, Screen.width / 12, 1f), bordasBrncHor);
-					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), fundoLevas);
-					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.3f, Screen.width / 12, 1f), bordasBrncHor);
-					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.3f + (float)Screen.height / 18, Screen.width / 12, 1f), bordasBrncHor);
-					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.3f, 1f, Screen.height / 18), bordasBrncVert);
-					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), fundoLevas);
-					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.7f, Screen.width / 12, 1f), bordasBrncHor);
-					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.7f + (float)Screen.height / 18, Screen.width / 12, 1f), bordasBrncHor);
-					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.7f, 1f, Screen.height / 18), bordasBrncVert);
-					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), fundoLevas);
-					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 3.27f, Screen.width / 12, 1f), bordasBrncHor);
-					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 3.27f + (float)Screen.height / 26, Screen.width / 12, 1f), bordasBrncHor);
-					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 3.27f, 1f, Screen.height / 26), bordasBrncVert);
+					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2f - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), fundoLevas);
+					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2f - Screen.height / 2.3f, Screen.width / 12, 1f), bordasBrncHor);
+					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2f - Screen.height / 2.3f + (float)Screen.height / 18, Screen.width / 12, 1f), bordasBrncHor);
+					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2f - Screen.height / 2.3f, 1f, Screen.height / 18), bordasBrncVert);
+					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2f - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), fundoLevas);
+					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2f - Screen.height / 2.7f, Screen.width / 12, 1f), bordasBrncHor);
+					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2f - Screen.height / 2.7f + (float)Screen.height / 18, Screen.width / 12, 1f), bordasBrncHor);
+					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2f - Screen.height / 2.7f, 1f, Screen.height / 18), bordasBrncVert);
+					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2f - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), fundoLevas);
+					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2f - Screen.height / 3.27f, Screen.width / 12, 1f), bordasBrncHor);
+					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2f - Screen.height / 3.27f + (float)Screen.height / 26, Screen.width / 12, 1f), bordasBrncHor);
+					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2f - Screen.height / 3.27f, 1f, Screen.height / 26), bordasBrncVert);
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, 0f, Screen.width / 12, Screen.height / 18), jogarNovamente);
 					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, 0f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG))
 					{
@@ -436,10 +436,10 @@ public class Fase6 : MonoBehaviour
 					}
 					if (!pause)
 					{
-						GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), botaoPause);
+						GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2f - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), botaoPause);
 						// Pausing freezes every deltaTime-driven timer in this class, including
 						// the intro, wave gaps and the defeat sequence.
-						if (GUI.Button(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
+						if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2f - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 						{
 							Time.timeScale = 0f;
 							pause = true;
@@ -449,22 +449,22 @@ public class Fase6 : MonoBehaviour
 					{
 						// The proximaFase texture is reused as the resume icon while the game is
 						// paused.
-						GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), proximaFase);
-						if (GUI.Button(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
+						GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2f - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), proximaFase);
+						if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2f - Screen.height / 2.3f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 						{
 							Time.timeScale = 1f;
 							pause = false;
 						}
 					}
-					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), sairDaFase);
-					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
+					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2f - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), sairDaFase);
+					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2f - Screen.height / 2.7f, Screen.width / 12, Screen.height / 18), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 					{
 						Time.timeScale = 1f;
 						fades.fadeIn = true;
 						StartCoroutine_Auto(BotaoSairFase());
 					}
-					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), esconderMenu);
-					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, (float)Screen.height / 2f - (float)Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
+					GUI.DrawTexture(new Rect(Screen.width - Screen.width / 12, Screen.height / 2f - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), esconderMenu);
+					if (GUI.Button(new Rect(Screen.width - Screen.width / 12, Screen.height / 2f - Screen.height / 3.27f, Screen.width / 12, Screen.height / 26), string.Empty, interfaceScript.estiloMSG) || EscapePressionado())
 					{
 						menuOn = false;
 					}
@@ -483,31 +483,31 @@ public class Fase6 : MonoBehaviour
 			}
 			if (msgs == 1)
 			{
-				GUI.DrawTexture(new Rect(0f, (float)Screen.height / 2f - (float)Screen.height / 3f, Screen.width, Screen.height / 2), msg1);
+				GUI.DrawTexture(new Rect(0f, Screen.height / 2f - Screen.height / 3f, Screen.width, Screen.height / 2), msg1);
 			}
 			if (msgs == 2)
 			{
-				GUI.DrawTexture(new Rect(0f, (float)Screen.height / 2f - (float)Screen.height / 3f, Screen.width, Screen.height / 2), msg2);
+				GUI.DrawTexture(new Rect(0f, Screen.height / 2f - Screen.height / 3f, Screen.width, Screen.height / 2), msg2);
 			}
 			if (msgs == 3)
 			{
-				GUI.DrawTexture(new Rect(0f, (float)Screen.height / 2f - (float)Screen.height / 3f, Screen.width, Screen.height / 2), msg3);
+				GUI.DrawTexture(new Rect(0f, Screen.height / 2f - Screen.height / 3f, Screen.width, Screen.height / 2), msg3);
 			}
 			if (msgs == 4)
 			{
-				GUI.DrawTexture(new Rect(0f, (float)Screen.height / 2f - (float)Screen.height / 3f, Screen.width, Screen.height / 2), msg4);
+				GUI.DrawTexture(new Rect(0f, Screen.height / 2f - Screen.height / 3f, Screen.width, Screen.height / 2), msg4);
 			}
 			if (msgs == 5)
 			{
-				GUI.DrawTexture(new Rect(0f, (float)Screen.height / 2f - (float)Screen.height / 3f, Screen.width, Screen.height / 2), msg5);
+				GUI.DrawTexture(new Rect(0f, Screen.height / 2f - Screen.height / 3f, Screen.width, Screen.height / 2), msg5);
 			}
 			if (msgs == 6)
 			{
-				GUI.DrawTexture(new Rect(0f, (float)Screen.height / 2f - (float)Screen.height / 3f, Screen.width, Screen.height / 2), missaoCompleta);
+				GUI.DrawTexture(new Rect(0f, Screen.height / 2f - Screen.height / 3f, Screen.width, Screen.height / 2), missaoCompleta);
 			}
 			if (msgs == 7)
 			{
-				GUI.DrawTexture(new Rect(0f, (float)Screen.height / 2f - (float)Screen.height / 3f, Screen.width, Screen.height / 2), msg6);
+				GUI.DrawTexture(new Rect(0f, Screen.height / 2f - Screen.height / 3f, Screen.width, Screen.height / 2), msg6);
 			}
 		}
 		if (mostrarPontos)
@@ -517,18 +517,18 @@ public class Fase6 : MonoBehaviour
 			GUI.DrawTexture(new Rect(Screen.width / 4, Screen.height / 3, 1f, Screen.height / 3), bordasBrncVert);
 			GUI.DrawTexture(new Rect(Screen.width / 4, Screen.height / 3 + Screen.height / 3, Screen.width / 2, 1f), bordasBrncHor);
 			GUI.DrawTexture(new Rect(Screen.width / 4 + Screen.width / 2, Screen.height / 3, 1f, Screen.height / 3), bordasBrncVert);
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 5f, (float)Screen.height / 2f + (float)Screen.height / 9f, Screen.width / 10, 1f), bordasBrncHor);
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 5f, (float)Screen.height / 2f + (float)Screen.height / 9f, 1f, Screen.height / 25), bordasBrncVert);
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 5f, (float)Screen.height / 2f + (float)Screen.height / 9f + (float)Screen.height / 25f, Screen.width / 10, 1f), bordasBrncHor);
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 5f + (float)(Screen.width / 10 - 1), (float)Screen.height / 2f + (float)Screen.height / 9f, 1f, Screen.height / 25), bordasBrncVert);
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f + (float)Screen.width / 10f, (float)Screen.height / 2f + (float)Screen.height / 9f, Screen.width / 10, 1f), bordasBrncHor);
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f + (float)Screen.width / 10f, (float)Screen.height / 2f + (float)Screen.height / 9f, 1f, Screen.height / 25), bordasBrncVert);
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f + (float)Screen.width / 10f, (float)Screen.height / 2f + (float)Screen.height / 9f + (float)Screen.height / 25f, Screen.width / 10, 1f), bordasBrncHor);
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f + (float)Screen.width / 10f + (float)(Screen.width / 10 - 1), (float)Screen.height / 2f + (float)Screen.height / 9f, 1f, Screen.height / 25), bordasBrncVert);
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 20f, (float)Screen.height / 2f + (float)Screen.height / 9f, Screen.width / 10, 1f), bordasBrncHor);
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 20f, (float)Screen.height / 2f + (float)Screen.height / 9f, 1f, Screen.height / 25), bordasBrncVert);
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 20f, (float)Screen.height / 2f + (float)Screen.height / 9f + (float)Screen.height / 25f, Screen.width / 10, 1f), bordasBrncHor);
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 20f + (float)(Screen.width / 10 - 1), (float)Screen.height / 2f + (float)Screen.height / 9f, 1f, Screen.height / 25), bordasBrncVert);
+			GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 5f, Screen.height / 2f + Screen.height / 9f, Screen.width / 10, 1f), bordasBrncHor);
+			GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 5f, Screen.height / 2f + Screen.height / 9f, 1f, Screen.height / 25), bordasBrncVert);
+			GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 5f, Screen.height / 2f + Screen.height / 9f + Screen.height / 25f, Screen.width / 10, 1f), bordasBrncHor);
+			GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 5f + (Screen.width / 10 - 1), Screen.height / 2f + Screen.height / 9f, 1f, Screen.height / 25), bordasBrncVert);
+			GUI.DrawTexture(new Rect(Screen.width / 2f + Screen.width / 10f, Screen.height / 2f + Screen.height / 9f, Screen.width / 10, 1f), bordasBrncHor);
+			GUI.DrawTexture(new Rect(Screen.width / 2f + Screen.width / 10f, Screen.height / 2f + Screen.height / 9f, 1f, Screen.height / 25), bordasBrncVert);
+			GUI.DrawTexture(new Rect(Screen.width / 2f + Screen.width / 10f, Screen.height / 2f + Screen.height / 9f + Screen.height / 25f, Screen.width / 10, 1f), bordasBrncHor);
+			GUI.DrawTexture(new Rect(Screen.width / 2f + Screen.width / 10f + (Screen.width / 10 - 1), Screen.height / 2f + Screen.height / 9f, 1f, Screen.height / 25), bordasBrncVert);
+			GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 20f, Screen.height / 2f + Screen.height / 9f, Screen.width / 10, 1f), bordasBrncHor);
+			GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 20f, Screen.height / 2f + Screen.height / 9f, 1f, Screen.height / 25), bordasBrncVert);
+			GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 20f, Screen.height / 2f + Screen.height / 9f + Screen.height / 25f, Screen.width / 10, 1f), bordasBrncHor);
+			GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 20f + (Screen.width / 10 - 1), Screen.height / 2f + Screen.height / 9f, 1f, Screen.height / 25), bordasBrncVert);
 			if (pontuacao >= 3500)
 			{
 				GUI.DrawTexture(new Rect(Screen.width / 4, Screen.height / 8, Screen.width / 2, Screen.height / 3), pontuacaoAlta);
@@ -552,20 +552,20 @@ public class Fase6 : MonoBehaviour
 			{
 				GUI.Label(new Rect(Screen.width / 3, Screen.height / 2 + Screen.height / 30, Screen.width / 3, Screen.height / 25), "Recompensa: +3 TP", interfaceScript.estiloMSG);
 			}
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 5.5f, (float)Screen.height / 2f + (float)Screen.height / 9f, Screen.width / 15, Screen.height / 25), jogarNovamente);
-			if (GUI.Button(new Rect((float)Screen.width / 2f - (float)Screen.width / 5f, (float)Screen.height / 2f + (float)Screen.height / 9f, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG))
+			GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 5.5f, Screen.height / 2f + Screen.height / 9f, Screen.width / 15, Screen.height / 25), jogarNovamente);
+			if (GUI.Button(new Rect(Screen.width / 2f - Screen.width / 5f, Screen.height / 2f + Screen.height / 9f, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG))
 			{
 				fades.fadeIn = true;
 				StartCoroutine_Auto(BotaoJogarNovamente());
 			}
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f + (float)Screen.width / 8.7f, (float)Screen.height / 2f + (float)Screen.height / 9f, Screen.width / 15, Screen.height / 25), sairDaFase);
-			if (GUI.Button(new Rect((float)Screen.width / 2f + (float)Screen.width / 10f, (float)Screen.height / 2f + (float)Screen.height / 9f, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+			GUI.DrawTexture(new Rect(Screen.width / 2f + Screen.width / 8.7f, Screen.height / 2f + Screen.height / 9f, Screen.width / 15, Screen.height / 25), sairDaFase);
+			if (GUI.Button(new Rect(Screen.width / 2f + Screen.width / 10f, Screen.height / 2f + Screen.height / 9f, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
 			{
 				fades.fadeIn = true;
 				StartCoroutine_Auto(BotaoSairFase());
 			}
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 28f, (float)Screen.height / 2f + (float)Screen.height / 9f, Screen.width / 15, Screen.height / 25), proximaFase);
-			if (GUI.Button(new Rect((float)Screen.width / 2f - (float)Screen.width / 20f, (float)Screen.height / 2f + (float)Screen.height / 9f, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG))
+			GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 28f, Screen.height / 2f + Screen.height / 9f, Screen.width / 15, Screen.height / 25), proximaFase);
+			if (GUI.Button(new Rect(Screen.width / 2f - Screen.width / 20f, Screen.height / 2f + Screen.height / 9f, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG))
 			{
 				fades.fadeIn = true;
 				StartCoroutine_Auto(BotaoProximaFase());
@@ -573,28 +573,28 @@ public class Fase6 : MonoBehaviour
 		}
 		if (mostrarDerrota)
 		{
-			GUI.DrawTexture(new Rect(Screen.width / 4, (float)Screen.height / 4f + (float)Screen.height / 5f, Screen.width / 2, (float)Screen.height / 5.5f), fundoLevas);
-			GUI.DrawTexture(new Rect(Screen.width / 4, (float)Screen.height / 4f + (float)Screen.height / 5f, Screen.width / 2, 1f), bordasBrncHor);
-			GUI.DrawTexture(new Rect(Screen.width / 4, (float)Screen.height / 4f + (float)Screen.height / 5f, 1f, (float)Screen.height / 5.5f), bordasBrncVert);
-			GUI.DrawTexture(new Rect(Screen.width / 4, (float)Screen.height / 4f + (float)Screen.height / 5f + (float)Screen.height / 5.5f, Screen.width / 2, 1f), bordasBrncHor);
-			GUI.DrawTexture(new Rect(Screen.width / 4 + Screen.width / 2, (float)Screen.height / 4f + (float)Screen.height / 5f, 1f, (float)Screen.height / 5.5f), bordasBrncVert);
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 5f, (float)Screen.height / 4f + (float)Screen.height / 3.1f, Screen.width / 10, 1f), bordasBrncHor);
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 5f, (float)Screen.height / 4f + (float)Screen.height / 3.1f, 1f, Screen.height / 25), bordasBrncVert);
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 5f, (float)Screen.height / 4f + (float)Screen.height / 3.1f + (float)Screen.height / 25f, Screen.width / 10, 1f), bordasBrncHor);
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 5f + (float)(Screen.width / 10 - 1), (float)Screen.height / 4f + (float)Screen.height / 3.1f, 1f, Screen.height / 25), bordasBrncVert);
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f + (float)Screen.width / 10f, (float)Screen.height / 4f + (float)Screen.height / 3.1f, Screen.width / 10, 1f), bordasBrncHor);
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f + (float)Screen.width / 10f, (float)Screen.height / 4f + (float)Screen.height / 3.1f, 1f, Screen.height / 25), bordasBrncVert);
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f + (float)Screen.width / 10f, (float)Screen.height / 4f + (float)Screen.height / 3.1f + (float)Screen.height / 25f, Screen.width / 10, 1f), bordasBrncHor);
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f + (float)Screen.width / 10f + (float)(Screen.width / 10 - 1), (float)Screen.height / 4f + (float)Screen.height / 3.1f, 1f, Screen.height / 25), bordasBrncVert);
-			GUI.Label(new Rect((float)Screen.width / 2f - (float)Screen.width / 7.5f, (float)Screen.height / 2f, Screen.width / 3, Screen.height / 25), "Voce perdeu!", interfaceScript.estiloMSG);
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 5.5f, (float)Screen.height / 4f + (float)Screen.height / 3.1f, Screen.width / 15, Screen.height / 25), jogarNovamente);
-			if (GUI.Button(new Rect((float)Screen.width / 2f - (float)Screen.width / 5f, (float)Screen.height / 4f + (float)Screen.height / 3.1f, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG))
+			GUI.DrawTexture(new Rect(Screen.width / 4, Screen.height / 4f + Screen.height / 5f, Screen.width / 2, Screen.height / 5.5f), fundoLevas);
+			GUI.DrawTexture(new Rect(Screen.width / 4, Screen.height / 4f + Screen.height / 5f, Screen.width / 2, 1f), bordasBrncHor);
+			GUI.DrawTexture(new Rect(Screen.width / 4, Screen.height / 4f + Screen.height / 5f, 1f, Screen.height / 5.5f), bordasBrncVert);
+			GUI.DrawTexture(new Rect(Screen.width / 4, Screen.height / 4f + Screen.height / 5f + Screen.height / 5.5f, Screen.width / 2, 1f), bordasBrncHor);
+			GUI.DrawTexture(new Rect(Screen.width / 4 + Screen.width / 2, Screen.height / 4f + Screen.height / 5f, 1f, Screen.height / 5.5f), bordasBrncVert);
+			GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 5f, Screen.height / 4f + Screen.height / 3.1f, Screen.width / 10, 1f), bordasBrncHor);
+			GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 5f, Screen.height / 4f + Screen.height / 3.1f, 1f, Screen.height / 25), bordasBrncVert);
+			GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 5f, Screen.height / 4f + Screen.height / 3.1f + Screen.height / 25f, Screen.width / 10, 1f), bordasBrncHor);
+			GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 5f + (Screen.width / 10 - 1), Screen.height / 4f + Screen.height / 3.1f, 1f, Screen.height / 25), bordasBrncVert);
+			GUI.DrawTexture(new Rect(Screen.width / 2f + Screen.width / 10f, Screen.height / 4f + Screen.height / 3.1f, Screen.width / 10, 1f), bordasBrncHor);
+			GUI.DrawTexture(new Rect(Screen.width / 2f + Screen.width / 10f, Screen.height / 4f + Screen.height / 3.1f, 1f, Screen.height / 25), bordasBrncVert);
+			GUI.DrawTexture(new Rect(Screen.width / 2f + Screen.width / 10f, Screen.height / 4f + Screen.height / 3.1f + Screen.height / 25f, Screen.width / 10, 1f), bordasBrncHor);
+			GUI.DrawTexture(new Rect(Screen.width / 2f + Screen.width / 10f + (Screen.width / 10 - 1), Screen.height / 4f + Screen.height / 3.1f, 1f, Screen.height / 25), bordasBrncVert);
+			GUI.Label(new Rect(Screen.width / 2f - Screen.width / 7.5f, Screen.height / 2f, Screen.width / 3, Screen.height / 25), "Voce perdeu!", interfaceScript.estiloMSG);
+			GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 5.5f, Screen.height / 4f + Screen.height / 3.1f, Screen.width / 15, Screen.height / 25), jogarNovamente);
+			if (GUI.Button(new Rect(Screen.width / 2f - Screen.width / 5f, Screen.height / 4f + Screen.height / 3.1f, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG))
 			{
 				fades.fadeIn = true;
 				StartCoroutine_Auto(BotaoJogarNovamente());
 			}
-			GUI.DrawTexture(new Rect((float)Screen.width / 2f + (float)Screen.width / 8.7f, (float)Screen.height / 4f + (float)Screen.height / 3.1f, Screen.width / 15, Screen.height / 25), sairDaFase);
-			if (GUI.Button(new Rect((float)Screen.width / 2f + (float)Screen.width / 10f, (float)Screen.height / 4f + (float)Screen.height / 3.1f, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+			GUI.DrawTexture(new Rect(Screen.width / 2f + Screen.width / 8.7f, Screen.height / 4f + Screen.height / 3.1f, Screen.width / 15, Screen.height / 25), sairDaFase);
+			if (GUI.Button(new Rect(Screen.width / 2f + Screen.width / 10f, Screen.height / 4f + Screen.height / 3.1f, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
 			{
 				fades.fadeIn = true;
 				StartCoroutine_Auto(BotaoSairFase());
@@ -604,33 +604,33 @@ public class Fase6 : MonoBehaviour
 		{
 			return;
 		}
-		GUI.DrawTexture(new Rect(Screen.width / 4, (float)Screen.height / 4f + (float)Screen.height / 6.2f, Screen.width / 2, (float)Screen.height / 4.5f), fundoLevas);
-		GUI.DrawTexture(new Rect(Screen.width / 4, (float)Screen.height / 4f + (float)Screen.height / 6.2f, Screen.width / 2, 1f), bordasBrncHor);
-		GUI.DrawTexture(new Rect(Screen.width / 4, (float)Screen.height / 4f + (float)Screen.height / 6.2f, 1f, (float)Screen.height / 4.5f), bordasBrncVert);
-		GUI.DrawTexture(new Rect(Screen.width / 4, (float)Screen.height / 4f + (float)Screen.height / 6.2f + (float)Screen.height / 4.5f, Screen.width / 2, 1f), bordasBrncHor);
-		GUI.DrawTexture(new Rect(Screen.width / 4 + Screen.width / 2, (float)Screen.height / 4f + (float)Screen.height / 6.2f, 1f, (float)Screen.height / 4.5f), bordasBrncVert);
-		GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 5f, (float)Screen.height / 4f + (float)Screen.height / 3.1f, Screen.width / 10, 1f), bordasBrncHor);
-		GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 5f, (float)Screen.height / 4f + (float)Screen.height / 3.1f, 1f, Screen.height / 25), bordasBrncVert);
-		GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 5f, (float)Screen.height / 4f + (float)Screen.height / 3.1f + (float)Screen.height / 25f, Screen.width / 10, 1f), bordasBrncHor);
-		GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 5f + (float)(Screen.width / 10 - 1), (float)Screen.height / 4f + (float)Screen.height / 3.1f, 1f, Screen.height / 25), bordasBrncVert);
-		GUI.DrawTexture(new Rect((float)Screen.width / 2f + (float)Screen.width / 10f, (float)Screen.height / 4f + (float)Screen.height / 3.1f, Screen.width / 10, 1f), bordasBrncHor);
-		GUI.DrawTexture(new Rect((float)Screen.width / 2f + (float)Screen.width / 10f, (float)Screen.height / 4f + (float)Screen.height / 3.1f, 1f, Screen.height / 25), bordasBrncVert);
-		GUI.DrawTexture(new Rect((float)Screen.width / 2f + (float)Screen.width / 10f, (float)Screen.height / 4f + (float)Screen.height / 3.1f + (float)Screen.height / 25f, Screen.width / 10, 1f), bordasBrncHor);
-		GUI.DrawTexture(new Rect((float)Screen.width / 2f + (float)Screen.width / 10f + (float)(Screen.width / 10 - 1), (float)Screen.height / 4f + (float)Screen.height / 3.1f, 1f, Screen.height / 25), bordasBrncVert);
+		GUI.DrawTexture(new Rect(Screen.width / 4, Screen.height / 4f + Screen.height / 6.2f, Screen.width / 2, Screen.height / 4.5f), fundoLevas);
+		GUI.DrawTexture(new Rect(Screen.width / 4, Screen.height / 4f + Screen.height / 6.2f, Screen.width / 2, 1f), bordasBrncHor);
+		GUI.DrawTexture(new Rect(Screen.width / 4, Screen.height / 4f + Screen.height / 6.2f, 1f, Screen.height / 4.5f), bordasBrncVert);
+		GUI.DrawTexture(new Rect(Screen.width / 4, Screen.height / 4f + Screen.height / 6.2f + Screen.height / 4.5f, Screen.width / 2, 1f), bordasBrncHor);
+		GUI.DrawTexture(new Rect(Screen.width / 4 + Screen.width / 2, Screen.height / 4f + Screen.height / 6.2f, 1f, Screen.height / 4.5f), bordasBrncVert);
+		GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 5f, Screen.height / 4f + Screen.height / 3.1f, Screen.width / 10, 1f), bordasBrncHor);
+		GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 5f, Screen.height / 4f + Screen.height / 3.1f, 1f, Screen.height / 25), bordasBrncVert);
+		GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 5f, Screen.height / 4f + Screen.height / 3.1f + Screen.height / 25f, Screen.width / 10, 1f), bordasBrncHor);
+		GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 5f + (Screen.width / 10 - 1), Screen.height / 4f + Screen.height / 3.1f, 1f, Screen.height / 25), bordasBrncVert);
+		GUI.DrawTexture(new Rect(Screen.width / 2f + Screen.width / 10f, Screen.height / 4f + Screen.height / 3.1f, Screen.width / 10, 1f), bordasBrncHor);
+		GUI.DrawTexture(new Rect(Screen.width / 2f + Screen.width / 10f, Screen.height / 4f + Screen.height / 3.1f, 1f, Screen.height / 25), bordasBrncVert);
+		GUI.DrawTexture(new Rect(Screen.width / 2f + Screen.width / 10f, Screen.height / 4f + Screen.height / 3.1f + Screen.height / 25f, Screen.width / 10, 1f), bordasBrncHor);
+		GUI.DrawTexture(new Rect(Screen.width / 2f + Screen.width / 10f + (Screen.width / 10 - 1), Screen.height / 4f + Screen.height / 3.1f, 1f, Screen.height / 25), bordasBrncVert);
 		// The wording and reward type follow the same money and tolerance test as the trigger. If
 		// the offer was raised by low planet health, the heal text is shown.
 		if (interfaceScript.dinheiroAtual < 40 && !(tempoTolerancia < 2f))
 		{
-			GUI.Label(new Rect((float)Screen.width / 3.9f, (float)Screen.height / 4f + (float)Screen.height / 5.3f, (float)Screen.width / 2.05f, (float)Screen.height / 9.5f), "Voce nao tem mais tropas! Veja um anuncio para conseguir 120 moedas.", interfaceScript.estiloUI);
+			GUI.Label(new Rect(Screen.width / 3.9f, Screen.height / 4f + Screen.height / 5.3f, Screen.width / 2.05f, Screen.height / 9.5f), "Voce nao tem mais tropas! Veja um anuncio para conseguir 120 moedas.", interfaceScript.estiloUI);
 			recompensa = 1;
 		}
 		else
 		{
-			GUI.Label(new Rect((float)Screen.width / 3.9f, (float)Screen.height / 4f + (float)Screen.height / 5.3f, (float)Screen.width / 2.05f, (float)Screen.height / 9.5f), "Ha um planeta morrendo! Veja um anuncio para revitaliza-lo.", interfaceScript.estiloUI);
+			GUI.Label(new Rect(Screen.width / 3.9f, Screen.height / 4f + Screen.height / 5.3f, Screen.width / 2.05f, Screen.height / 9.5f), "Ha um planeta morrendo! Veja um anuncio para revitaliza-lo.", interfaceScript.estiloUI);
 			recompensa = 2;
 		}
-		GUI.DrawTexture(new Rect((float)Screen.width / 2f - (float)Screen.width / 5.5f, (float)Screen.height / 4f + (float)Screen.height / 3.1f, Screen.width / 15, Screen.height / 25), proximaFase);
-		if (GUI.Button(new Rect((float)Screen.width / 2f - (float)Screen.width / 5f, (float)Screen.height / 4f + (float)Screen.height / 3.1f, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG))
+		GUI.DrawTexture(new Rect(Screen.width / 2f - Screen.width / 5.5f, Screen.height / 4f + Screen.height / 3.1f, Screen.width / 15, Screen.height / 25), proximaFase);
+		if (GUI.Button(new Rect(Screen.width / 2f - Screen.width / 5f, Screen.height / 4f + Screen.height / 3.1f, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG))
 		{
 			// Time is resumed immediately on accepting. The reward itself is applied later in
 			// OferecerAnuncio.
@@ -639,8 +639,8 @@ public class Fase6 : MonoBehaviour
 			confirmar = true;
 			mensagemAnuncio = false;
 		}
-		GUI.DrawTexture(new Rect((float)Screen.width / 2f + (float)Screen.width / 8.7f, (float)Screen.height / 4f + (float)Screen.height / 3.1f, Screen.width / 15, Screen.height / 25), sairDaFase);
-		if (GUI.Button(new Rect((float)Screen.width / 2f + (float)Screen.width / 10f, (float)Screen.height / 4f + (float)Screen.height / 3.1f, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
+		GUI.DrawTexture(new Rect(Screen.width / 2f + Screen.width / 8.7f, Screen.height / 4f + Screen.height / 3.1f, Screen.width / 15, Screen.height / 25), sairDaFase);
+		if (GUI.Button(new Rect(Screen.width / 2f + Screen.width / 10f, Screen.height / 4f + Screen.height / 3.1f, Screen.width / 10, Screen.height / 25), string.Empty, interfaceScript.estiloMSG) || Input.GetKeyDown(KeyCode.Escape))
 		{
 			Time.timeScale = 1f;
 			viuAnuncio = true;
