@@ -113,14 +113,8 @@ public class BossesTests
 	public void Boss03IsHurtOnlyWhileItsThreeTentaclesAreDownAndTheyComeBackWithFullLifeAndSpawnMinions()
 	{
 		Cena.Nova();
-		Planeta1 planeta = Cena.Planeta();
-		Boss03IA corpo = Cena.BossCorpo<Boss03IA>(planeta.gameObject, 0.8f);
-		TentaculosBoss3IA[] t = new[] { -1.3f, 0, 1.3f }.Select(x => Cena.BossParte<TentaculosBoss3IA>(corpo, x, x == 0 ? -1.3f : -0.4f, raio: 0.3f)).ToArray();
-		(corpo.tentac1, corpo.tentac2, corpo.tentac3) = (t[0].gameObject, t[1].gameObject, t[2].gameObject);
-		(corpo.tentac1Script, corpo.tentac2Script, corpo.tentac3Script) = (t[0], t[1], t[2]);
-		Boss03IA boss = Cena.BossNaCena(corpo, 3.3f);
+		var (boss, t) = Cena.Boss03(3.3f);
 		GameObject barra = null;
-		t = new[] { boss.tentac1Script, boss.tentac2Script, boss.tentac3Script };
 		const string minion = "TentaculosBoss3IA.filho(Clone)";
 
 		// Each live tentacle spawns a minion a second; the body shrugs off every hit while any is up.
@@ -157,13 +151,7 @@ public class BossesTests
 	public void At144FpsBoss03ClosesInItsTentaclesSpawnAndComeBackInRealTime()
 	{
 		Cena.Nova();
-		Planeta1 planeta = Cena.Planeta();
-		Boss03IA corpo = Cena.BossCorpo<Boss03IA>(planeta.gameObject, 0.8f);
-		TentaculosBoss3IA[] t = new[] { -1.3f, 0, 1.3f }.Select(x => Cena.BossParte<TentaculosBoss3IA>(corpo, x, x == 0 ? -1.3f : -0.4f, raio: 0.3f)).ToArray();
-		(corpo.tentac1, corpo.tentac2, corpo.tentac3) = (t[0].gameObject, t[1].gameObject, t[2].gameObject);
-		(corpo.tentac1Script, corpo.tentac2Script, corpo.tentac3Script) = (t[0], t[1], t[2]);
-		Boss03IA boss = Cena.BossNaCena(corpo, 5.3f);
-		t = new[] { boss.tentac1Script, boss.tentac2Script, boss.tentac3Script };
+		var (boss, t) = Cena.Boss03(5.3f);
 		float Rodar144(float segundos) { float y = boss.transform.position.y; for (int i = 0; i < segundos * 144; i++) Motor.Quadro(1 / 144f); return y - boss.transform.position.y; }
 
 		// A step runs every other frame here; each still counts the whole time since the last one: the body

@@ -72,6 +72,18 @@ public static partial class Cena
 		return Object.Instantiate(corpo, new Vector3(x, y, 0), Quaternion.Euler(0, 0, rot));
 	}
 
+	/// <summary>Boss03 over a new planet, its three tentacles placed as its prefab holds them, instantiated at height y;
+	/// returns the boss and its tentacles in the scene.</summary>
+	public static (Boss03IA boss, TentaculosBoss3IA[] tentaculos) Boss03(float y)
+	{
+		Boss03IA corpo = BossCorpo<Boss03IA>(Planeta().gameObject, 0.8f);
+		TentaculosBoss3IA[] t = new[] { -1.3f, 0, 1.3f }.Select(x => BossParte<TentaculosBoss3IA>(corpo, x, x == 0 ? -1.3f : -0.4f, raio: 0.3f)).ToArray();
+		(corpo.tentac1, corpo.tentac2, corpo.tentac3) = (t[0].gameObject, t[1].gameObject, t[2].gameObject);
+		(corpo.tentac1Script, corpo.tentac2Script, corpo.tentac3Script) = (t[0], t[1], t[2]);
+		Boss03IA boss = BossNaCena(corpo, y);
+		return (boss, new[] { boss.tentac1Script, boss.tentac2Script, boss.tentac3Script });
+	}
+
 	/// <summary>A friend's shots (bodies on the friend shot layer) with these tags reach the point at once;
 	/// one frame runs, then they are gone.</summary>
 	public static void BossAtingir(Vector3 onde, params string[] tags)
