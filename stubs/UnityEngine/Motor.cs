@@ -63,11 +63,11 @@ namespace UnityEngine
 		/// <summary>Input.GetKeyDown(k) is true in the next frame only.</summary>
 		public static void Tecla(KeyCode k) { Input.tecla = k; }
 
-		/// <summary>Frames of 1/30 s until that much unscaled time has passed.</summary>
-		public static void Rodar(float segundos)
+		/// <summary>Frames of 1/porSegundo s (1/30 by default) until that much unscaled time has passed.</summary>
+		public static void Rodar(float segundos, int porSegundo = 30)
 		{
-			int quadros = (int)Math.Ceiling(segundos * 30 - 1e-4);
-			for (int i = 0; i < quadros; i++) Quadro();
+			int quadros = (int)Math.Ceiling(segundos * porSegundo - 1e-4);
+			for (int i = 0; i < quadros; i++) Quadro(1f / porSegundo);
 		}
 
 		/// <summary>One frame: Start, physics, Update, coroutines, OnGUI, destroys and level load, input cleared.</summary>

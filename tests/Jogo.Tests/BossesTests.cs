@@ -152,7 +152,7 @@ public class BossesTests
 	{
 		Cena.Nova();
 		var (boss, t) = Cena.Boss03(5.3f);
-		float Rodar144(float segundos) { float y = boss.transform.position.y; for (int i = 0; i < segundos * 144; i++) Motor.Quadro(1 / 144f); return y - boss.transform.position.y; }
+		float Rodar144(float segundos) { float y = boss.transform.position.y; Motor.Rodar(segundos, 144); return y - boss.transform.position.y; }
 
 		// A step runs every other frame here; each still counts the whole time since the last one: the body
 		// comes down 0.1 a second, each tentacle spawns a minion a second, and downed ones are back in 10 s.

@@ -55,10 +55,4 @@ public static partial class Cena
 	}
 
 	public static int NavesContar(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
-
-	/// <summary>Runs <paramref name="segundos"/> in frames of 1/<paramref name="fps"/> s (144 fps: frames shorter than the scripts' 0.01 s gate).</summary>
-	public static void NavesRodar(float segundos, int fps)
-	{
-		for (int i = (int)System.Math.Round(segundos * fps); i > 0; i--) Motor.Quadro(1f / fps);
-	}
 }

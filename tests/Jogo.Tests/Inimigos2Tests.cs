@@ -321,7 +321,7 @@ public class Inimigos2Tests
 
 		float angulo = Angulo(inimigo.transform);
 		Vector3 antes = inimigo.transform.position;
-		for (int i = 0; i < 144 * 2; i++) Motor.Quadro(1 / 144f);
+		Motor.Rodar(2, 144);
 		Assert.Equal(50, (Angulo(inimigo.transform) - angulo + 540) % 360 - 180, 1);
 		Assert.Equal(0.4f, inimigo.velocidade, 0.01f);
 		Assert.InRange(Vector2.Distance(antes, inimigo.transform.position), 0.55f, 0.6f);

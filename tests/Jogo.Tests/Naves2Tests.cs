@@ -51,7 +51,7 @@ public class Naves2Tests
 		var tiros = new[] { (Cena.Tiro<Tiro01>("Tiro1"), 10f), (Cena.Tiro<Tiro03>("Tiro3"), 10f), (Cena.Tiro<Tiro07>("Tiro7"), 7f), (Cena.Tiro<TiroEmArea2>("TiroEmArea"), 10f) };
 		GameObject[] voando = new GameObject[tiros.Length];
 		for (int i = 0; i < tiros.Length; i++) voando[i] = Disparar(tiros[i].Item1, 0, 2 * i, 0);
-		Cena.NavesRodar(1, 144);
+		Motor.Rodar(1, 144);
 		for (int i = 0; i < tiros.Length; i++) Assert.Equal(tiros[i].Item2, voando[i].transform.position.x, 0.15f);
 		Assert.Empty(Motor.Erros);
 	}

@@ -220,14 +220,14 @@ public class NavesTests
 	{
 		Nova();
 		var naves = new MonoBehaviour[] { Cena.Nave<Nave11IA>(0, 0), Cena.Nave<Nave13IA>(0, 3), Cena.Nave<Nave14IA>(0, 6) };
-		Cena.NavesRodar(0.5f, 144);
+		Motor.Rodar(0.5f, 144);
 		Assert.All(naves, n => Assert.Equal(250, n.transform.eulerAngles.z, 1)); // the search spin is 500 deg/s
 		foreach (MonoBehaviour n in naves) UnityEngine.Object.Destroy(n.gameObject);
 
 		Cena.NavesAlvo(3, 10);
 		Cena.Nave<Nave06IA>(0, 10, Giro, Cena.NavesTiro(impacto: "N6"));
 		Motor.Quadro();
-		Cena.NavesRodar(4.5f, 144);
+		Motor.Rodar(4.5f, 144);
 		Assert.Equal(4, Cena.NavesContar("N6")); // one shot a second
 		Assert.Empty(Motor.Erros);
 	}
