@@ -11,9 +11,9 @@ public class Tiro11 : UnityEngine.MonoBehaviour
     public UnityEngine.BoxCollider2D colisor;
 
 	// Use this for initialization
-	public virtual void Start () {
-        // Starting at -20 degrees and turning 40 per second for 1 s centers the sweep on the
-        // original heading, from -20 to +20.
+	public virtual void OnEnable () {
+        // Each activation starts at -20 degrees from the heading it is given, and turning 40 per
+        // second for 1 s centers the sweep on it, from -20 to +20.
         transform.Rotate(0, 0, -20);
     }
 	public virtual void Update () {
@@ -48,7 +48,7 @@ public class Tiro11 : UnityEngine.MonoBehaviour
             else
             {
                 // Alpha is reset to 1 and the collider re-enabled before deactivation so the next
-                // activation is visible and hits; the rotation is not reset.
+                // activation is visible and hits; OnEnable turns its new heading to the sweep's start.
                 tempo = 0;
                 colisor.enabled = true;
                 var tempColor = 1;

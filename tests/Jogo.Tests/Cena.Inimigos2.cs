@@ -35,12 +35,12 @@ public static partial class Cena
 	public static Tiro11 Feixe2()
 	{
 		GameObject g = Objeto("Tiro11", "DanoExplosaoInimigo");
+		g.SetActive(false);
 		g.layer = CamadaTirosInimigos;
 		Tiro11 s = g.AddComponent<Tiro11>();
 		s.feixeSprite = g.AddComponent<SpriteRenderer>();
 		s.colisor = g.AddComponent<BoxCollider2D>();
 		s.colisor.size = new Vector2(3, 0.2f);
-		g.SetActive(false);
 		return s;
 	}
 }

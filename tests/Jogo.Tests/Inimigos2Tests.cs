@@ -361,7 +361,7 @@ public class Inimigos2Tests
 	}
 
 	[Fact]
-	public void Tiro11SweepsItsBeam40DegreesFadesAndIsReusedStillHitting()
+	public void Tiro11SweepsItsBeam40DegreesFadesAndIsReusedWithTheSameSweepStillHitting()
 	{
 		Cena.Nova();
 		Nave01IA nave = Cena.NaveParada2(1.2f, 0);
@@ -380,6 +380,8 @@ public class Inimigos2Tests
 
 		feixe.transform.rotation = Quaternion.identity;
 		feixe.gameObject.SetActive(true);
+		Motor.Quadro();
+		Assert.InRange(Angulo(feixe.transform), -19, -18);
 		Motor.Rodar(0.2f);
 		Assert.Equal(-40, nave.vida);
 	}
